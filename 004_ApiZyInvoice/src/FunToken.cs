@@ -1,0 +1,9 @@
+namespace ApiZyInvoice
+{
+    /// <summary>
+    /// Has no members. Token retrieval is done by ApiRequest.ApiGetToken.
+    /// </summary>
+    class FunToken
+    {
+    }
+}
