@@ -9,7 +9,6 @@ using static TelriNix.FunSql;
 using System.Net.NetworkInformation;
 using Aliyun.OSS;
 using Newtonsoft.Json;
-using TelriNix.Model;
 namespace ElsaVik
 {
     public class BllOrderInvoice

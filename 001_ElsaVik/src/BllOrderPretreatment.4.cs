@@ -112,7 +112,7 @@ namespace ElsaVik
                 OrderSN = model.Fpqqlsh,
                 AddTime = dateTime,
                 UserId = ModelDataParameter.ModelUser.UserId,
-                EntId = ModelDataParameter.ModelUser.EntId,
+                Entid = ModelDataParameter.ModelUser.EntId,
             }).ToList();
             decimal SumAmount = decimal.Zero;
             decimal SumYkAmount = decimal.Zero;
@@ -169,10 +169,10 @@ namespace ElsaVik
                     Id = 0,
                     AddTime = dateTime,
                     Fpqqlsh = model.Fpqqlsh,
-                    EntId = ModelDataParameter.ModelUser.EntId,
+                    Entid = ModelDataParameter.ModelUser.EntId,
                     Gxh = dtModel.SortId,
-                    Gx = dtModel.GX,
-                    OrderSourceType = item.Fphxz + "-" + item.FPHXZ,
+                    GX = dtModel.GX,
+                    OrderSourceType = item.Fphxz + "-" + item.Fphxz,
                     OrderSourceSn = item.OrderNo,
                     OrderSourceRowNum = item.RowNum,
                     Lastmodifytime = dateTime,
@@ -229,7 +229,6 @@ namespace ElsaVik
                 (c, s) => new TableOrderPretreatmentDt
                 {
                     Fphxz = s.SaleOutMt.Fphxz,
-                    FPHXZ = s.SaleOutMt.FPHXZ,
                     Fpqqlsh = c.Fpqqlsh,
                     SortId = c.SortId,
                     GX = c.GX,

@@ -1,5 +1,3 @@
-using ElsaVik.BusinessPlatform;
-using ElsaVik.File;
 using TelriNix;
 using ZalleTorModel;
 using System;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Data;
 using TelriNix;
 using ZalleTorModel;
-using ZalleTorModel.NuoNuoTax;
-using ZalleTorModel.SdDppTax;
 using static ZalleTorModel.StaticEnum;
 using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;

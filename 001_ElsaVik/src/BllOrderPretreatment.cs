@@ -14,7 +14,6 @@ using Aliyun.OSS;
 using NPOI.SS.Formula.Functions;
 using NPOI.OpenXmlFormats.Dml;
 using NPOI.Util;
-using ZalleTorModel.InterfaceParameters.response.GInvoice;
 
 namespace ElsaVik
 {

@@ -226,5 +226,9 @@ namespace ZalleTorModel
         /// 是否在订单信息里显示购方地址
         /// </summary>
         public string IsShowGfdz { get; set; } = "N";
+        /// <summary>
+        /// 明细开票类型取-1（Y）
+        /// </summary>
+        public string IsXjxh { get; set; }
     }
 }

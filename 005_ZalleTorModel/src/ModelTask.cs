@@ -14,6 +14,8 @@ namespace ZalleTorModel
         public string KpType { get; set; }
         public string BusinessId { get; set; }
         public string Fplxdm { get; set; }
+        public decimal Amount { get; set; }
+        public decimal TaxAmount { get; set; }
 
         public ModelSaleOutMt SaleOutMt { get; set; }
     }

@@ -17,5 +17,9 @@ namespace ZalleTorModel
         public string Lastmodifytime { get; set; }
         public string UserId { get; set; }
         public string EntId { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string FpqqlshGroup { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string DataSource { get; set; }
     }
 }

@@ -88,5 +88,46 @@ namespace ZalleTorModel
         /// 是否使用自然选项  Y/N
         /// </summary>
         public string ZrBS { get; set; }
+        // 以下仅用于内存中的合并拆分，不存库
+        [SugarColumn(IsIgnore = true)]
+        public int Id { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public int Gxh { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string OrderSourceType { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string OrderSourceSn { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string OrderSourceRowNum { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string Lastmodifytime { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public int Status { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string ProductId { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string SPNAME { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string SPCODE { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string Specification { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string Unit { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public decimal TaxRate { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string UserId { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string Fpxzcode { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string fphxz1 { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string fphxz2 { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public int HSBZ { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public decimal HsUnitPrice { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public int InvoiceLineNature { get; set; }
     }
 }

@@ -71,6 +71,55 @@ namespace ZalleTorModel
         public decimal RAWNUM { get; set; }
         public decimal RAWPRICE { get; set; }
         public decimal RAWTAXPRICE { get; set; }
+        // 以下仅用于内存中的合并拆分，不存库
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string AddTime { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string Fpxzcode { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string IT_GOODS_NAME { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string IT_FLOT { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string IT_LAUD { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string IT_GCSL { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string OrderId { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string Zyspsm { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string LineId { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string InvLineNo { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string RowNum { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public string Remark { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public int KpKce { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public bool IsLock { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal BA_SHTAX_AMT { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal BA_SHTAX_RT { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal BA_INTAX_RT { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal OT_NUM { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal OT_AMNT_XS { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal OT_AMNT_NOTAX { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal OT_TAX_NOTAX { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal OT_HSJE_XS { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal OT_ITAX_XS { get; set; }
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public decimal INVOICE_EXCLUDE { get; set; }
 
 
     }

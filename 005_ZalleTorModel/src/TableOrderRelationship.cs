@@ -1,4 +1,5 @@
 using SqlSugar;
+using System.ComponentModel;
 
 namespace ZalleTorModel
 {
@@ -45,5 +46,10 @@ namespace ZalleTorModel
         /// 租户ID
         /// </summary>
         public string EntId { get; set; }
+        /// <summary>
+        /// 拆分归属（仅内存）
+        /// </summary>
+        [Browsable(false), SugarColumn(IsIgnore = true)]
+        public int InvoiceLineProperty { get; set; }
     }
 }

@@ -38,5 +38,20 @@ namespace ZalleTorModel
         /// 创建时间
         /// </summary>
         public string AddTime { get; set; }
+        // 以下仅用于内存中的合并拆分，不存库
+        [SugarColumn(IsIgnore = true)]
+        public string Fphxz { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string SourceSN { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string SourceType { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string SourceRowNum { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string OrderSN { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public string UserId { get; set; }
+        [SugarColumn(IsIgnore = true)]
+        public int InvoiceLineProperty { get; set; }
     }
 }

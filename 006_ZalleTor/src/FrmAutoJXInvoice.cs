@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using ElsaVik;
 using ZalleTorModel;
-using ZalleTorModel.PoiModel;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
