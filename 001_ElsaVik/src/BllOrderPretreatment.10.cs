@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ZalleTorModel;
 using TelriNix;
 using ApiZyInvoice;
+using xx = ZalleTorModel.xx;
 
 namespace ElsaVik
 {

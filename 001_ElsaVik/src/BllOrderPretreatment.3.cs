@@ -7,7 +7,7 @@ namespace ElsaVik
     /// <summary>
     /// 明细订单预处理合并
     /// </summary>
-    public class BllOrderPretreatment
+    public partial class BllOrderPretreatment
     {
         /// <summary>
         /// 明细订单预处理合并

@@ -666,5 +666,45 @@ namespace ElsaVik
                 };
             }
         }
+
+        /// <summary>
+        /// 合并后金额为0的行不再开票，其原单记录不再关联到任何行
+        /// </summary>
+        private void Amount_Zero_checks(List<TableOrderPretreatmentDt> zeroRows, TableOldOrder old)
+        {
+            if (zeroRows.Any(x => x.SortId == old.SortId && x.GX == old.GX))
+            {
+                old.SortId = 0;
+            }
+        }
+
+        /// <summary>
+        /// 退补行无法相互抵消时，转为数量取反、单价为正的行
+        /// </summary>
+        private void MergeOrderToGC(TableOrderPretreatmentDt row)
+        {
+            row.Num = -row.Num;
+            row.Price = Math.Abs(row.Price);
+            row.TaxPrice = Math.Abs(row.TaxPrice);
+        }
+
+        /// <summary>
+        /// 退货、退补行冲抵到同商品同批号的销售行上
+        /// </summary>
+        private void OrderId_checks(List<TableOrderPretreatmentDt> rows, List<TableOrderPretreatmentDt> orderDt)
+        {
+            rows.ForEach(x =>
+            {
+                var sale = orderDt.FirstOrDefault(y => y.GoodsId == x.GoodsId && y.Pihao == x.Pihao);
+                if (sale == null)
+                {
+                    return;
+                }
+                sale.Num += x.Num;
+                sale.Amount += x.Amount;
+                sale.Tax += x.Tax;
+                sale.TaxAmount += x.TaxAmount;
+            });
+        }
     }
 }

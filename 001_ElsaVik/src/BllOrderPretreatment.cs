@@ -21,7 +21,7 @@ namespace ElsaVik
     /// Builds pending invoice drafts from selected sales-out orders and maps credit lines onto
     /// original invoice lines.
     /// </summary>
-    public class BllOrderPretreatment
+    public partial class BllOrderPretreatment
     {
         /// <summary>
         /// Validates the selection, merges the orders into pending invoice drafts, checks that

@@ -1076,5 +1076,65 @@ namespace TelriNix
                 return new ResultData<string>() { Success = false, Message = ex.Message };
             }
         }
+
+        /// <summary>
+        /// 获取发票管理数据
+        /// </summary>
+        /// <param name="startDate"></param>
+        /// <param name="endDate"></param>
+        /// <param name="valStr">字段名(ModelOrderInvoice),值</param>
+        /// <returns></returns>
+        public ResultData<ModelOrderInvoice> GetModelOrderInvoiceListDal(string startDate, string endDate, Dictionary<string, string> valStr)
+        {
+            try
+            {
+                // Invoices joined to their order header, issue time KpTime in the range (both ends
+                // included), newest first. Filters are written on the joined columns, named as in
+                // ModelOrderInvoice.
+                var sqlStr = new System.Text.StringBuilder("select * from (select a.Fpqqlsh,a.Fphm,b.FpType,a.FilePath,a.FileName,b.BusinessCode,b.Ghdwmch as BusinessName,a.KpTime,"
+                    + "b.Amount,b.Tax,b.TaxAmount,a.Status,b.KpType,a.Fplxdm,b.EntId as Entid,a.Email from SKFP_OrderInvoice a join SKFP_OrderPretreatmentMt b on a.Fpqqlsh=b.Fpqqlsh) t"
+                    + " where KpTime between @startDate and @endDate");
+                var param = new List<SugarParameter>() { new SugarParameter("@startDate", startDate), new SugarParameter("@endDate", endDate) };
+                foreach (var a in valStr)
+                {
+                    if (typeof(ModelOrderInvoice).GetProperty(a.Key) == null)
+                    {
+                        return new ResultData<ModelOrderInvoice>() { Success = false, DataList = new List<ModelOrderInvoice>(), Message = "查询条件字段无效(" + a.Key + ")" };
+                    }
+                    // As in the sale-out list: a value of several lines matches any of its trimmed
+                    // lines up to the first blank one, a single line matches as a substring.
+                    var lines = a.Value.Split('\n');
+                    if (lines.Length > 1)
+                    {
+                        var names = new List<string>();
+                        foreach (var b in lines)
+                        {
+                            if (b.Trim() == "")
+                            {
+                                break;
+                            }
+                            names.Add("@v" + param.Count);
+                            param.Add(new SugarParameter("@v" + param.Count, b.Trim()));
+                        }
+                        if (names.Count > 0)
+                        {
+                            sqlStr.Append(" and " + a.Key + " in (" + string.Join(",", names) + ")");
+                        }
+                    }
+                    else
+                    {
+                        sqlStr.Append(" and " + a.Key + " like @v" + param.Count);
+                        param.Add(new SugarParameter("@v" + param.Count, "%" + a.Value + "%"));
+                    }
+                }
+                sqlStr.Append(" order by KpTime desc");
+                var list = Db.Ado.SqlQuery<ModelOrderInvoice>(sqlStr.ToString(), param.ToArray());
+                return new ResultData<ModelOrderInvoice>() { Success = true, DataList = list };
+            }
+            catch (Exception ex)
+            {
+                return new ResultData<ModelOrderInvoice>() { Success = false, DataList = new List<ModelOrderInvoice>(), Message = ex.Message };
+            }
+        }
     }
 }

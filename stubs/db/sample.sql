@@ -1,0 +1,56 @@
+-- Sample rows for the ERP stand-in: customers, goods, sale-out orders of the last days, and a program user.
+INSERT INTO erp_customer VALUES
+('C001', 'KH001', '杭州康宁大药房有限公司', '91330106MA2GL4KX7Q', '杭州市西湖区文三路100号', '0571-88881234', '中国工商银行杭州文三路支行', '1202021109900012345', 'kangning@example.com', '13800000001', 0),
+('C002', 'KH002', '宁波惠民医药连锁有限公司', '91330203MA2CJ8W15U', '宁波市海曙区中山西路58号', '0574-87654321', '中国银行宁波海曙支行', '3561 5820 1234', 'huimin@example.com', '13800000002', 1),
+('C003', 'KH003', '温州安康诊所', '92330302MA2HQ12D4X', '温州市鹿城区人民路8号', '0577-88223344', '中国农业银行温州鹿城支行', '19200101040012345', 'ankang@example.com', '13800000003', 0),
+('C004', 'KH004', '绍兴仁和医药有限公司', '91330602MA2BT7N36R', '绍兴市越城区解放北路20号', '0575-85112233', '中国建设银行绍兴分行', '33050165123500001234', 'renhe@example.com', '13800000004', 0);
+
+-- Price excludes tax; Rate is a fraction.
+INSERT INTO erp_goods VALUES
+('SP0000001', 'YP001', '阿莫西林胶囊', '0.25g*24粒', '盒', 18, '华北某制药有限公司', '国药准字H00000001', '胶囊剂', 0.13, '1', 'AMXLJN', '1070301010000000000'),
+('SP0000002', 'YP002', '板蓝根颗粒', '10g*20袋', '盒', 12, '广州某药业有限公司', '国药准字Z00000002', '颗粒剂', 0.13, '1', 'BLGKL', '1070302020000000000'),
+('SP0000003', 'YP003', '维生素C片', '0.1g*100片', '瓶', 5, '东北某制药有限公司', '国药准字H00000003', '片剂', 0.13, '1', 'WSSCP', '1070301010000000000'),
+('SP0000004', 'YP004', '医用外科口罩', '17.5cm*9.5cm*10只', '包', 8, '浙江某卫材有限公司', '浙械注准00000004', '器械', 0.13, '1', 'YYWKKZ', '1090511010000000000'),
+('SP0000005', 'YP005', '当归', '饮片500g', '袋', 45, '安徽某中药饮片有限公司', '', '饮片', 0.09, '1', 'DG', '1070303000000000000'),
+('SP0000006', 'YP006', '布洛芬缓释胶囊', '0.3g*20粒', '盒', 15, '江苏某制药有限公司', '国药准字H00000006', '胶囊剂', 0.13, '0', 'BLFHSJN', '1070301010000000000');
+
+-- Dates holds the age in days here and becomes 'yyyy-MM-dd' below, kept within the current month (the list's default range); KpDate = Dates.
+INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnTime, CustomerId, SalesMan, Remark, Remark2, YOrderNo, BillCode) VALUES
+('XSA0000001', 'E001', 'XSA', '电子普通发票', '026', '1', '09:12:30', 'C001', '张伟', '', '随货同行单SH0000001', 'XD0000001', 'CK0000001'),
+('XSA0000002', 'E001', 'XSA', '电子普通发票', '026', '2', '14:05:10', 'C001', '张伟', '月结', '随货同行单SH0000002', 'XD0000002', 'CK0000002'),
+('XSC0000001', 'E001', 'XSC', '电子普通发票', '026', '1', '16:40:00', 'C001', '张伟', '退货', '', 'XD0000001', 'TH0000001'),
+('XSA0000003', 'E001', 'XSA', '电子专用发票', '002', '3', '10:20:45', 'C002', '李娜', '', '随货同行单SH0000003', 'XD0000003', 'CK0000003'),
+('XSA0000004', 'E001', 'XSA', '电子普通发票', '026', '5', '11:00:00', 'C003', '王强', '', '', 'XD0000004', 'CK0000004'),
+('XSA0000005', 'E001', 'XSA', '自动电子普通发票', '026', '1', '08:30:00', 'C002', '李娜', '自动开票', '', 'XD0000005', 'CK0000005'),
+('XSB0000001', 'E001', 'XSB', '自动电子普通发票', '026', '1', '08:45:00', 'C002', '李娜', '退补差价', '', 'XD0000005', 'TB0000001'),
+('XSA0000006', 'E002', 'XSA', '电子普通发票', '026', '2', '15:30:00', 'C004', '赵敏', '', '', 'XD0000006', 'CK0000006'),
+('XSA0000007', 'E001', 'XSA', '电子普通发票', '026', '8', '13:15:20', 'C003', '王强', '', '', 'XD0000007', 'CK0000007');
+UPDATE erp_saleout_mt m SET m.Dates = DATE_FORMAT(GREATEST(CURDATE() - INTERVAL m.Dates DAY, CURDATE() - INTERVAL DAY(CURDATE()) - 1 DAY), '%Y-%m-%d'),
+  m.KpDate = m.Dates;
+
+-- Lines give Num, Price and Rate; the amounts follow (Amount + Tax = TaxAmount).
+INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, Remark) VALUES
+('XSA0000001', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000001', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''),
+('XSA0000002', 1, 'SP0000002', 5, 12, 0.13, 'B230902', ''), ('XSA0000002', 2, 'SP0000004', 10, 8, 0.13, 'B231001', ''),
+('XSC0000001', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000003', 1, 'SP0000001', 30, 18, 0.13, 'B230801', ''), ('XSA0000003', 2, 'SP0000002', 20, 12, 0.13, 'B230902', ''),
+('XSA0000003', 3, 'SP0000005', 2, 45, 0.09, 'B230520', ''),
+('XSA0000004', 1, 'SP0000003', 50, 5, 0.13, 'B230715', ''),
+('XSA0000005', 1, 'SP0000002', 10, 12, 0.13, 'B230902', ''), ('XSA0000005', 2, 'SP0000004', 5, 8, 0.13, 'B231001', ''),
+('XSB0000001', 1, 'SP0000002', -1, 12, 0.13, 'B230902', '退补差价'),
+('XSA0000006', 1, 'SP0000003', 10, 5, 0.13, 'B230715', ''),
+('XSA0000007', 1, 'SP0000004', 20, 8, 0.13, 'B231001', '');
+UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
+  t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount;
+
+-- User admin / password admin123, stored as FunEncryption.Md5To16 stores it (characters 9-24 of the lower-case MD5 hex).
+INSERT INTO SKFP_Users(UserId, EntId, UserName, PassWord, RoleCode, Name, TaxTel, TimeSpan, LoginStatus, Status, AddTime)
+VALUES('admin', 'E001', 'admin', SUBSTRING(MD5('admin123'), 9, 16), '000000', '开票员', '', '', '', 1, DATE_FORMAT(NOW(), '%Y-%m-%d %H:%i:%s'));
+
+-- One incoming invoice (rows the tax platform supplies; the program only reads and updates them).
+INSERT INTO SKFP_OrderPretreatmentJxMt VALUES('24332000000012345678', '电子普通发票', '82', 0, 0,
+  DATE_FORMAT(GREATEST(NOW() - INTERVAL 2 DAY, CURDATE() - INTERVAL DAY(CURDATE()) - 1 DAY), '%Y-%m-%d %H:%i:%s'), '91330100MA27XK0P5E', '杭州某医药批发有限公司', '示例医药有限公司',
+  500.00, 65.00, 565.00, '陈静', '', '', '', '', '未打印');
+INSERT INTO SKFP_OrderPretreatmentJxDt VALUES
+('24332000000012345678', 1, 0, '1070301010000000000', '*化学药品制剂*阿莫西林胶囊', '0.25g*24粒', '盒', 20, 15, 300.00, 0.13, 39.00),
+('24332000000012345678', 2, 0, '1070302020000000000', '*中成药*板蓝根颗粒', '10g*20袋', '盒', 20, 10, 200.00, 0.13, 26.00);
