@@ -1,6 +1,5 @@
 using System;
 using ElsaVik;
-using TelriNix;
 using Xunit;
 using ZalleTorModel;
 
@@ -22,14 +21,19 @@ namespace ZalleTor.Tests
             if (ready) return;
             var load = new FunBaseData().SetDataParameter();
             Assert.True(load.Success, load.Message);
+            Grant();
+            Assert.True(new BllUsers().UserLoginBll("admin", "admin123").Success);
+            ready = true;
+        }
+
+        /// <summary>What FrmLogin.CheckWebRegrist sets when a licence is granted.</summary>
+        public static void Grant()
+        {
             ModelDataParameter.IsMadeInvoice = true;
             ModelDataParameter.IsAutomaticInvoice = true;
             ModelDataParameter.RegName = ModelDataParameter.BaseDataSetup.EnterpriseSetup.Name;
             ModelDataParameter.SqlConnectString = Conn;
             ModelDataParameter.BaseDataSetup.SystemSetup.ConnectionString = Conn;
-            ModelDataParameter.ModelUser = new UserDal().GetTableUsersToUserName("admin").DataModel;
-            Assert.NotNull(ModelDataParameter.ModelUser);
-            ready = true;
         }
 
         public static string Today(int days = 0) => DateTime.Now.AddDays(days).ToString("yyyy-MM-dd");

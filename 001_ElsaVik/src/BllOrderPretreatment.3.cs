@@ -107,6 +107,7 @@ namespace ElsaVik
                         {
                             GX = "XSA" + i.ToString(),
                             SortId = -(i + 1),
+                            OrderNo = dtListA[i].First().OrderNo,
                             Spflbm = val.Spflbm,
                             GoodsId = val.GoodsId,
                             GoodsCode = val.GoodsCode,
@@ -175,6 +176,7 @@ namespace ElsaVik
                         {
                             GX = "XSB" + i.ToString(),
                             SortId = -(i + 1),
+                            OrderNo = dtListB[i].First().OrderNo,
                             Spflbm = val.Spflbm,
                             GoodsId = val.GoodsId,
                             GoodsCode = val.GoodsCode,
@@ -339,6 +341,7 @@ namespace ElsaVik
                         {
                             GX = "XSC" + i.ToString(),
                             SortId = -(i + 1),
+                            OrderNo = dtListC[i].First().OrderNo,
                             Spflbm = val.Spflbm,
                             GoodsId = val.GoodsId,
                             GoodsCode = val.GoodsCode,

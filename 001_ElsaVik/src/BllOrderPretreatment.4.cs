@@ -110,6 +110,11 @@ namespace ElsaVik
                 SourceType = x.SourceType,
                 SourceRowNum = x.SourceRowNum,
                 OrderSN = model.Fpqqlsh,
+                Fpqqlsh = model.Fpqqlsh,
+                OrderNo = x.OrderNo,
+                GoodsId = x.GoodsId,
+                SortId = x.OrderSn,
+                Pihao = x.Pihao,
                 AddTime = dateTime,
                 UserId = ModelDataParameter.ModelUser.UserId,
                 Entid = ModelDataParameter.ModelUser.EntId,
@@ -124,6 +129,10 @@ namespace ElsaVik
             {
                 model.OrderType = DictPrefix.FirstOrder;
                 model.Tax += Math.Round((item.SaleOutMt.TaxAmount - item.SaleOutMt.Amount), 2, MidpointRounding.AwayFromZero);
+                SumAmount += item.SaleOutMt.Amount;
+                SumYkAmount += item.SaleOutMt.YkAmount;
+                SumTax += item.SaleOutMt.Tax;
+                model.OrderRt.Add(new TableOrderRelationship { Fpqqlsh = fpqqlsh, OrderNo = item.OrderNo, AddTime = dateTime, KpType = model.KpType, Lastmodifytime = dateTime, Status = 1, EntId = item.EntId });
             });
             // With more than one task, OrderType becomes "F03". The Remark keeps its value only
             // when IsHbRemark is "Y".
@@ -152,11 +161,15 @@ namespace ElsaVik
                     Num = item.Num,
                     Price = item.Price,
                     TaxPrice = item.TaxPrice,
+                    OrderNo = item.OrderNo,
+                    OrderSn = item.OrderSn,
+                    Spflbm = item.Spflbm,
+                    TaxAmount = item.TaxAmount,
                     //  这两个要重新计算税额和金额
                     Tax = item.TaxAmount - item.Amount,
                     Amount = item.Amount,
                     Rate = item.TaxRate,
-                    Pihao = "",
+                    Pihao = item.Pihao,
                     ZeroRateFlag = "",
                     KpType = ModelDataParameter.BaseDataSetup.InvoiceSetup.IsXjxh == "Y" ? -1 : 0,
                 };
@@ -225,7 +238,7 @@ namespace ElsaVik
             //  将退货单与商品相同的单据税额负数改成零
             orderDtList = CheckZr(orderDtList);
             //  将分组信息传回到合并行明细中
-            var selectOrderDt = orderDtList.Join(taskList, c => c.Fpqqlsh, s => s.SaleOutMt.OrderNo,
+            var selectOrderDt = orderDtList.Join(taskList, c => c.OrderNo, s => s.SaleOutMt.OrderNo,
                 (c, s) => new TableOrderPretreatmentDt
                 {
                     Fphxz = s.SaleOutMt.Fphxz,
@@ -260,6 +273,8 @@ namespace ElsaVik
                     EntId = c.EntId,
                     KpType = c.KpType,
                     OrderNo = s.SaleOutMt.OrderNo,
+                    OrderSn = c.OrderSn,
+                    OrderType = s.SaleOutMt.OrderType,
                     InvLineNo = c.InvLineNo,
                     RowNum = c.RowNum,
                     zr = c.zr,
@@ -274,12 +289,11 @@ namespace ElsaVik
                     OT_ITAX_XS = c.OT_ITAX_XS,
                     BA_INTAX_RT = c.BA_INTAX_RT,
                 }).ToList();
-            // taskCount is reused here. It now holds the number of distinct Spflbm values among
-            // the joined rows, not the number of invoice kinds, and this value alone chooses the
+            // taskCount is reused here: the number of order types among the joined rows chooses the
             // branch below.
-            taskCount = selectOrderDt.Select(x => x.Spflbm).Distinct().Count();
+            taskCount = selectOrderDt.Select(x => x.OrderType).Distinct().Count();
             //  订单合并     红字  销售出库   退货单   零售  商品编码  红冲发票  专票  普票
-            ResultData<TableOrderPretreatmentDt> Relist = MergeOrder(selectOrderDt, "XSA", ref tableOldOrders);
+            ResultData<TableOrderPretreatmentDt> Relist = MergeOrder(selectOrderDt.Where(x => x.OrderType == "XSA").ToList(), "XSA", ref tableOldOrders);
             List<TableOrderPretreatmentDt> OrderXSA = new List<TableOrderPretreatmentDt>();
             if (Relist.Success)
             {
@@ -348,14 +362,14 @@ namespace ElsaVik
                 }
             }
             //  订单合并     大小写  销售单   销售红字单   零售  商品编码  红冲发票  专票  普票
-            Relist = MergeOrder(selectOrderDt, "XSC", ref tableOldOrders);
+            Relist = MergeOrder(selectOrderDt.Where(x => x.OrderType == "XSC").ToList(), "XSC", ref tableOldOrders);
             List<TableOrderPretreatmentDt> orderXSC = new List<TableOrderPretreatmentDt>();
             if (Relist.Success)
             {
                 orderXSC = Relist.DataList;
             }
             //  订单合并     小写  商品编码   税率   红冲发票  专票  普票
-            Relist = MergeOrder(selectOrderDt, "XSB", ref tableOldOrders);
+            Relist = MergeOrder(selectOrderDt.Where(x => x.OrderType == "XSB").ToList(), "XSB", ref tableOldOrders);
             List<TableOrderPretreatmentDt> orderXSB = new List<TableOrderPretreatmentDt>();
             if (Relist.Success)
             {
@@ -405,6 +419,8 @@ namespace ElsaVik
                     }
                 }
             }
+            // 行级原单记录只用于合并时定位，保存的是合并生成的原单记录
+            tableOldOrders.RemoveAll(x => x.OrderNo == null);
             //  如果只有一种单是不会合并数据的
             if (taskCount == 1)
             {
@@ -423,6 +439,9 @@ namespace ElsaVik
                 }
                 model.OrderDt.ForEach(x => {
                     x.Remark = "";
+                    x.Fpqqlsh = model.Fpqqlsh;
+                    model.Amount += x.Amount;
+                    model.TaxAmount += x.TaxAmount;
                 });
                 if (model.OrderDt == null || model.OrderDt.Count == 0)
                 {
@@ -500,6 +519,7 @@ namespace ElsaVik
                     });
                     Thelist = Thelist.Concat(TheQylist).ToList();
                     OrderId_checks(Thelist, model.OrderDt);
+                    Thelist.ForEach(x => tableOldOrders.Where(o => o.SortId == x.KpKce && o.GX == x.GX).ToList().ForEach(o => o.SortId = x.SortId));
                 });
                 List<TableOrderPretreatmentDt> OrderDtTs = new List<TableOrderPretreatmentDt>() { };
                 //Fpxzcode
@@ -559,6 +579,9 @@ namespace ElsaVik
                 // The line-count check compares against orderXSB and orderXSC as they are now,
                 // after rows were taken out of them above. The count must match either XSA plus
                 // XSB, or XSA plus XSB plus XSC.
+                model.OrderDt.ForEach(x => x.Fpqqlsh = model.Fpqqlsh);
+                model.Amount = model.OrderDt.Sum(x => x.Amount);
+                model.TaxAmount = model.OrderDt.Sum(x => x.TaxAmount);
                 if (model.OrderDt.Count + zeoNum != OrderXSA.Count + orderXSB.Count && model.OrderDt.Count + zeoNum != OrderXSA.Count + orderXSB.Count + orderXSC.Count)
                 {
                     string reject = $"model.OrderDt.Count:{model.OrderDt.Count};zeoNum:{zeoNum};orderXSA.Count:{OrderXSA.Count};orderXSB.Count:{orderXSB.Count};orderXSC.Count:{orderXSC.Count};";
@@ -689,7 +712,7 @@ namespace ElsaVik
         }
 
         /// <summary>
-        /// 退货、退补行冲抵到同商品同批号的销售行上
+        /// 退货、退补行冲抵到同商品同批号的销售行上，并取该行的SortId
         /// </summary>
         private void OrderId_checks(List<TableOrderPretreatmentDt> rows, List<TableOrderPretreatmentDt> orderDt)
         {
@@ -704,6 +727,12 @@ namespace ElsaVik
                 sale.Amount += x.Amount;
                 sale.Tax += x.Tax;
                 sale.TaxAmount += x.TaxAmount;
+                if (sale.Num != 0)
+                {
+                    sale.Price = Math.Round(sale.Amount / sale.Num, 8);
+                    sale.TaxPrice = Math.Round(sale.TaxAmount / sale.Num, 8);
+                }
+                x.SortId = sale.SortId;
             });
         }
     }

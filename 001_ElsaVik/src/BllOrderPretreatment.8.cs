@@ -199,11 +199,12 @@ namespace ElsaVik
                             return;
                         }
                         // The matched part becomes a new row with Num set to the requested
-                        // quantity. It copies the row's Amount, Tax and TaxAmount, and the
-                        // original keeps its remaining quantity and is flagged GX = "Y".
+                        // quantity and its share of the amounts; the original keeps the rest and
+                        // is flagged GX = "Y".
                         if (dataItem.Num > dNum1)
                         {
                             dataItem.Num -= dNum1;
+                            decimal partAmount = Math.Round(dNum1 * dataItem.Price, 2, MidpointRounding.AwayFromZero), partTaxAmount = Math.Round(dNum1 * dataItem.TaxPrice, 2, MidpointRounding.AwayFromZero);
                             dataItem.GX = "Y";
                             var tt22 = new TableOldOrder()
                             {
@@ -214,16 +215,19 @@ namespace ElsaVik
                                 GoodsId = dataItem.GoodsId,
                                 Num = dNum1,
                                 Price = dataItem.Price,
-                                Amount = dataItem.Amount,
+                                Amount = partAmount,
                                 Rate = dataItem.Rate,
-                                Tax = dataItem.Tax,
+                                Tax = partTaxAmount - partAmount,
                                 TaxPrice = dataItem.TaxPrice,
-                                TaxAmount = dataItem.TaxAmount,
+                                TaxAmount = partTaxAmount,
                                 AddTime = dataItem.AddTime,
                                 GX = "Y",
                                 Entid = dataItem.Entid,
                                 Pihao = dataItem.Pihao
                             };
+                            dataItem.Amount -= partAmount;
+                            dataItem.TaxAmount -= partTaxAmount;
+                            dataItem.Tax = dataItem.TaxAmount - dataItem.Amount;
                             olddata2.Add(tt22);
                             return;
                         }
@@ -415,6 +419,19 @@ namespace ElsaVik
                 // logging.
                 throw;
             }
+        }
+
+        /// <summary>
+        /// 明细从1重新编号，原单数据跟随所属明细
+        /// </summary>
+        private void Renumber(List<TableOrderPretreatmentDt> dts, List<TableOldOrder> olds)
+        {
+            var links = olds.Select(o => new { o, dt = dts.FirstOrDefault(d => d.SortId == o.SortId) }).Where(x => x.dt != null).ToList();
+            for (int i = 0; i < dts.Count; i++)
+            {
+                dts[i].SortId = i + 1;
+            }
+            links.ForEach(x => x.o.SortId = x.dt.SortId);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace ElsaVik
                 {
                     foreach (var item in mt.OrderDt)
                     {
-                        var oldlist = mt.OrderOldData.Where(x => x.InvoiceLineNature == item.Fphxz && x.HsUnitPrice == item.TaxPrice).ToList();
+                        var oldlist = mt.OrderOldData.Where(x => x.InvoiceLineNature == item.Fphxz && x.TaxPrice == item.TaxPrice).ToList();
                         if (oldlist.Sum(x => x.TaxAmount) != item.TaxAmount)
                         {
                             return new ResultData<string>() { Success = false, Message = $"方法:OrderPretreatmentSplittingBll 订单拆分逻辑处理前 拦截信息:oldlist.Sum(x=>x.TaxAmount){oldlist.Sum(x => x.TaxAmount)}!=item.TaxAmount{item.TaxAmount}dt表sortid:{item.SortId}" };
@@ -118,7 +118,7 @@ namespace ElsaVik
                 };
                 for (int i = 0; i < mt.OrderDt.Count; i++)
                 {
-                    var ods = olddata.Where(x => x.InvoiceLineNature == mt.OrderDt[i].Fphxz && x.HsUnitPrice == mt.OrderDt[i].TaxPrice).ToList();
+                    var ods = olddata.Where(x => x.InvoiceLineNature == mt.OrderDt[i].Fphxz && x.TaxPrice == mt.OrderDt[i].TaxPrice).ToList();
                     var item = mt.OrderDt[i];
                     // Discount lines (Fphxz 1) are never handled on their own. Each travels with
                     // the Fphxz 2 line before it, so that line must not be the last one, or the
@@ -142,6 +142,7 @@ namespace ElsaVik
                         {
                             //不用拆分了 直接添加到第二张单据的
                             oldToOld2(item.SortId);
+                            item.Fpqqlsh = fpqqlsh;
                             orderMt2.OrderDt.Add(item);
                             if (item.Fphxz == 2)
                             {
@@ -164,6 +165,8 @@ namespace ElsaVik
                                 Num = item.Num - ok.Num,
                                 Price = item.Price,
                                 TaxPrice = item.TaxPrice,
+                                Amount = item.Amount - Math.Round(ok.Num * item.Price, 2, MidpointRounding.AwayFromZero),
+                                TaxAmount = item.TaxAmount - Math.Round(ok.Num * item.TaxPrice, 2, MidpointRounding.AwayFromZero),
                                 Rate = item.Rate,
                                 Hsbz = 0,
                                 GoodsId = item.GoodsId,
@@ -184,6 +187,8 @@ namespace ElsaVik
                                 Num = ok.Num,
                                 Price = item.Price,
                                 TaxPrice = item.TaxPrice,
+                                Amount = Math.Round(ok.Num * item.Price, 2, MidpointRounding.AwayFromZero),
+                                TaxAmount = Math.Round(ok.Num * item.TaxPrice, 2, MidpointRounding.AwayFromZero),
                                 Rate = item.Rate,
                                 Hsbz = 0,
                                 GoodsId = item.GoodsId,
@@ -253,44 +258,37 @@ namespace ElsaVik
                 {
                     return new ResultData<string>() { Success = false, Message = "订单商品拆分失败" };
                 }
-                // Rows with InvoiceLineProperty 1 stay with the first order. Rows with 2 go to the
-                // second and are relabelled 1 there.
-                orderMt1.OrderRtDetail = mt.OrderRtDetail.Where(x => x.InvoiceLineProperty == 1).ToList();
-                orderMt1.OrderRt = mt.OrderRt.Where(x => x.InvoiceLineProperty == 1).ToList();
+                // Each order keeps the relationship rows of the goods on its lines; the second order gets copies under its number.
+                orderMt1.OrderRtDetail = mt.OrderRtDetail.Where(x => orderMt1.OrderDt.Any(d => d.GoodsId == x.GoodsId)).ToList();
+                orderMt1.OrderRt = mt.OrderRt.Where(x => orderMt1.OrderRtDetail.Any(d => d.OrderNo == x.OrderNo)).ToList();
                 int orderSn = 1;
                 // Split lines share their SortId with the source line, so each order is renumbered
                 // from 1. This runs after Splitold and oldToOld2 have used the old SortIds. Lines
                 // added without splitting are the same objects as in mt.OrderDt, so they are
                 // renumbered there too.
-                orderMt1.OrderDt.ForEach(item =>
-                {
-                    item.SortId = orderSn;
-                    orderSn += 1;
-                });
+                Renumber(orderMt1.OrderDt, olddata);
                 olddata.ForEach(x => x.HSBZ = 0);
                 orderMt1.OrderOldData = olddata;
                 list.Add(orderMt1);
-                // Select sets the property on the row objects themselves, so mt's rows change as
-                // well.
-                orderMt2.OrderRtDetail = mt.OrderRtDetail.Where(x => x.InvoiceLineProperty == 2).Select(x =>
-                 {
-                     x.InvoiceLineProperty = 1;
-                     return x;
-                 }).ToList();
-                orderMt2.OrderRt = mt.OrderRt.Where(x => x.InvoiceLineProperty == 2).Select(x =>
+                orderMt2.OrderRtDetail = mt.OrderRtDetail.Where(x => orderMt2.OrderDt.Any(d => d.GoodsId == x.GoodsId)).Select(x => new TableOrderRelationshipDt
                 {
-                    x.InvoiceLineProperty = 1;
-                    return x;
+                    Fpqqlsh = fpqqlsh, OrderNo = x.OrderNo, SortId = x.SortId, GoodsId = x.GoodsId, Pihao = x.Pihao, AddTime = dateTime, Entid = x.Entid
                 }).ToList();
-                orderSn = 1;
-                orderMt2.OrderDt.ForEach(item =>
+                orderMt2.OrderRt = mt.OrderRt.Where(x => orderMt2.OrderRtDetail.Any(d => d.OrderNo == x.OrderNo)).Select(x => new TableOrderRelationship
                 {
-                    item.SortId = orderSn;
-                    orderSn += 1;
-                });
-                olddata2.ForEach(x => x.HSBZ = 0);
+                    Fpqqlsh = fpqqlsh, OrderNo = x.OrderNo, Status = x.Status, KpType = x.KpType, AddTime = dateTime, Lastmodifytime = dateTime, EntId = x.EntId
+                }).ToList();
+                Renumber(orderMt2.OrderDt, olddata2);
+                olddata2.ForEach(x => { x.HSBZ = 0; x.Fpqqlsh = fpqqlsh; });
                 orderMt2.OrderOldData = olddata2;
                 list.Add(orderMt2);
+                list.ForEach(m =>
+                {
+                    m.OrderDt.ForEach(x => x.Tax = x.TaxAmount - x.Amount);
+                    m.Amount = m.OrderDt.Sum(x => x.Amount);
+                    m.Tax = m.OrderDt.Sum(x => x.Tax);
+                    m.TaxAmount = m.OrderDt.Sum(x => x.TaxAmount);
+                });
                 //验证金额是否有问题
                 var sum1 = list.Sum(x => x.Amount);
                 // The allowed gap is under 0.06: a difference of 0.05 passes, 0.06 fails.
@@ -305,7 +303,7 @@ namespace ElsaVik
                     {
                         // Matching is by line nature and tax-inclusive unit price, not SortId, so
                         // the renumbering above does not affect it.
-                        var oldlist = m.OrderOldData.Where(x => x.InvoiceLineNature == item.Fphxz && x.HsUnitPrice == item.TaxPrice).ToList();
+                        var oldlist = m.OrderOldData.Where(x => x.InvoiceLineNature == item.Fphxz && x.TaxPrice == item.TaxPrice).ToList();
                         if (oldlist.Sum(x => x.TaxAmount) != item.TaxAmount)
                         {
                             return new ResultData<string>()

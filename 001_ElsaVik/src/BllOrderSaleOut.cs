@@ -284,9 +284,9 @@ namespace ElsaVik
             }
 
               // The page window is in row numbers and inclusive at both ends. For example,
-              // pageIndex 2 with pageSize 10 gives num between 11 and 21. The ints are formatted
+              // pageIndex 2 with pageSize 10 gives num between 11 and 20. The ints are formatted
               // into the text, so the database does the arithmetic.
-              strWhr.Append($"where num between {pageSize} * ({pageIndex} - 1) + 1 and {pageSize} * {pageIndex}+ 1 ");
+              strWhr.Append($"where num between {pageSize} * ({pageIndex} - 1) + 1 and {pageSize} * {pageIndex} ");
 
 
             // This sort applies only to the rows already picked by num. Which rows form the page

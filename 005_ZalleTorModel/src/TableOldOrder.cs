@@ -126,8 +126,6 @@ namespace ZalleTorModel
         [SugarColumn(IsIgnore = true)]
         public int HSBZ { get; set; }
         [SugarColumn(IsIgnore = true)]
-        public decimal HsUnitPrice { get; set; }
-        [SugarColumn(IsIgnore = true)]
         public int InvoiceLineNature { get; set; }
     }
 }

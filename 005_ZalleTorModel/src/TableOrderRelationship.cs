@@ -46,10 +46,5 @@ namespace ZalleTorModel
         /// 租户ID
         /// </summary>
         public string EntId { get; set; }
-        /// <summary>
-        /// 拆分归属（仅内存）
-        /// </summary>
-        [Browsable(false), SugarColumn(IsIgnore = true)]
-        public int InvoiceLineProperty { get; set; }
     }
 }

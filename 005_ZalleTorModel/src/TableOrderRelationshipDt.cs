@@ -51,7 +51,5 @@ namespace ZalleTorModel
         public string OrderSN { get; set; }
         [SugarColumn(IsIgnore = true)]
         public string UserId { get; set; }
-        [SugarColumn(IsIgnore = true)]
-        public int InvoiceLineProperty { get; set; }
     }
 }

@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElsaVik;
+using TelriNix;
+using Xunit;
+using ZalleTorModel;
+
+namespace ZalleTor.Tests
+{
+    /// <summary>The business jobs the screens call, with the MariaDB stand-in behind them.</summary>
+    public class BusinessTests
+    {
+        public BusinessTests() { TestEnv.Init(); }
+
+        static ModelTask Task(ModelSaleOutMt a) =>
+            new ModelTask { OrderNo = a.OrderNo, OrderType = a.OrderType, BusinessId = a.BusinessId, Fplxdm = a.Fplxdm, EntId = a.EntId, SaleOutMt = a };
+
+        /// <summary>Selects sale-out orders as FrmOrderUninvoiced does and turns them into one pending order.</summary>
+        public static string MakePending(params string[] orderNos)
+        {
+            TestEnv.Init();
+            var list = new BllOrderSaleOut().GetOrderSaleOutListBll(1, 50, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string>());
+            Assert.True(list.Success, list.Message);
+            var saved = new BllOrderPretreatment().SaveOrderPretreatmentBll(list.DataList.Where(a => orderNos.Contains(a.OrderNo)).Select(Task).ToList());
+            Assert.True(saved.Success, saved.Message);
+            return saved.DataModel;
+        }
+
+        [Fact]
+        public void SettingsLoadSaveAndReadBack()
+        {
+            var invoice = ModelDataParameter.BaseDataSetup.InvoiceSetup;
+            int interval = invoice.AutomaticTaskInterval;
+            invoice.AutomaticTaskInterval = interval + 7;
+            Assert.True(new FunBaseData().SetAutomaticSetup().Success);
+            Assert.True(new FunBaseData().SetDataParameter().Success);
+            TestEnv.Grant();
+            Assert.Equal(interval + 7, ModelDataParameter.BaseDataSetup.InvoiceSetup.AutomaticTaskInterval);
+            Assert.Equal("http://127.0.0.1:8800", ModelDataParameter.ZyApiParmt.WebUrl);
+            Assert.Equal("SaleOutMt", ModelDataParameter.BaseDataSetup.ProcedureSetupList[0].DataType);
+            ModelDataParameter.BaseDataSetup.InvoiceSetup.AutomaticTaskInterval = interval;
+            new FunBaseData().SetAutomaticSetup();
+        }
+
+        [Fact]
+        public void LoginChecksThePassword()
+        {
+            var users = new BllUsers();
+            Assert.Equal("用户名或密码错误", users.UserLoginBll("admin", "wrong").Message);
+            Assert.Equal("用户不存在", users.UserLoginBll("", "admin123").Message);
+            var ok = users.UserLoginBll("admin", "admin123");
+            Assert.True(ok.Success);
+            Assert.Equal("E001", ModelDataParameter.ModelUser.EntId);
+        }
+
+        [Fact]
+        public void SaleOutOrdersListByPageAndFilter()
+        {
+            var bll = new BllOrderSaleOut();
+            var none = new Dictionary<string, string>();
+            var count = bll.GetOrderSaleOutListCount(1, 3, TestEnv.Today(-31), TestEnv.Today(), none);
+            Assert.True(count.RecordCount > 3);
+            var first = bll.GetOrderSaleOutListBll(1, 3, TestEnv.Today(-31), TestEnv.Today(), none).DataList;
+            var second = bll.GetOrderSaleOutListBll(2, 3, TestEnv.Today(-31), TestEnv.Today(), none).DataList;
+            Assert.Equal(3, first.Count);
+            Assert.Empty(first.Select(a => a.OrderNo).Intersect(second.Select(a => a.OrderNo)));
+            Assert.All(first, a => Assert.Equal("E001", a.EntId));
+
+            var filtered = bll.GetOrderSaleOutListBll(1, 10, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string> { { "BusinessName", "安康" } });
+            Assert.Equal(new[] { "XSA0000004", "XSA0000007" }, filtered.DataList.Select(a => a.OrderNo).OrderBy(a => a));
+            Assert.Equal("销售出库", filtered.DataList[0].OrderTypeName);
+            var lines = bll.GetModelSaleOutDtListBll(new List<string> { "XSA0000004" });
+            Assert.True(lines.DataList.Count > 0);
+            Assert.False(bll.GetOrderSaleOutListBll(1, 10, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string> { { "1=1 or x", "a" } }).Success);
+        }
+
+        [Fact]
+        public void SaleAndReturnBecomeOnePendingOrder()
+        {
+            string fpqqlsh = MakePending("XSA0000001", "XSC0000001");
+            var order = new BllOrderPretreatment().CacheOrderPretreatmentDetail(fpqqlsh).DataModel;
+            Assert.Equal(275.72m, order.TaxAmount);
+            Assert.Equal(order.TaxAmount, order.OrderDt.Sum(x => x.TaxAmount));
+            Assert.Equal(order.TaxAmount, order.OrderOldData.Sum(x => x.TaxAmount));
+            Assert.Equal(8, order.OrderDt.Single(x => x.GoodsName == "阿莫西林胶囊").Num);
+            Assert.Equal(new[] { "XSA0000001", "XSC0000001" }, order.OrderRt.Select(x => x.OrderNo).OrderBy(x => x));
+            Assert.Equal(2, order.OrderRtDetail.Count(x => x.OrderNo == "XSA0000001"));
+
+            // The same orders can't go into a second pending order while this one is open.
+            var again = new BllOrderPretreatment().SaveOrderPretreatmentBll(new List<ModelTask> { new ModelTask { OrderNo = "XSA0000001", BusinessId = "C001", SaleOutMt = new ModelSaleOutMt { TaxNum = "x" } } });
+            Assert.Contains("不能重复选择", again.Message);
+        }
+
+        [Fact]
+        public void PendingOrderSplitsByQuantityAndByLines()
+        {
+            var bll = new BllOrderPretreatment();
+            string fpqqlsh = MakePending("XSA0000002");
+            var order = bll.CacheOrderPretreatmentDetail(fpqqlsh).DataModel;
+            var line = order.OrderDt.First();
+            var split = bll.OrderPretreatmentSplittingBll(new List<ModelTask> { new ModelTask { OrderSn = line.SortId, Num = 2 } }, order);
+            Assert.True(split.Success, split.Message);
+            FunCache.RemoveAllCache("OrderPretreatmentDetail");
+            var rest = new BllOrderPretreatment().CacheOrderPretreatmentDetail(fpqqlsh).DataModel;
+            var part = new BllOrderPretreatment().CacheOrderPretreatmentDetail(split.DataModel).DataModel;
+            Assert.Equal(line.Num - 2, rest.OrderDt.Single(x => x.GoodsId == line.GoodsId).Num);
+            Assert.Equal(2, part.OrderDt.Single().Num);
+            Assert.Equal(order.TaxAmount, rest.TaxAmount + part.TaxAmount);
+            Assert.Equal(part.TaxAmount, part.OrderOldData.Sum(x => x.TaxAmount));
+            Assert.Equal(line.GoodsId, part.OrderRtDetail.Single().GoodsId);
+
+            // One line per order: the rest (two lines) becomes two orders with new numbers.
+            FunCache.RemoveAllCache("OrderPretreatmentDetail");
+            Assert.True(new BllOrderPretreatment().ReloadMt(fpqqlsh, 1).Success);
+            Assert.False(new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).Success);
+        }
+
+        [Fact]
+        public void DeletedPendingOrderFreesItsSaleOutOrders()
+        {
+            string fpqqlsh = MakePending("XSA0000003");
+            var deleted = new BllOrderPretreatment().DltOrderPretreatmentBll(new List<ModelTask> { new ModelTask { OrderNo = fpqqlsh } });
+            Assert.True(deleted.Success, deleted.Message);
+            Assert.Equal(0, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
+            Assert.NotEqual(fpqqlsh, MakePending("XSA0000003"));
+        }
+    }
+}
