@@ -1,6 +1,8 @@
 #!/usr/bin/env bash
-# Starts the stand-ins on 127.0.0.1: MariaDB (for the ERP's SQL Server/Oracle database) in its own data folder.
-# Usage: stubs/start.sh [--fresh]   (--fresh drops and reloads the database)
+# Starts the stand-ins on 127.0.0.1: MariaDB (for the ERP's SQL Server/Oracle database) in its own data folder,
+# the HTTP stand-in of the tax platforms (stubs/StandIn) on port 8800, the SMTP stand-in on port 25 and a CUPS PDF printer.
+# The stand-in programs are built by `dotnet build ZalleTor.sln`.
+# Usage: stubs/start.sh [--fresh]   (--fresh reloads the database and empties the HTTP stand-in's state)
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 run="$root/.run"; data="$run/mariadb"; sock="$run/mariadb.sock"; port=3307
@@ -22,3 +24,33 @@ if ! sql -e "use erp" >/dev/null 2>&1; then
   for f in "$root"/002_TelriNix/sql/*.sql "$root"/stubs/db/*.sql; do [ -f "$f" ] && sql erp < "$f"; done
 fi
 echo "MariaDB: Server=127.0.0.1;Port=$port;Database=erp;User ID=erp;Password=erp123"
+standin="$run/standin"
+if [ "${1:-}" = "--fresh" ] && [ -f "$run/standin.pid" ]; then
+  kill "$(cat "$run/standin.pid")" 2>/dev/null || true; rm -rf "$standin" "$run/standin.pid"; sleep 1
+fi
+if ! curl -s -X POST http://127.0.0.1:8800/ApiToken/ApiGetVersion >/dev/null 2>&1; then
+  mono "$root/stubs/StandIn/bin/Debug/net48/StandIn.exe" 8800 "$standin" >"$run/standin.out" 2>&1 &
+  echo $! >"$run/standin.pid"
+  for i in $(seq 1 60); do curl -s -X POST http://127.0.0.1:8800/ApiToken/ApiGetVersion >/dev/null 2>&1 && break; sleep 0.5; done
+fi
+echo "Tax platforms, update and file server: http://127.0.0.1:8800"
+
+# --- SMTP stand-in (the mail provider's server): 127.0.0.1:25 with STARTTLS; its certificate (for "localhost") is made here once and
+# trusted system-wide (update-ca-certificates, whose Mono hook runs cert-sync); each message is kept in .run/smtp/mail/*.eml
+smtp="$run/smtp"; crt=/usr/local/share/ca-certificates/smtp-standin.crt
+mkdir -p "$smtp"
+if [ ! -f "$smtp/cert.pfx" ]; then
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=localhost" -addext "subjectAltName=DNS:localhost,IP:127.0.0.1" \
+    -keyout "$smtp/key.pem" -out "$smtp/cert.pem" >/dev/null 2>&1
+  openssl pkcs12 -export -in "$smtp/cert.pem" -inkey "$smtp/key.pem" -out "$smtp/cert.pfx" -passout pass: \
+    -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
+fi
+if ! cmp -s "$smtp/cert.pem" "$crt"; then cp "$smtp/cert.pem" "$crt"; update-ca-certificates >/dev/null 2>&1; fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
+  nohup mono "$root/stubs/SmtpStandIn/bin/Debug/net48/SmtpStandIn.exe" 25 "$smtp" >"$smtp/server.log" 2>&1 &
+  for i in $(seq 1 40); do (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null && break; sleep 0.25; done
+fi
+
+# --- Printer stand-in: CUPS with the cups-pdf queue "PDF" for PrintDocument; each job lands as a PDF in ~/PDF of the printing user (root: /root/PDF)
+pgrep -x cupsd >/dev/null || { cupsd; for i in $(seq 1 40); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.25; done; }
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd >/dev/null 2>&1

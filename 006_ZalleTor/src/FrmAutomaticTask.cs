@@ -160,7 +160,7 @@ namespace ZalleTor
                 if (!madeResult.Success)
                 {
                     int MadeTaskStatus = 0;
-                    var resulelt = BllTask.EditAutomaticTaskStatusBll(task.OrderNo, MadeTaskStatus, madeResult.Message);
+                    BllTask.EditAutomaticTaskStatusBll(task.OrderNo, MadeTaskStatus, madeResult.Message);
                 }
 
             }

@@ -357,7 +357,7 @@ namespace ZalleTor
                 string filePath = saveFileDialog.FileName;
 
                 string v = "";
-                DataTable dataTable = NpoiHelper.DataGridViewToTable(DgvDataList, ref v);
+                DataTable dataTable = NpoiHelper.DataGridViewToTable(DgvDataList, out v);
                 NpoiHelper.DataTableToExcel(dataTable, filePath);
             }
         }

@@ -33,7 +33,7 @@ namespace ZalleTor
             InitializeComponent();
             this.TopMost = true;
             Activate();
-            SetForegroundWindow(Handle);
+            if (Environment.OSVersion.Platform != PlatformID.Unix) SetForegroundWindow(Handle); // Mono没有user32.dll
         }
 
         private void FrmLogin_Load(object sender, EventArgs e)

@@ -613,7 +613,7 @@ namespace ZalleTor
                 string path = sfd.FileName;
                 var error = "";
                 // The whole grid is exported as currently bound, not only the ticked rows.
-                var Datatable = NpoiHelper.DataGridViewToTable(DgvDataList, ref error);
+                var Datatable = NpoiHelper.DataGridViewToTable(DgvDataList, out error);
                 NpoiHelper.DataTableToExcel(Datatable, path);
             }
 
@@ -635,7 +635,7 @@ namespace ZalleTor
             {
                 string path = sfd.FileName;
                 var error = "";
-                var Datatable = NpoiHelper.DataGridViewToTable(DgvDataListDt, ref error);
+                var Datatable = NpoiHelper.DataGridViewToTable(DgvDataListDt, out error);
                 NpoiHelper.DataTableToExcel(Datatable, path);
             }
         }

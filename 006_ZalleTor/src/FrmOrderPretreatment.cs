@@ -486,7 +486,7 @@ namespace ZalleTor
 
         private void OpenOrderInvoicing(string fpqqlsh)
         {
-            FrmOrderInvoicing order = new FrmOrderInvoicing(fpqqlsh);
+            FrmOrderInvoicing2 order = new FrmOrderInvoicing2(fpqqlsh);
 
             order.ShowDialog();
             if (order.DialogResult != DialogResult.OK)
@@ -953,8 +953,8 @@ namespace ZalleTor
             // The buyer name is taken from the grid row and written onto the returned invoice
             // before it is cached and saved.
             res.DataModel.BusinessName = ghfmch;
-            new Invoice.CacheInvoiceData().SetModelOrderInvoiceCase(res.DataModel);
-            if (!new Invoice.SaveInvoiceData().SaveOrderInvoiceDetail(res.DataModel, "手动").Success)
+            new ElsaVik.Invoice.CacheInvoiceData().SetModelOrderInvoiceCase(res.DataModel);
+            if (!new ElsaVik.Invoice.SaveInvoiceData().SaveOrderInvoiceDetail(res.DataModel, "手动").Success)
             {
                 MessageBox.Show(res.Message);
                 return;
@@ -1046,7 +1046,7 @@ namespace ZalleTor
                 string parameterValue = "";
                 // parameterValue is filled by DataGridViewToTable and passed on to
                 // DataTableToExcel.
-                NpoiHelper.DataTableToExcel(NpoiHelper.DataGridViewToTable(DgvDataList, ref parameterValue), savePath, parameterValue);
+                NpoiHelper.DataTableToExcel(NpoiHelper.DataGridViewToTable(DgvDataList, out parameterValue), savePath, parameterValue);
 
             }
         }
@@ -1063,7 +1063,7 @@ namespace ZalleTor
                 try
                 {
                     string parameterValue = "";
-                    NpoiHelper.DataTableToExcel(NpoiHelper.DataGridViewToTable(DgvDataListDt, ref parameterValue), savePath);
+                    NpoiHelper.DataTableToExcel(NpoiHelper.DataGridViewToTable(DgvDataListDt, out parameterValue), savePath);
                     MessageBox.Show("数据已成功导出到指定的 Excel 文件。");
                 }
                 catch (Exception ex)

@@ -643,7 +643,7 @@ namespace ZalleTor
                 return;
             }
             // Otherwise DataModel carries the task order number that the invoicing dialog opens.
-            var f = new FrmOrderInvoicing(resData.DataModel);
+            var f = new FrmOrderInvoicing2(resData.DataModel);
             f.ShowDialog();
             if (f.DialogResult != DialogResult.OK)
             {
@@ -1509,7 +1509,7 @@ namespace ZalleTor
                 var tableName = saveFileDialog1.FileName;
                 var strError = "";
                 // The whole master grid, as shown, is written to the chosen file.
-                var dt = NpoiHelper.DataGridViewToTable(DgvDataList, ref strError);
+                var dt = NpoiHelper.DataGridViewToTable(DgvDataList, out strError);
                 NpoiHelper.DataTableToExcel(dt, tableName);
             }
         }
@@ -1524,7 +1524,7 @@ namespace ZalleTor
             {
                 var tableName = saveFileDialog1.FileName;
                 var strError = "";
-                var dt = NpoiHelper.DataGridViewToTable(DgvDataListDt, ref strError);
+                var dt = NpoiHelper.DataGridViewToTable(DgvDataListDt, out strError);
                 NpoiHelper.DataTableToExcel(dt, tableName);
             }
         }

@@ -49,10 +49,11 @@ namespace ZalleTor
             try
             {
                 // 获取当前应用程序的执行文件路径
-                System.Diagnostics.Process.Start(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+                System.Diagnostics.Process.Start(Application.ExecutablePath); // Mono下MainModule是mono本身
 
                 // 关闭当前应用程序
                 Application.Exit();
+                Environment.Exit(0); // Mono的Application.Exit不触发FormClosed，登录窗体不会结束进程
             }
             catch (Exception ex)
             {

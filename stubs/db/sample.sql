@@ -43,9 +43,9 @@ INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, R
 UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
   t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount;
 
--- User admin / password admin123, stored as FunEncryption.Md5To16 stores it (characters 9-24 of the lower-case MD5 hex).
+-- User Us000000001, user name admin / password admin123, stored as FunEncryption.Md5To16 stores it (characters 9-24 of the lower-case MD5 hex).
 INSERT INTO SKFP_Users(UserId, EntId, UserName, PassWord, RoleCode, Name, TaxTel, TimeSpan, LoginStatus, Status, AddTime)
-VALUES('admin', 'E001', 'admin', SUBSTRING(MD5('admin123'), 9, 16), '000000', '开票员', '', '', '', 1, DATE_FORMAT(NOW(), '%Y-%m-%d %H:%i:%s'));
+VALUES('Us000000001', 'E001', 'admin', SUBSTRING(MD5('admin123'), 9, 16), '000000', '开票员', '', '', '', 1, DATE_FORMAT(NOW(), '%Y-%m-%d %H:%i:%s'));
 
 -- One incoming invoice (rows the tax platform supplies; the program only reads and updates them).
 INSERT INTO SKFP_OrderPretreatmentJxMt VALUES('24332000000012345678', '电子普通发票', '82', 0, 0,
