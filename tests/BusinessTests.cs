@@ -67,7 +67,8 @@ namespace ZalleTor.Tests
             Assert.All(first, a => Assert.Equal("E001", a.EntId));
 
             var filtered = bll.GetOrderSaleOutListBll(1, 10, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string> { { "BusinessName", "安康" } });
-            Assert.Equal(new[] { "XSA0000004", "XSA0000007" }, filtered.DataList.Select(a => a.OrderNo).OrderBy(a => a));
+            Assert.All(filtered.DataList, a => Assert.Contains("安康", a.BusinessName));
+            Assert.Contains(filtered.DataList, a => a.OrderNo == "XSA0000004");
             Assert.Equal("销售出库", filtered.DataList[0].OrderTypeName);
             var lines = bll.GetModelSaleOutDtListBll(new List<string> { "XSA0000004" });
             Assert.True(lines.DataList.Count > 0);

@@ -19,9 +19,15 @@ namespace ZalleTor.Tests
         public static void Init()
         {
             if (ready) return;
+            // The program joins BaseDirectory + "FileDown…", as a started exe's base directory ends
+            // with a separator; the test host's does not.
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
             var load = new FunBaseData().SetDataParameter();
             Assert.True(load.Success, load.Message);
+            FunBaseData.FunCheckFile();
             Grant();
+            FunBaseData.InitializeData(); // what FrmDataLoad runs after the check
             Assert.True(new BllUsers().UserLoginBll("admin", "admin123").Success);
             ready = true;
         }
@@ -35,6 +41,10 @@ namespace ZalleTor.Tests
             ModelDataParameter.SqlConnectString = Conn;
             ModelDataParameter.BaseDataSetup.SystemSetup.ConnectionString = Conn;
         }
+
+        public static string Run(string path) => System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.run", path);
+
+        public static string StandInState() => System.IO.File.ReadAllText(Run("standin/state.json"));
 
         public static string Today(int days = 0) => DateTime.Now.AddDays(days).ToString("yyyy-MM-dd");
     }

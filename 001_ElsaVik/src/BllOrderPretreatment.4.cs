@@ -163,6 +163,7 @@ namespace ElsaVik
                     TaxPrice = item.TaxPrice,
                     OrderNo = item.OrderNo,
                     OrderSn = item.OrderSn,
+                    OrderType = item.OrderType,
                     Spflbm = item.Spflbm,
                     TaxAmount = item.TaxAmount,
                     //  这两个要重新计算税额和金额
@@ -274,7 +275,7 @@ namespace ElsaVik
                     KpType = c.KpType,
                     OrderNo = s.SaleOutMt.OrderNo,
                     OrderSn = c.OrderSn,
-                    OrderType = s.SaleOutMt.OrderType,
+                    OrderType = c.OrderType,
                     InvLineNo = c.InvLineNo,
                     RowNum = c.RowNum,
                     zr = c.zr,

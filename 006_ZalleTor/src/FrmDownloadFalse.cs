@@ -118,7 +118,7 @@ namespace ZalleTor
             // once per row.
             int Mac = GetCheckedCount();
             ShowJdt(Mac);
-            foreach (DataGridViewRow TaxInvoice in DgvDataList.Rows)
+            foreach (DataGridViewRow TaxInvoice in DgvDataList.Rows.Cast<DataGridViewRow>().ToList()) // rows are removed inside the loop
             {
                 DataGridViewCheckBoxCell cell = TaxInvoice.Cells["Check"] as DataGridViewCheckBoxCell;
                 if (cell.Value != null)
@@ -393,7 +393,7 @@ namespace ZalleTor
             int FalseNum = 0;
             int Mac = GetCheckedCount();
             ShowJdt(Mac);
-            foreach (DataGridViewRow TaxInvoice in DgvDataList.Rows)
+            foreach (DataGridViewRow TaxInvoice in DgvDataList.Rows.Cast<DataGridViewRow>().ToList()) // rows are removed inside the loop
             {
                 DataGridViewCheckBoxCell cell = TaxInvoice.Cells["Check"] as DataGridViewCheckBoxCell;
                 if (cell.Value != null)
