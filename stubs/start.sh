@@ -26,7 +26,8 @@ fi
 echo "MariaDB: Server=127.0.0.1;Port=$port;Database=erp;User ID=erp;Password=erp123"
 standin="$run/standin"
 if [ "${1:-}" = "--fresh" ] && [ -f "$run/standin.pid" ]; then
-  kill "$(cat "$run/standin.pid")" 2>/dev/null || true; rm -rf "$standin" "$run/standin.pid"; sleep 1
+  kill "$(cat "$run/standin.pid")" 2>/dev/null || true; rm -rf "$standin" "$run/standin.pid"
+  for i in $(seq 1 40); do curl -s http://127.0.0.1:8800/ >/dev/null 2>&1 || break; sleep 0.25; done
 fi
 if ! curl -s -X POST http://127.0.0.1:8800/ApiToken/ApiGetVersion >/dev/null 2>&1; then
   mono "$root/stubs/StandIn/bin/Debug/net48/StandIn.exe" 8800 "$standin" >"$run/standin.out" 2>&1 &

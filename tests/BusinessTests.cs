@@ -68,8 +68,7 @@ namespace ZalleTor.Tests
 
             var filtered = bll.GetOrderSaleOutListBll(1, 10, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string> { { "BusinessName", "安康" } });
             Assert.All(filtered.DataList, a => Assert.Contains("安康", a.BusinessName));
-            Assert.Contains(filtered.DataList, a => a.OrderNo == "XSA0000004");
-            Assert.Equal("销售出库", filtered.DataList[0].OrderTypeName);
+            Assert.Equal("销售出库", filtered.DataList.Single(a => a.OrderNo == "XSA0000004").OrderTypeName);
             var lines = bll.GetModelSaleOutDtListBll(new List<string> { "XSA0000004" });
             Assert.True(lines.DataList.Count > 0);
             Assert.False(bll.GetOrderSaleOutListBll(1, 10, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string> { { "1=1 or x", "a" } }).Success);

@@ -18,6 +18,7 @@ namespace ZalleTor.Tests
         public static readonly List<string> Messages = new List<string>();
         public static readonly List<Exception> Errors = new List<Exception>();
         public static string SavePath, FolderPath;
+        /// <summary>Runs inside the timer tick, which Mono does not re-enter: work that opens a message box must be BeginInvoke'd.</summary>
         public static Func<Form, bool> OnForm;
         [ThreadStatic] static Timer timer;
 

@@ -18,11 +18,11 @@ namespace ZalleTor.Tests
             ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = "ZyApi";
         }
 
-        /// <summary>Issues or reverses a pending order through FrmOrderTask, as FrmOrderPretreatment's batch issue opens it.</summary>
-        public static ResultData<string> RunTask(string fpqqlsh, string fphm = "")
+        /// <summary>Issues or reverses a pending order through FrmOrderTask, as FrmOrderInvoicing2's 开票 opens it (reversal reason 01).</summary>
+        public static ResultData<string> RunTask(string fpqqlsh, string fphm = "", string email = "")
         {
             var mt = new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel;
-            var task = new FrmOrderTask(new ModelFormParmt { TaskOrderNo = fpqqlsh, TaskType = mt.KpType != 0 ? "发票冲红" : "发票开具", Remark = "", ElecInvoiceNumber = fphm }) { IsShow = false };
+            var task = new FrmOrderTask(new ModelFormParmt { TaskOrderNo = fpqqlsh, TaskType = mt.KpType != 0 ? "发票冲红" : "发票开具", Remark = "", ElecInvoiceNumber = fphm, CHtype = "01" }) { IsShow = false, Email = email };
             task.ShowDialog();
             return task.ResultData;
         }

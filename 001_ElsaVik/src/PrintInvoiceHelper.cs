@@ -95,6 +95,7 @@ namespace ElsaVik
                 g.DrawString($"{model.fhr?.Trim()}", new Font(ModelDataParameter.BaseDataSetup.PrintSetup.PrintFimaly, 13), Brushes.Black, new Rectangle(370, 640, 200, 0));
                 g.DrawString($"{model.kpr?.Trim()}", new Font(ModelDataParameter.BaseDataSetup.PrintSetup.PrintFimaly, 13), Brushes.Black, new Rectangle(630, 640, 200, 0));
                 g.Save();
+                g.Dispose(); // libgdiplus crashes finalizing a Graphics after its bitmap
                 // Kept in a field because the PrintPage handler draws from it.
                 Img=bitmap;
 
