@@ -36,17 +36,19 @@ if ! curl -s -X POST http://127.0.0.1:8800/ApiToken/ApiGetVersion >/dev/null 2>&
 fi
 echo "Tax platforms, update and file server: http://127.0.0.1:8800"
 
-# --- SMTP stand-in (the mail provider's server): 127.0.0.1:25 with STARTTLS; its certificate (for "localhost") is made here once and
-# trusted system-wide (update-ca-certificates, whose Mono hook runs cert-sync); each message is kept in .run/smtp/mail/*.eml
-smtp="$run/smtp"; crt=/usr/local/share/ca-certificates/smtp-standin.crt
-mkdir -p "$smtp"
-if [ ! -f "$smtp/cert.pfx" ]; then
+# --- SMTP stand-in (the mail provider's server): 127.0.0.1:25 with STARTTLS; its certificate (for "localhost") is made once per machine
+# in /var/lib/smtp-standin and trusted system-wide (update-ca-certificates, whose Mono hook runs cert-sync); each message is kept in
+# .run/smtp/mail/*.eml
+smtp="$run/smtp"; certs=/var/lib/smtp-standin; crt=/usr/local/share/ca-certificates/smtp-standin.crt
+mkdir -p "$smtp" "$certs"
+if [ ! -f "$certs/cert.pfx" ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=localhost" -addext "subjectAltName=DNS:localhost,IP:127.0.0.1" \
-    -keyout "$smtp/key.pem" -out "$smtp/cert.pem" >/dev/null 2>&1
-  openssl pkcs12 -export -in "$smtp/cert.pem" -inkey "$smtp/key.pem" -out "$smtp/cert.pfx" -passout pass: \
+    -keyout "$certs/key.pem" -out "$certs/cert.pem" >/dev/null 2>&1
+  openssl pkcs12 -export -in "$certs/cert.pem" -inkey "$certs/key.pem" -out "$certs/cert.pfx" -passout pass: \
     -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
 fi
-if ! cmp -s "$smtp/cert.pem" "$crt"; then cp "$smtp/cert.pem" "$crt"; update-ca-certificates >/dev/null 2>&1; fi
+cp "$certs/cert.pfx" "$smtp/cert.pfx"
+if ! cmp -s "$certs/cert.pem" "$crt"; then cp "$certs/cert.pem" "$crt"; update-ca-certificates >/dev/null 2>&1; fi
 if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
   nohup mono "$root/stubs/SmtpStandIn/bin/Debug/net48/SmtpStandIn.exe" 25 "$smtp" >"$smtp/server.log" 2>&1 &
   for i in $(seq 1 40); do (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null && break; sleep 0.25; done
