@@ -95,6 +95,28 @@ namespace ZalleTor.Tests
         static bool Close(Form f) { f.Close(); return true; }
 
         [Fact]
+        public void InvoiceIssuedThroughThePendingAndInvoicingScreens()
+        {
+            string fpqqlsh = BusinessTests.MakePending("XSA0000016");
+            var screen = new FrmOrderPretreatment();
+            screen.Show();
+            var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
+            Ui.Pump(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["DgvcFpqqlsh"].Value == fpqqlsh));
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["DgvcFpqqlsh"].Value == fpqqlsh).Cells["DgvcFpqqlsh"];
+            // FrmOrderInvoicing2 issues through FrmOrderTask, then previews the invoice in FrmOrderInvoiceShow.
+            Ui.OnForm = f => f is FrmOrderInvoicing2 editor && Later(editor, () =>
+            {
+                Ui.OnForm = g => g is FrmOrderInvoiceShow show && Close(show);
+                Ui.Field<Button>(editor, "BtnInvoiceIng").PerformClick();
+            });
+            Ui.Field<ToolStripMenuItem>(screen, "BtnGdvOrderInvoicing").PerformClick();
+            screen.Close();
+            Assert.Contains(Invoice(fpqqlsh).Fphm, TestEnv.StandInState());
+        }
+
+        static bool Later(Form f, Action action) { f.BeginInvoke(action); return true; }
+
+        [Fact]
         public void InputInvoicesAreListedAndTheirFilesFetched()
         {
             var screen = new FrmAutoJXInvoice();
