@@ -261,7 +261,6 @@ namespace ElsaVik
                 // Each order keeps the relationship rows of the goods on its lines; the second order gets copies under its number.
                 orderMt1.OrderRtDetail = mt.OrderRtDetail.Where(x => orderMt1.OrderDt.Any(d => d.GoodsId == x.GoodsId)).ToList();
                 orderMt1.OrderRt = mt.OrderRt.Where(x => orderMt1.OrderRtDetail.Any(d => d.OrderNo == x.OrderNo)).ToList();
-                int orderSn = 1;
                 // Split lines share their SortId with the source line, so each order is renumbered
                 // from 1. This runs after Splitold and oldToOld2 have used the old SortIds. Lines
                 // added without splitting are the same objects as in mt.OrderDt, so they are
