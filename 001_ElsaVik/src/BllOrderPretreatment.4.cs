@@ -186,7 +186,7 @@ namespace ElsaVik
                     Entid = ModelDataParameter.ModelUser.EntId,
                     Gxh = dtModel.SortId,
                     GX = dtModel.GX,
-                    OrderSourceType = item.Fphxz + "-" + item.Fphxz,
+                    OrderSourceType = item.Fphxz + "-" + item.FPHXZ,
                     OrderSourceSn = item.OrderNo,
                     OrderSourceRowNum = item.RowNum,
                     Lastmodifytime = dateTime,
@@ -243,6 +243,7 @@ namespace ElsaVik
                 (c, s) => new TableOrderPretreatmentDt
                 {
                     Fphxz = s.SaleOutMt.Fphxz,
+                    FPHXZ = s.SaleOutMt.FPHXZ,
                     Fpqqlsh = c.Fpqqlsh,
                     SortId = c.SortId,
                     GX = c.GX,

@@ -32,6 +32,11 @@ namespace ZalleTorModel
         /// 发票行性质（按文本比较，如"3"）
         /// </summary>
         public string Fphxz { get; set; }
+        /// <summary>
+        /// The view column Fphxz under the name the pending-order merge reads (column names ignore case).
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public string FPHXZ { get => Fphxz; set => Fphxz = value; }
         public string RowNum { get; set; }
         public string SourceSN { get; set; }
         public string SourceType { get; set; }

@@ -31,6 +31,11 @@ namespace ZalleTorModel
         public string BillCode { get; set; }
         public string Message { get; set; }
         public int Fphxz { get; set; }
+        /// <summary>
+        /// The view column Fphxz under the name the pending-order merge reads (column names ignore case).
+        /// </summary>
+        [Browsable(false)]
+        public int FPHXZ { get => Fphxz; set => Fphxz = value; }
         [Browsable(false)]
         public List<ModelSaleOutDt> OrderDt { get; set; }
         /// <summary>

@@ -14,6 +14,12 @@ namespace ZalleTorModel
         public string Fpqqlsh { get; set; }
         public int SortId { get; set; }
         public int Fphxz { get; set; }
+        /// <summary>
+        /// Fphxz under the name the pending-order merge sets (column names ignore case).
+        /// </summary>
+        [Browsable(false)]
+        [SugarColumn(IsIgnore = true)]
+        public int FPHXZ { get => Fphxz; set => Fphxz = value; }
         public string Spflbm { get; set; }
         [Browsable(false)]
         [SugarColumn(IsIgnore = true)]
