@@ -181,5 +181,36 @@ namespace ZalleTor.Tests
             Assert.Null(Invoice(fpqqlsh));
             Assert.Equal(1, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
         }
+
+        [Fact]
+        public void GoodsSyncStatusIsQueriedSavedAndShown()
+        {
+            DataGridView grid = null;
+            DataGridViewRow Row(string name) => grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["DgvcGoodsName"].Value == name);
+            FrmUpGoodsList Open()
+            {
+                var frm = new FrmUpGoodsList();
+                frm.Show();
+                grid = Ui.Field<DataGridView>(frm, "DgvDataList");
+                Ui.Pump(() => grid.Rows.Count > 0);
+                return frm;
+            }
+            var screen = Open();
+            grid.CurrentCell = Row("布洛芬缓释胶囊").Cells["DgvcGoodsName"];
+            Ui.Field<ToolStripMenuItem>(screen, "Add").PerformClick();
+            foreach (var name in new[] { "布洛芬缓释胶囊", "医用外科口罩" })
+            {
+                grid.CurrentCell = Row(name).Cells["DgvcGoodsName"];
+                Ui.Field<ToolStripMenuItem>(screen, "查询同步状态ToolStripMenuItem").PerformClick();
+            }
+            Assert.Equal(new[] { "1", "0" }, new[] { Row("布洛芬缓释胶囊"), Row("医用外科口罩") }.Select(r => r.Cells["DgvcGoodStatus"].Value));
+            screen.Close();
+
+            // Reopened with the goods read again from the database, the list shows the saved states.
+            FunCache.RemoveAllCache("GoodsDoc");
+            screen = Open();
+            Assert.Equal(new[] { "1", "0" }, new[] { Row("布洛芬缓释胶囊"), Row("医用外科口罩") }.Select(r => r.Cells["DgvcGoodStatus"].Value));
+            screen.Close();
+        }
     }
 }

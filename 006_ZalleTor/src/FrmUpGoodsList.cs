@@ -265,7 +265,8 @@ namespace ZalleTor
             DataGridViewRow r = this.DgvDataList.Rows[index];
             string spflbm = r.Cells["DgvcSpflbm"].Value.ToString().Trim();
             string rate = r.Cells["DgvcRate"].Value.ToString().Trim();
-            new ApiInvoiceZy().Checkgood(spflbm, rate);
+            r.Cells["DgvcGoodStatus"].Value = new ApiInvoiceZy().Checkgood(spflbm, rate).Success ? "1" : "0";
+            UpStatus(r.Cells["DgvcGoodsId"].Value.ToString(), r.Cells["DgvcGoodStatus"].Value.ToString());
         }
         /// <summary>
         /// 更新同步状态
