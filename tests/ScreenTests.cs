@@ -97,6 +97,7 @@ namespace ZalleTor.Tests
             try
             {
                 main.Show();
+                Ui.OnForm = f => f.Text == "请输入商品编号:" && Enter(f, "YP001");
                 foreach (var item in main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(t => t.DropDownItems.Cast<ToolStripItem>()))
                 {
                     var before = Application.OpenForms.Cast<Form>().ToList();
@@ -265,5 +266,45 @@ namespace ZalleTor.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void GoodsPolicyOpensForTheCodeTyped()
+        {
+            var main = new FrmMain();
+            var item = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(t => t.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "商品优惠政策");
+            FrmGoodsRatePolicyDetail Open(string code)
+            {
+                Ui.OnForm = f => f.Text == "请输入商品编号:" && Enter(f, code);
+                item.PerformClick();
+                return Application.OpenForms.OfType<FrmGoodsRatePolicyDetail>().SingleOrDefault();
+            }
+            try
+            {
+                main.Show();
+                foreach (var (code, policy) in new[] { ("YP002", "按3%简易征收"), ("YP003", "按5%简易征收") })
+                {
+                    var detail = Open(code);
+                    Assert.Equal(code, Ui.Named<TextBox>(detail, "TxtGoodsCode").Text);
+                    Ui.Named<ComboBox>(detail, "CbxYhRate").Text = policy;
+                    Ui.Named<Button>(detail, "BtnSave").PerformClick();
+                    Assert.False(detail.Visible);
+                }
+                var saved = new BllGoods().GetGoodsRatePolicyListBll(99, "", "", 1, 100).DataList;
+                Assert.Equal(0.03m, saved.Single(a => a.GoodsCode == "YP002").YhRate);
+                Assert.Equal(0.05m, saved.Single(a => a.GoodsCode == "YP003").YhRate);
+
+                // Opened again, the goods shows its saved policy; an unknown code opens nothing.
+                var again = Open("YP002");
+                Assert.Equal("按3%简易征收", Ui.Named<ComboBox>(again, "CbxYhRate").Text);
+                again.Close();
+                Assert.Null(Open("NOSUCH"));
+                Assert.Contains("商品编号不存在:NOSUCH", Ui.Messages);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
     }
 }

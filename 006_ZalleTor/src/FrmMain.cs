@@ -54,16 +54,21 @@ namespace ZalleTor
         }
 
         /// <summary>
-        /// 第一条商品优惠政策；没有时用第一个商品新建一条
+        /// 输入的商品编号的优惠政策；没有时为该商品新建一条
         /// </summary>
         private static Form GetGoodsRatePolicy()
         {
+            if (InputDialog.Show("请输入商品编号:", out string code, '\0') != DialogResult.OK)
+            {
+                return null;
+            }
+            code = code.Trim();
             BllGoods bll = new BllGoods();
-            ModelGoodsRatePolicy policy = bll.GetGoodsRatePolicyListBll(99, "", "", 1, 1).DataList?.FirstOrDefault();
-            ModelGoodsDoc goods = policy == null ? bll.GetGoodsListBll("", "", 1, 1).DataList?.FirstOrDefault() : null;
+            ModelGoodsRatePolicy policy = bll.GetGoodsRatePolicyListBll(99, "", "", 1, int.MaxValue).DataList?.FirstOrDefault(a => a.GoodsCode == code);
+            ModelGoodsDoc goods = policy == null ? bll.GetGoodsListBll("", "", 1, int.MaxValue).DataList?.FirstOrDefault(a => a.GoodsCode == code) : null;
             if (policy == null && goods == null)
             {
-                MessageBox.Show("商品列表读取失败", "错误");
+                MessageBox.Show("商品编号不存在:" + code, "提示");
                 return null;
             }
             return new FrmGoodsRatePolicyDetail(policy ?? new ModelGoodsRatePolicy
