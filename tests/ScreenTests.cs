@@ -306,5 +306,16 @@ namespace ZalleTor.Tests
             }
         }
 
+        [Fact]
+        public void RegistrationSettingsShowTheShippedAddress()
+        {
+            using (var frm = new FrmWebRegrist())
+            {
+                frm.Show();
+                Assert.Equal("127.0.0.1", Ui.Named<TextBox>(frm, "txtRegristIp").Text);
+                Assert.Equal("8899", Ui.Named<TextBox>(frm, "txtRegristPost").Text);
+            }
+            Assert.Empty(Ui.Messages);
+        }
     }
 }
