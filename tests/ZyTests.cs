@@ -145,13 +145,26 @@ namespace ZalleTor.Tests
             screen.Show();
             var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
             Ui.Pump(() => grid.Rows.Count > 0);
+            // 任务取消 on XSA0000022: the reloaded list leaves it out, and the run does not issue it.
+            Row(grid, "XSA0000022").Cells["CheckBoxMt"].Value = true;
+            object listed = grid.DataSource;
+            Ui.Field<ToolStripButton>(screen, "BtnCancel").PerformClick();
+            Ui.Pump(() => grid.DataSource != listed);
+            Assert.Null(Row(grid, "XSA0000022"));
             Ui.Field<ToolStripButton>(screen, "BtnTaskControl").PerformClick();
-            Ui.Pump(() => new AutomaticInvoiceDal().GetTableAutomaticTask("XSA0000005").DataModel?.Status == 2, 60000);
+            Ui.Pump(() => Application.OpenForms.OfType<FrmAutomaticTask>().Any(), 60000);
+            Ui.Pump(() => !Application.OpenForms.OfType<FrmAutomaticTask>().Any(), 120000);
             Ui.Field<ToolStripButton>(screen, "BtnTaskControl").PerformClick();
             screen.Close();
             string fpqqlsh = new AutomaticInvoiceDal().GetTableAutomaticTask("XSA0000005").DataModel.Fpqqlsh;
             Assert.Contains(Invoice(fpqqlsh).Fphm, TestEnv.StandInState());
+            var cancelled = new AutomaticInvoiceDal().GetTableAutomaticTask("XSA0000022").DataModel;
+            Assert.Equal(9, cancelled.Status);
+            Assert.True(string.IsNullOrWhiteSpace(cancelled.Fpqqlsh), cancelled.Fpqqlsh);
         }
+
+        static DataGridViewRow Row(DataGridView grid, string orderNo) =>
+            grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells["DgvcOrderNo"].Value == orderNo);
 
         [Fact]
         public void GoodsRowSyncsToTheTaxBureau()

@@ -65,11 +65,10 @@ namespace TelriNix
         {
             try
             {
-                // Between includes both startDate and endDate. When entId is blank, neither the
-                // company nor the Status filter applies, so tasks of every company and status in
-                // the range are returned.
+                // Between includes both startDate and endDate. Tasks of every status in the range
+                // are returned; when entId is blank, those of every company too.
                 List<TableAutomaticTask> mxList = Db.Queryable<TableAutomaticTask>().Where(a => SqlFunc.Between(a.AddTime, startDate, endDate))
-                        .WhereIF(!string.IsNullOrWhiteSpace(entId), a => a.EntId == entId && a.Status == 1).ToList();
+                        .WhereIF(!string.IsNullOrWhiteSpace(entId), a => a.EntId == entId).ToList();
                 return new ResultData<TableAutomaticTask> { Success = true, DataList = mxList };
             }
             catch (Exception ex)

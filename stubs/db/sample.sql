@@ -32,7 +32,8 @@ INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnT
 ('XSA0000014', 'E001', 'XSA', '电子普通发票', '026', '2', '09:30:00', 'C003', '王强', '', '', 'XD0000014', 'CK0000014'),
 ('XSA0000015', 'E001', 'XSA', '电子普通发票', '026', '2', '09:40:00', 'C003', '王强', '', '', 'XD0000015', 'CK0000015'),
 ('XSA0000016', 'E001', 'XSA', '电子普通发票', '026', '2', '09:50:00', 'C002', '李娜', '', '', 'XD0000016', 'CK0000016'),
-('XSA0000021', 'E001', 'XSA', '电子普通发票', '026', '3', '11:30:00', 'C004', '赵敏', '', '', 'XD0000021', 'CK0000021');
+('XSA0000021', 'E001', 'XSA', '电子普通发票', '026', '3', '11:30:00', 'C004', '赵敏', '', '', 'XD0000021', 'CK0000021'),
+('XSA0000022', 'E001', 'XSA', '自动电子普通发票', '026', '1', '08:40:00', 'C001', '张伟', '自动开票', '', 'XD0000022', 'CK0000022');
 UPDATE erp_saleout_mt m SET m.Dates = DATE_FORMAT(GREATEST(CURDATE() - INTERVAL m.Dates DAY, CURDATE() - INTERVAL DAY(CURDATE()) - 1 DAY), '%Y-%m-%d'),
   m.KpDate = m.Dates;
 
@@ -54,7 +55,8 @@ INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, R
 ('XSA0000014', 1, 'SP0000004', 15, 8, 0.13, 'B231001', ''),
 ('XSA0000015', 1, 'SP0000003', 12, 5, 0.13, 'B230715', ''),
 ('XSA0000016', 1, 'SP0000001', 4, 18, 0.13, 'B230801', ''),
-('XSA0000021', 1, 'SP0000002', 10, 12, 0.13, 'B230902', ''), ('XSA0000021', 2, 'SP0000004', 10, 8, 0.13, 'B231001', '');
+('XSA0000021', 1, 'SP0000002', 10, 12, 0.13, 'B230902', ''), ('XSA0000021', 2, 'SP0000004', 10, 8, 0.13, 'B231001', ''),
+('XSA0000022', 1, 'SP0000003', 6, 5, 0.13, 'B230715', '');
 UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
   t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount;
 
