@@ -38,14 +38,11 @@ namespace ZalleTor.Tests
                 Assert.True(new PipeClient().ConnectToServer(fpqqlsh).Success);
                 Assert.False(new PipeClient().ConnectToServer("NOSUCHSERIAL").Success);
 
-                // Printing the PDF on the printer set in the settings screen spools it.
-                setup.PrintSetup.InvoicePrintName = "PDF";
-                setup.PrintSetup.PaperSize = new System.Drawing.Printing.PaperSize("A4", 827, 1169);
-                string spool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintSpool");
-                int before = Directory.Exists(spool) ? Directory.GetFiles(spool, "*.pdf", SearchOption.AllDirectories).Length : 0;
+                // Printing the PDF on the printer the shipped settings name spools it.
+                int before = TestEnv.Spooled();
                 var printed = new FunFiles().FunPrintInvoiceFile(fpqqlsh, true);
                 Assert.True(printed.Success, printed.Message);
-                Assert.Equal(before + 1, Directory.GetFiles(spool, "*.pdf", SearchOption.AllDirectories).Length);
+                Assert.Equal(before + 1, TestEnv.Spooled());
 
                 // No server at the configured host: the program's failure message, no exception.
                 setup.EmailSetting.smtpCodeType = "127.0.0.2";

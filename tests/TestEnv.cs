@@ -46,6 +46,13 @@ namespace ZalleTor.Tests
 
         public static string StandInState() => System.IO.File.ReadAllText(Run("standin/state.json"));
 
+        /// <summary>PDF files the printer stand-in has spooled for the queue the shipped settings name.</summary>
+        public static int Spooled()
+        {
+            string spool = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintSpool", "PDF");
+            return System.IO.Directory.Exists(spool) ? System.IO.Directory.GetFiles(spool, "*.pdf").Length : 0;
+        }
+
         public static string Today(int days = 0) => DateTime.Now.AddDays(days).ToString("yyyy-MM-dd");
     }
 }
