@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts the stand-ins on 127.0.0.1: MariaDB (for the ERP's SQL Server/Oracle database) in its own data folder,
-# the HTTP stand-in of the tax platforms (stubs/StandIn) on port 8800, the SMTP stand-in on port 25 and a CUPS PDF printer.
+# the HTTP stand-in of the tax platforms (stubs/StandIn) on port 8800 (given the database for the platform's push of input invoices),
+# the SMTP stand-in on port 25 and a CUPS PDF printer.
 # The stand-in programs are built by `dotnet build ZalleTor.sln`.
 # Usage: stubs/start.sh [--fresh]   (--fresh reloads the database and empties the HTTP stand-in's state)
 set -euo pipefail
@@ -23,14 +24,15 @@ if ! sql -e "use erp" >/dev/null 2>&1; then
           create user if not exists 'erp'@'127.0.0.1' identified by 'erp123'; grant all on erp.* to 'erp'@'127.0.0.1';"
   for f in "$root"/002_TelriNix/sql/*.sql "$root"/stubs/db/*.sql; do [ -f "$f" ] && sql erp < "$f"; done
 fi
-echo "MariaDB: Server=127.0.0.1;Port=$port;Database=erp;User ID=erp;Password=erp123"
+conn="Server=127.0.0.1;Port=$port;Database=erp;User ID=erp;Password=erp123"
+echo "MariaDB: $conn"
 standin="$run/standin"
 if [ "${1:-}" = "--fresh" ] && [ -f "$run/standin.pid" ]; then
   kill "$(cat "$run/standin.pid")" 2>/dev/null || true; rm -rf "$standin" "$run/standin.pid"
   for i in $(seq 1 40); do curl -s http://127.0.0.1:8800/ >/dev/null 2>&1 || break; sleep 0.25; done
 fi
 if ! curl -s -X POST http://127.0.0.1:8800/ApiToken/ApiGetVersion >/dev/null 2>&1; then
-  mono "$root/stubs/StandIn/bin/Debug/net48/StandIn.exe" 8800 "$standin" >"$run/standin.out" 2>&1 &
+  mono "$root/stubs/StandIn/bin/Debug/net48/StandIn.exe" 8800 "$standin" --db "$conn" >"$run/standin.out" 2>&1 &
   echo $! >"$run/standin.pid"
   for i in $(seq 1 60); do curl -s -X POST http://127.0.0.1:8800/ApiToken/ApiGetVersion >/dev/null 2>&1 && break; sleep 0.5; done
 fi

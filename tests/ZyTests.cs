@@ -124,14 +124,43 @@ namespace ZalleTor.Tests
             var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
             Ui.Pump(() => grid.Rows.Count > 0);
             string fphm = (string)grid.Rows[0].Cells["DgvcFphm"].Value;
-            // The platform's callback stores the invoice (outside the program); the task fetches its files.
-            new SqlSugarHelper().Db.Insertable(new ModelOrderPretreatmentJxMt { Fphm = fphm, FpType = "电子普通发票", fplxdm = "82", AddTime = TestEnv.Today(), PrintStatus = "未打印" }).ExecuteCommand();
+            // The platform pushed the listed invoices into the database; the task fetches their files.
+            Assert.Equal(0, JxRow(fphm).Status);
             Ui.Field<ToolStripTextBox>(screen, "LabTime").Text = "1";
             Ui.Field<ToolStripButton>(screen, "BtnTaskControl").PerformClick();
             Ui.Pump(() => JxRow(fphm).Status == 2);
             Ui.Field<ToolStripButton>(screen, "BtnTaskControl").PerformClick();
             screen.Close();
             Assert.StartsWith("http://127.0.0.1:8800/", JxRow(fphm).pdfurl);
+            PrintAndDownloadFromTheInputQuery(fphm);
+        }
+
+        /// <summary>FrmOrderJXInvoiced (进项发票查询): the invoice with its lines, then 打印所选 and 下载所选 on it.</summary>
+        static void PrintAndDownloadFromTheInputQuery(string fphm)
+        {
+            var screen = new FrmOrderJXInvoiced();
+            screen.Show();
+            Ui.Field<DateTimePicker>(screen, "txtStartDate").Value = DateTime.Today.AddDays(-3);
+            Ui.Field<TextBox>(screen, "valstr").Text = fphm;
+            var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
+            Ui.Field<Button>(screen, "btnQueryOrder").PerformClick();
+            Ui.Pump(() => grid.Rows.Count == 1);
+            Ui.Click(grid, grid.GetCellDisplayRectangle(grid.Columns["DgvcFphm"].Index, 0, false).Location + new System.Drawing.Size(5, 5));
+            var lines = Ui.Field<DataGridView>(screen, "DgvDataListDt");
+            Assert.NotEmpty(lines.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["dtspmc"].Value).Where(n => n.StartsWith("*")));
+
+            int before = TestEnv.Spooled();
+            grid.Rows[0].Cells["Check"].Value = true;
+            Ui.Messages.Clear();
+            Ui.Field<ToolStripButton>(screen, "toolStripButton1").PerformClick();
+            Assert.Equal(new[] { "成功" }, Ui.Messages);
+            Assert.Equal(before + 1, TestEnv.Spooled());
+            Assert.Equal("已打印", JxRow(fphm).PrintStatus);
+
+            Ui.FolderPath = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileDown", "Jx" + fphm)).FullName;
+            Ui.Field<ToolStripButton>(screen, "toolStripButton2").PerformClick();
+            Assert.StartsWith("%PDF", File.ReadAllText(Directory.GetFiles(Ui.FolderPath, fphm + ".*", SearchOption.AllDirectories).Single()));
+            screen.Close();
         }
 
         static ModelOrderPretreatmentJxMt JxRow(string fphm) =>

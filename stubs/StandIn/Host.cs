@@ -91,7 +91,11 @@ namespace StandIn
             DataDir = "standin-data";
             for (int i = 0; i < args.Length; i++)
             {
-                if (args[i] == "--app" && i + 1 < args.Length)
+                if (args[i] == "--db" && i + 1 < args.Length)
+                {
+                    Push.Db = args[++i];
+                }
+                else if (args[i] == "--app" && i + 1 < args.Length)
                 {
                     string[] pair = args[++i].Split(new[] { ':' }, 2);
                     Apps[pair[0]] = pair.Length > 1 ? pair[1] : "";

@@ -351,6 +351,7 @@ namespace StandIn
                 ["jshj"] = V(a.F, "jshj"), ["fpzt"] = "0", ["kpr"] = V(a.F, "kpr"), ["yfphm"] = a.Yfphm ?? "", ["gfkpmc"] = V(a.F, "ghdwmc"),
                 ["FpType"] = V(a.F, "fplxdm") == "81" ? "全电发票(增值税专用发票)" : "全电发票(普通发票)", ["xfmc"] = V(a.F, "xhdwmc"), ["xfsbh"] = V(a.F, "xhdwsbh")
             }));
+            Push.Input(group);
             return Env("200", "查询成功", new JObject { ["count"] = all.Count, ["total"] = all.Count, ["kpxx"] = new JObject { ["group"] = group } }, all.Count);
         }
 
