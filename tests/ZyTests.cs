@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using ElsaVik;
+using Newtonsoft.Json.Linq;
 using TelriNix;
 using Xunit;
 using ZalleTorModel;
@@ -18,11 +20,11 @@ namespace ZalleTor.Tests
             ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = "ZyApi";
         }
 
-        /// <summary>Issues or reverses a pending order through FrmOrderTask, as FrmOrderInvoicing2's 开票 opens it (reversal reason 01).</summary>
-        public static ResultData<string> RunTask(string fpqqlsh, string fphm = "", string email = "")
+        /// <summary>Issues or reverses a pending order through FrmOrderTask, as FrmOrderInvoicing2's 开票 opens it (reversal reason 01 开票有误, 02 销货退回).</summary>
+        public static ResultData<string> RunTask(string fpqqlsh, string fphm = "", string email = "", string chtype = "01")
         {
             var mt = new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel;
-            var task = new FrmOrderTask(new ModelFormParmt { TaskOrderNo = fpqqlsh, TaskType = mt.KpType != 0 ? "发票冲红" : "发票开具", Remark = "", ElecInvoiceNumber = fphm, CHtype = "01" }) { IsShow = false, Email = email };
+            var task = new FrmOrderTask(new ModelFormParmt { TaskOrderNo = fpqqlsh, TaskType = mt.KpType != 0 ? "发票冲红" : "发票开具", Remark = "", ElecInvoiceNumber = fphm, CHtype = chtype }) { IsShow = false, Email = email };
             task.ShowDialog();
             return task.ResultData;
         }
@@ -180,6 +182,109 @@ namespace ZalleTor.Tests
             Assert.Contains("签名错误", made.Message);
             Assert.Null(Invoice(fpqqlsh));
             Assert.Equal(1, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
+        }
+
+        /// <summary>Issues the blue invoice of a sale to a buyer with a tax number, then applies for the red confirmation of its partial return (销货退回).</summary>
+        static ResultData<string> PartialReturn(string sale, string ret, out string fphm)
+        {
+            string blue = BusinessTests.MakePending(sale);
+            Assert.True(RunTask(blue).Success);
+            fphm = Invoice(blue).Fphm;
+            return RunTask(ret, fphm, "", "02");
+        }
+
+        static TableOrderPretreatmentMt Order(string fpqqlsh) => new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel;
+
+        /// <summary>Clicks a menu item of 待处理单据 on the row of a pending order and returns the message it shows.</summary>
+        static string PendingMenu(string fpqqlsh, string item)
+        {
+            var screen = new FrmOrderPretreatment();
+            screen.Show();
+            var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
+            Ui.Pump(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["DgvcFpqqlsh"].Value == fpqqlsh));
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["DgvcFpqqlsh"].Value == fpqqlsh).Cells["DgvcFpqqlsh"];
+            Ui.Messages.Clear();
+            Ui.Field<ToolStripMenuItem>(screen, item).PerformClick();
+            screen.Close();
+            return Ui.Messages.Last();
+        }
+
+        [Fact]
+        public void PartialReturnWaitsForTheBuyersConfirmation()
+        {
+            string red = BusinessTests.MakePending("XSC0000161");
+            var applied = PartialReturn("XSA0000161", red, out string fphm);
+            Assert.True(applied.Success, applied.Message);
+            string xxbbh = Order(red).RedConfirmOrder;
+            Assert.Contains(xxbbh + "已经申请成功,请等待对方确认", applied.Message);
+            Assert.Null(Invoice(red));
+            Assert.Contains("当前状态代码:02", PendingMenu(red, "GetRedStatus"));
+            // Run again before the buyer has confirmed: the platform refuses the red invoice.
+            var early = RunTask(red, fphm, "", "02");
+            Assert.False(early.Success);
+            Assert.Contains("红字信息表未确认", early.Message);
+
+            // The buyer confirms (stand-in: POST /buyer/confirm), then the order gives the red invoice of the returned line.
+            new WebClient().UploadString("http://127.0.0.1:8800/buyer/confirm", "xxbbh=" + xxbbh);
+            Assert.Contains("当前状态代码:04", PendingMenu(red, "GetRedStatus"));
+            var issued = RunTask(red, fphm, "", "02");
+            Assert.True(issued.Success, issued.Message);
+            var invoice = JObject.Parse(TestEnv.StandInState())["Invoices"].Single(x => (string)x["Fphm"] == Invoice(red).Fphm);
+            Assert.Equal(fphm, (string)invoice["Yfphm"]);
+            Assert.Equal(-3m, (decimal)invoice["L"].Single()["spsl"]);
+        }
+
+        [Fact]
+        public void RevokedConfirmationCannotBeIssued()
+        {
+            string red = BusinessTests.MakePending("XSC0000162");
+            Assert.True(PartialReturn("XSA0000162", red, out string fphm).Success);
+            var order = Order(red);
+            Assert.Equal("撤销成功", PendingMenu(red, "DelRed"));
+            Assert.True(string.IsNullOrEmpty(Order(red).RedConfirmOrder));
+            Assert.Equal("08", (string)JArray.Parse(new ApiInvoiceZy().QueryHzxxb(order.RedConfirmOrder).DataModel)[0]["clbz"]);
+            // Issuing the order against the revoked form is refused.
+            order.Fphm = fphm;
+            var made = new ApiInvoiceZy().MadeRedTicketBll(order);
+            Assert.False(made.Success);
+            Assert.Contains("红字信息表已撤销", made.Message);
+            Assert.Null(Invoice(red));
+        }
+
+        [Fact]
+        public void SmsLoginAcceptsOnlyTheCodeSent()
+        {
+            var user = ModelDataParameter.BaseDataSetup.UserData;
+            string sms = TestEnv.Run("standin/sms/" + user.TaxAccountNumber + ".txt");
+            // 免登录模式 with no login kept on the platform: it asks for an SMS code (3103, newNoLoginAuthToken).
+            user.IsMDL = "Y";
+            user.TaxAccountLoginStatus = "N";
+            var screen = new FrmApiAuthentication();
+            screen.Show();
+            Ui.Messages.Clear();
+            Ui.Field<Button>(screen, "button3").PerformClick();
+            Assert.Contains("请填入验证码之后点击提交", Ui.Messages);
+            Ui.Field<TextBox>(screen, "TxtCode").Text = File.ReadAllText(sms).Trim();
+            Ui.Field<Button>(screen, "BtnCheck").PerformClick();
+            Assert.Equal("登录成功", Ui.Messages.Last());
+            screen.Close();
+
+            // 发送验证码 then 提交: another code is refused, the code sent is accepted.
+            user.IsMDL = "N";
+            user.TaxAccountLoginStatus = "N";
+            screen = new FrmApiAuthentication();
+            screen.Show();
+            Ui.Field<Button>(screen, "BtnSms").PerformClick();
+            string code = File.ReadAllText(sms).Trim();
+            Ui.Field<TextBox>(screen, "TxtCode").Text = code == "000000" ? "000001" : "000000";
+            Ui.Field<Button>(screen, "BtnCheck").PerformClick();
+            Assert.Contains("验证码错误", Ui.Messages.Last());
+            Assert.Equal("N", user.TaxAccountLoginStatus);
+            Ui.Field<TextBox>(screen, "TxtCode").Text = code;
+            Ui.Field<Button>(screen, "BtnCheck").PerformClick();
+            Assert.Equal("登录成功", Ui.Messages.Last());
+            Assert.Equal("Y", user.TaxAccountLoginStatus);
+            screen.Close();
         }
     }
 }

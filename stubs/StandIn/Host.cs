@@ -166,6 +166,7 @@ namespace StandIn
             string p = q.Path;
             if (p == "/ApiToken/ApiGetVersion") return Serve.Version(q);
             if (p.StartsWith("/gateway/") || p.StartsWith("/qdjk/")) return Zy.Handle(q);
+            if (p == "/buyer/confirm") return Zy.BuyerConfirm(q);
             if (p == "/open/v1/services") return q.Q("senid") != null ? Nuonuo.Handle(q) : Baiwang.Handle(q);
             if (p == "/UpLoadApi/UpLoadPdf.ashx") return Serve.Upload(q);
             if (p.StartsWith("/UpLoadFpPdf/")) return Serve.Uploaded(q);

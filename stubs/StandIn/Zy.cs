@@ -1,6 +1,7 @@
-// Stand-in for the Zy (智云) tax gateway: token, sign-in steps, invoicing, red-letter, queries, files, input invoices, goods and mail.
+// Stand-in for the Zy (智云) tax gateway: token, sign-in steps (SMS codes readable in the state folder), invoicing, red-letter (with the buyer's confirmation), queries, files, input invoices, goods and mail.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using ApiZyInvoice;
@@ -14,6 +15,7 @@ namespace StandIn
     public static class Zy
     {
         private static readonly RequestZyApiParmt Parmt = new RequestZyApiParmt();
+        private static readonly Random Dice = new Random();
 
         public static Reply Handle(Req q)
         {
@@ -41,7 +43,7 @@ namespace StandIn
                 case "getFaceImg": return FaceImg(f);
                 case "loginDppt": return Login(f);
                 case "resetSms": return ResetSms(f);
-                case "newNoLoginAuthToken": S.Authed.Add(V(f, "nsrsbh")); return Env("200", "登录成功");
+                case "newNoLoginAuthToken": return V(f, "sms") == "" ? SendSms(f) : SmsLogin(f);
                 case "blueTicket": return BlueTicket(f);
                 case "retInviceMsg": return RetInviceMsg(f);
                 case "invoiceQueryMx": return InvoiceQueryMx(f);
@@ -89,6 +91,45 @@ namespace StandIn
             {
                 return Env("500", "二维码已失效,请刷新");
             }
+            if (ewmid == "")
+            {
+                if (V(f, "sms") != "")
+                {
+                    return SmsLogin(f);
+                }
+                // 不带 isflush 为短信登录的发码; 免登录(带 isflush)时 1 重新发码, 0 沿用已有的登录, 没有则须短信验证
+                if (V(f, "isflush") != "0")
+                {
+                    return SendSms(f);
+                }
+                if (!S.Authed.Contains(V(f, "nsrsbh")))
+                {
+                    return Env("3103", "免登录已失效,请短信验证");
+                }
+            }
+            S.Authed.Add(V(f, "nsrsbh"));
+            return Env("200", "登录成功");
+        }
+
+        // 发往账号(username)手机的短信验证码: 本机从状态目录的 sms/{username}.txt 读取
+        private static Reply SendSms(Dictionary<string, string> f, JObject data = null)
+        {
+            string code = Dice.Next(1000000).ToString("D6");
+            S.Pending["sms:" + V(f, "username")] = code;
+            string dir = Path.Combine(DataDir, "sms");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, V(f, "username") + ".txt"), code + Environment.NewLine);
+            return Env("200", "验证码已发送", data);
+        }
+
+        // 只接受最近发给该账号的验证码, 用过即失效
+        private static Reply SmsLogin(Dictionary<string, string> f)
+        {
+            if (!S.Pending.TryGetValue("sms:" + V(f, "username"), out string code) || code != V(f, "sms"))
+            {
+                return Env("500", "验证码错误或已失效");
+            }
+            S.Pending.Remove("sms:" + V(f, "username"));
             S.Authed.Add(V(f, "nsrsbh"));
             return Env("200", "登录成功");
         }
@@ -101,15 +142,14 @@ namespace StandIn
                 uid = Guid.NewGuid().ToString("N");
                 string code = Guid.NewGuid().ToString("N");
                 S.Pending[uid] = code;
-                return Env("200", "验证码已发送", new JObject { ["uid"] = uid, ["mobileId"] = V(f, "username"), ["smscode_id"] = code });
+                return SendSms(f, new JObject { ["uid"] = uid, ["mobileId"] = V(f, "username"), ["smscode_id"] = code });
             }
-            if (!S.Pending.TryGetValue(uid, out string id) || id != V(f, "smscode_id") || V(f, "sms") == "")
+            if (!S.Pending.TryGetValue(uid, out string id) || id != V(f, "smscode_id") || !S.Pending.TryGetValue("sms:" + V(f, "username"), out string sms) || sms != V(f, "sms"))
             {
                 return Env("500", "验证码错误或已失效");
             }
             S.Pending.Remove(uid);
-            S.Authed.Add(V(f, "nsrsbh"));
-            return Env("200", "登录成功");
+            return SmsLogin(f);
         }
         #endregion
 
@@ -248,6 +288,12 @@ namespace StandIn
             {
                 red.L = Rows(f, "fyxm");
             }
+            // 部分冲红且购方有税号: 须购方确认, 确认单等待购方(POST /buyer/confirm)
+            if (V(f, "bfch") == "1" && V(blue.F, "ghdwsbh") != "")
+            {
+                red.Code = "02";
+                red.Text = "销方录入待购方确认";
+            }
             S.Reds.Add(red);
             return Env("200", "申请成功", RedData(red));
         }
@@ -267,6 +313,10 @@ namespace StandIn
             if (red.Code == "08")
             {
                 return Env("500", "红字信息表已撤销:" + red.No);
+            }
+            if (red.Code != "01" && red.Code != "04")
+            {
+                return Env("500", "红字信息表未确认,不能开具红字发票:" + red.No + " " + red.Text);
             }
             Inv inv = Find(a => a.Fphm == red.RedFphm);
             if (inv == null)
@@ -307,6 +357,20 @@ namespace StandIn
             red.Code = "08";
             red.Text = "作废（发起方已撤销）";
             return Env("200", "撤销成功", RedData(red));
+        }
+
+        // 购方的确认(购方在其电子税务局上的操作, 不经网关): POST /buyer/confirm, 表单 xxbbh=信息表编号
+        public static Reply BuyerConfirm(Req q)
+        {
+            Dictionary<string, string> f = Form(q.Body);
+            Red red = RedOf(f, V(f, "xxbbh"));
+            if (red == null || red.Code != "02")
+            {
+                return Env("500", red == null ? "未查询到红字信息表:" + V(f, "xxbbh") : "红字信息表不在待购方确认状态:" + red.Text);
+            }
+            red.Code = "04";
+            red.Text = "购销双方已确认";
+            return Env("200", "确认成功", RedData(red));
         }
 
         private static Reply Hzxxbtb(Dictionary<string, string> f)

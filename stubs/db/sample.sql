@@ -69,3 +69,15 @@ INSERT INTO SKFP_OrderPretreatmentJxMt VALUES('24332000000012345678', '电子普
 INSERT INTO SKFP_OrderPretreatmentJxDt VALUES
 ('24332000000012345678', 1, 0, '1070301010000000000', '*化学药品制剂*阿莫西林胶囊', '0.25g*24粒', '盒', 20, 15, 300.00, 0.13, 39.00),
 ('24332000000012345678', 2, 0, '1070302020000000000', '*中成药*板蓝根颗粒', '10g*20袋', '盒', 20, 10, 200.00, 0.13, 26.00);
+
+-- Partial returns against invoices to buyers with a tax number: their red confirmations wait for the buyer.
+INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnTime, KpDate, CustomerId, SalesMan, Remark, Remark2, YOrderNo, BillCode) VALUES
+('XSA0000161', 'E001', 'XSA', '电子普通发票', '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), '08:10:00', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), 'C001', '张伟', '', '', 'XD0000161', 'CK0000161'),
+('XSC0000161', 'E001', 'XSC', '电子普通发票', '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), '08:20:00', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), 'C001', '张伟', '退货', '', 'XD0000161', 'TH0000161'),
+('XSA0000162', 'E001', 'XSA', '电子普通发票', '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), '08:30:00', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), 'C004', '赵敏', '', '', 'XD0000162', 'CK0000162'),
+('XSC0000162', 'E001', 'XSC', '电子普通发票', '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), '08:40:00', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), 'C004', '赵敏', '退货', '', 'XD0000162', 'TH0000162');
+INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, Remark) VALUES
+('XSA0000161', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSC0000161', 1, 'SP0000001', -3, 18, 0.13, 'B230801', ''),
+('XSA0000162', 1, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSC0000162', 1, 'SP0000003', -4, 5, 0.13, 'B230715', '');
+UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
+  t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount WHERE t.OrderNo LIKE 'XS_000016_';
