@@ -285,6 +285,8 @@ namespace ZalleTor.Tests
             Assert.Equal("登录成功", Ui.Messages.Last());
             Assert.Equal("Y", user.TaxAccountLoginStatus);
             screen.Close();
+            user.TaxAccountLoginStatus = "N";
+            new FunBaseData().SetApiLoginStatus(); // the settings file beside the tests starts logged out again
         }
     }
 }
