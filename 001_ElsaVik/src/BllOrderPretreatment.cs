@@ -227,7 +227,9 @@ namespace ElsaVik
                     }
                 }
                 //先将结果集中为空的数量改为0
-                queryMx.mxzb.ForEach(x => { if (x.spsl == "") { x.spsl = "0"; } });
+                // A red line's quantity and amount are negative and the blue line's positive, so each
+                // blue line is compared as its reversal: its quantity and amount negated.
+                queryMx.mxzb.ForEach(x => { if (x.spsl == "") { x.spsl = "0"; } x.spsl = (-Convert.ToDecimal(x.spsl)).ToString(); x.je = -x.je; });
                 for (var i = 0; i < pretreatmentMt.OrderDt.Count; i++)
                 {
                     modelx = pretreatmentMt.OrderDt[i].GoodsName?.Trim();

@@ -1115,6 +1115,9 @@ namespace ZalleTor
                 }
             }
 
+            // A red line's quantity and amount are negative and the blue line's positive, so each
+            // blue line is compared as its reversal: its quantity and amount negated.
+            queryMx.mxzb.ForEach(x => { x.spsl = (-Convert.ToDecimal(x.spsl)).ToString(); x.je = -x.je; });
             // Order lines are matched in order and the first candidate wins, so an earlier order
             // line can take a blue line a later one would also fit. Removing each match from mxzb
             // keeps one blue line from being assigned to two order lines.
@@ -1122,8 +1125,8 @@ namespace ZalleTor
             {
                 List<ZalleTorModel.QueryMxModel.Mxitem> queryMxs = new List<ZalleTorModel.QueryMxModel.Mxitem>();
                 // Tier 1 needs all of these: spmc contains GoodsName and ggxh contains Unit; unit
-                // price and rate are equal; blue quantity and amount are not above the order's. A
-                // red line may cover part of a blue line but never more of it.
+                // price and rate are equal; the reversed blue quantity and amount are not above the
+                // order's. A red line may cover part of a blue line but never more of it.
                 queryMxs = queryMx.mxzb.Where(x => x.spmc.Trim().Contains(pretreatmentMt.OrderDt[i].GoodsName?.Trim()) && x.ggxh.Trim().Contains(pretreatmentMt.OrderDt[i].Unit?.Trim()) && Convert.ToDecimal(x.spdj) == pretreatmentMt.OrderDt[i].Price && (decimal)x.sl == pretreatmentMt.OrderDt[i].Rate && Convert.ToDecimal(x.spsl) <= pretreatmentMt.OrderDt[i].Num && (decimal)x.je <= pretreatmentMt.OrderDt[i].Amount).ToList();
                 if (queryMxs.Count > 0)
                 {
@@ -1265,6 +1268,13 @@ namespace ZalleTor
                 // when null in both calls.
                 if (Math.Abs(blueRev) > Math.Abs(nowRev))
                 {
+                    // Each order line is tied to its blue-invoice line number (HH, sent as xh)
+                    // before a partial reversal is requested.
+                    var getXh = GetXh(queryblue.DataModel, pretreatmenTable.DataModel);
+                    if (!getXh.Success)
+                    {
+                        return new ResultData<string> { Success = false, Message = "红字确认申请单失败" + getXh.Message };
+                    }
                     //部分发票冲红的时候
                     MadeRedConfirmResult = apiInvoice.MadeRedConfirmBll(pretreatmenTable.DataModel , true, ParmtModel.CHtype ?? "01", ParmtModel.FPDM);
                     // A partial reversal that still needs confirmation ends here with Success true
