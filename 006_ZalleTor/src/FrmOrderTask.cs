@@ -1492,13 +1492,13 @@ namespace ZalleTor
 
             toIresult.DataModel.zzfpdm = InvoiceCode;
             toIresult.DataModel.zzfphm = InvoiceNumber;
+            // The red invoice is cached and saved under the return order itself, as an issued red
+            // invoice is, so the save brings the order and its ERP order to invoiced.
+            toIresult.DataModel.Fpqqlsh = summaryMt.Fpqqlsh;
             CacheInvoiceData qzServerData = new CacheInvoiceData();
             qzServerData.SetModelOrderInvoiceCase(toIresult.DataModel);
 
             SetProcessBarValue(ProgressBarTaskNum++, "发票信息回写......");
-            //重新订单上面的退票单号单独重新只保存一张负数发票 modify 202309
-            string  newfpqqlsh = new FunBaseData().GetMaxCodeFun("LSH", 20, "F").DataModel;
-            toIresult.DataModel.Fpqqlsh = newfpqqlsh;
             SaveInvoiceData saveInvoiceData = new SaveInvoiceData();
             ResultData<string> saveInvoiceDataResult = saveInvoiceData.SaveOrderInvoiceDetail(toIresult.DataModel, "手动");
             if (!saveInvoiceDataResult.Success)
