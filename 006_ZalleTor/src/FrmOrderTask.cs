@@ -377,8 +377,9 @@ namespace ZalleTor
             SetProcessBarValue(ProgressBarTaskNum++, "红字确认申请单......");
             ApiInvoiceNst apiInvoice = new ApiInvoiceNst();
 
-            // CHtype must be an integer string here; int.Parse throws on null or any other text.
-            pretreatmenTable.DataModel.KpType = int.Parse(ParmtModel.CHtype);
+            // CHtype must be an integer string here. The batch issue sets none; it then falls back
+            // to "01" as the Zy path does (here 01 is 销货退回).
+            pretreatmenTable.DataModel.KpType = int.Parse(ParmtModel.CHtype ?? "01");
             //发起红字确认单
             var isMadeRedConfirm = apiInvoice.ApiMadeInvoiceRedConfirm(pretreatmenTable.DataModel);
             if (!isMadeRedConfirm.Success)
