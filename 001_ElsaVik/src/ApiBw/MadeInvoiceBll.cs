@@ -555,10 +555,10 @@ namespace ElsaVik.ApiBw
             }
 
 
-            // The original invoice is looked up by YFpqqlsh and stored in param.InvoiceData before
-            // the body is built. SetApiRedConfirmBody reads the original date, amount and tax from
-            // there.
-            var getInvData = orderInvoiceBll.GetOrderInvoiceDataBll(param.OrderData.YFpqqlsh);  //获取红字发票对应的蓝字发票数据
+            // The original invoice is looked up by the blue invoice number on the order (Fphm) and
+            // stored in param.InvoiceData before the body is built. SetApiRedConfirmBody reads the
+            // original date, amount and tax from there.
+            var getInvData = orderInvoiceBll.GetOrderInvoiceDataBll(param.OrderData.Fphm);  //获取红字发票对应的蓝字发票数据
             if (!getInvData.Success || getInvData.DataModel == null)
             {
                 return new ResultData<ApiInvoiceRedConfirm>()

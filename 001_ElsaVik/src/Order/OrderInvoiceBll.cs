@@ -9,9 +9,9 @@ namespace ElsaVik.Order
     /// </summary>
     public  class OrderInvoiceBll
     {
-        public ResultData<ModelInvoiceData> GetOrderInvoiceDataBll(string fpqqlsh)
+        public ResultData<ModelInvoiceData> GetOrderInvoiceDataBll(string fphm)
         {
-             ResultData<ModelInvoiceData> re = new QueryOrderInvoiceDal().GetOrderInvoiceDataDal(fpqqlsh);
+             ResultData<ModelInvoiceData> re = new QueryOrderInvoiceDal().GetOrderInvoiceDataDal(fphm);
             if (!re.Success)
             {
                 FunLog.Error("OrderInvoiceBll/GetOrderInvoiceDataBll", "单据发票信息读取错误" + re.Message);

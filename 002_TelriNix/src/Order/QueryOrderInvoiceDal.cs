@@ -8,14 +8,14 @@ namespace TelriNix.Order
 {
     public class QueryOrderInvoiceDal: SqlSugarHelper
     {
-        public ResultData<ModelInvoiceData> GetOrderInvoiceDataDal(string fpqqlsh)
+        public ResultData<ModelInvoiceData> GetOrderInvoiceDataDal(string fphm)
         {
             try
             {
-                // Joins the order header to its invoice on Fpqqlsh and keeps only invoice rows
-                // with Status 2. Amounts come from the header, and invoice numbers come from the
-                // invoice row.
-                var list = Db.Queryable<TableOrderPretreatmentMt, TableOrderInvoice>((a, b) => a.Fpqqlsh == b.Fpqqlsh).Where((a, b) => a.Fpqqlsh == fpqqlsh && b.Status==2)
+                // Joins the order header to its invoice on Fpqqlsh, finds the invoice by its number
+                // and keeps only invoice rows with Status 2. Amounts come from the header, and
+                // invoice numbers come from the invoice row.
+                var list = Db.Queryable<TableOrderPretreatmentMt, TableOrderInvoice>((a, b) => a.Fpqqlsh == b.Fpqqlsh).Where((a, b) => b.Fphm == fphm && b.Status==2)
                     .Select((a, b) => new ModelInvoiceData() { Fpqqlsh = a.Fpqqlsh, InvoiceCode = b.zzfpdm, InvoiceNo = b.Fphm, InvoiceDate = b.KpTime, InvoiceType = b.Fplxdm, TotalAmount = a.Amount, TotalTax=a.Tax, RedConfirmOrder = a.RedConfirmOrder })
                     .ToList();
                 // No matching invoice is not an error: Success is true and DataModel is null.
