@@ -69,3 +69,21 @@ INSERT INTO SKFP_OrderPretreatmentJxMt VALUES('24332000000012345678', '电子普
 INSERT INTO SKFP_OrderPretreatmentJxDt VALUES
 ('24332000000012345678', 1, 0, '1070301010000000000', '*化学药品制剂*阿莫西林胶囊', '0.25g*24粒', '盒', 20, 15, 300.00, 0.13, 39.00),
 ('24332000000012345678', 2, 0, '1070302020000000000', '*中成药*板蓝根颗粒', '10g*20袋', '盒', 20, 10, 200.00, 0.13, 26.00);
+
+-- Partial returns (one goods of a two-goods sale) on each platform, a red invoice recorded from elsewhere (负数票回写) and a batch on
+-- Nuonuo. KH005 is a private buyer without a tax number. Dated today.
+INSERT INTO erp_customer VALUES ('C005', 'KH005', '李明', '', '', '', '', '', 'liming@example.com', '13800000005', 0);
+INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnTime, KpDate, CustomerId, SalesMan, Remark, Remark2, YOrderNo, BillCode)
+SELECT o.OrderNo, 'E001', LEFT(o.OrderNo, 3), '电子普通发票', '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), '10:00:00', DATE_FORMAT(CURDATE(), '%Y-%m-%d'),
+  o.CustomerId, '王强', IF(o.OrderNo LIKE 'XSC%', '退货', ''), '', CONCAT('XD', SUBSTRING(o.OrderNo, 4)), CONCAT(IF(o.OrderNo LIKE 'XSC%', 'TH', 'CK'), SUBSTRING(o.OrderNo, 4))
+FROM (SELECT 'XSA0000031' AS OrderNo, 'C005' AS CustomerId UNION ALL SELECT 'XSC0000031', 'C005' UNION ALL SELECT 'XSA0000032', 'C003'
+  UNION ALL SELECT 'XSC0000032', 'C003' UNION ALL SELECT 'XSA0000033', 'C003' UNION ALL SELECT 'XSC0000033', 'C003' UNION ALL SELECT 'XSA0000034', 'C005'
+  UNION ALL SELECT 'XSC0000034', 'C005' UNION ALL SELECT 'XSA0000035', 'C003') o;
+INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, Remark) VALUES
+('XSA0000031', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000031', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSC0000031', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000032', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000032', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSC0000032', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000033', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000033', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSC0000033', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000034', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000034', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSC0000034', 1, 'SP0000003', -4, 5, 0.13, 'B230715', ''),
+('XSA0000035', 1, 'SP0000002', 3, 12, 0.13, 'B230902', '');
+UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
+  t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount WHERE t.OrderNo BETWEEN 'XSA0000031' AND 'XSC0000035' AND t.Amount IS NULL;
