@@ -15,15 +15,29 @@ namespace ZalleTor.Tests
         static ModelTask Task(ModelSaleOutMt a) =>
             new ModelTask { OrderNo = a.OrderNo, OrderType = a.OrderType, BusinessId = a.BusinessId, Fplxdm = a.Fplxdm, EntId = a.EntId, SaleOutMt = a };
 
-        /// <summary>Selects sale-out orders as FrmOrderUninvoiced does and turns them into one pending order.</summary>
-        public static string MakePending(params string[] orderNos)
+        /// <summary>Selects sale-out orders as FrmOrderUninvoiced does.</summary>
+        public static List<ModelTask> Tasks(params string[] orderNos)
         {
             TestEnv.Init();
             var list = new BllOrderSaleOut().GetOrderSaleOutListBll(1, 50, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string>());
             Assert.True(list.Success, list.Message);
-            var saved = new BllOrderPretreatment().SaveOrderPretreatmentBll(list.DataList.Where(a => orderNos.Contains(a.OrderNo)).Select(Task).ToList());
+            return list.DataList.Where(a => orderNos.Contains(a.OrderNo)).Select(Task).ToList();
+        }
+
+        /// <summary>Turns selected sale-out orders into one pending order.</summary>
+        public static string MakePending(params string[] orderNos)
+        {
+            var saved = new BllOrderPretreatment().SaveOrderPretreatmentBll(Tasks(orderNos));
             Assert.True(saved.Success, saved.Message);
             return saved.DataModel;
+        }
+
+        /// <summary>The pending orders that hold the lines of a sale-out order.</summary>
+        public static List<TableOrderPretreatmentMt> PendingOf(string orderNo)
+        {
+            FunCache.RemoveAllCache("OrderPretreatmentDetail");
+            var rt = new OrderPretreatmentDal().GetTableOrderRelationshipToOrderNoDal("E001", new List<string> { orderNo }, 1).DataList;
+            return rt.Select(x => x.Fpqqlsh).Distinct().Select(x => new BllOrderPretreatment().CacheOrderPretreatmentDetail(x).DataModel).ToList();
         }
 
         [Fact]

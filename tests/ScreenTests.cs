@@ -265,5 +265,62 @@ namespace ZalleTor.Tests
                 File.Delete(file);
             }
         }
+
+        /// <summary>Makes the line of the goods current, as the right-click before the grid's menu does.</summary>
+        static void Pick(DataGridView grid, string goodsId)
+        {
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells["DgvcDtGoodsId"].Value == goodsId);
+            Ui.Pump(() => row() != null);
+            grid.CurrentCell = row().Cells["DgvcDtGoodsName"];
+        }
+
+        /// <summary>Issues each pending order of a sale-out order on the Zy stand-in.</summary>
+        static void IssueEach(List<TableOrderPretreatmentMt> parts)
+        {
+            ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = "ZyApi";
+            parts.ForEach(p => Assert.True(ZyTests.RunTask(p.Fpqqlsh).Success, p.Fpqqlsh));
+        }
+
+        /// <summary>Splits the line of the goods in an order editor through its menu item, then reads the pending orders of the sale-out order.</summary>
+        static List<TableOrderPretreatmentMt> SplitLine(Form editor, string goodsId, string menu, string value, string orderNo)
+        {
+            editor.Show();
+            Pick(Ui.Named<DataGridView>(editor, "DgvDataList"), goodsId);
+            Ui.OnForm = f => f is FrmInputField && Enter(f, value);
+            Ui.Field<ToolStripMenuItem>(editor, menu).PerformClick();
+            Assert.Contains("单据保存成功,请在待处理订单选择开票", Ui.Messages);
+            return BusinessTests.PendingOf(orderNo);
+        }
+
+        [Fact]
+        public void OrderEditSplitsOffTheAmountTypedOnALine()
+        {
+            string fpqqlsh = BusinessTests.MakePending("XSA0000121");
+            // 30.00 of the line of 4 at 18.00 is 1.666667 of it.
+            var parts = SplitLine(new FrmOrderPretreatmentEdit(fpqqlsh), "SP0000001", "BtnSplittingAmount", "30", "XSA0000121");
+            var line = parts.Single(p => p.Fpqqlsh != fpqqlsh).OrderDt.Single();
+            Assert.Equal((30.00m, 33.90m), (line.Amount, line.TaxAmount));
+            Assert.Equal(126.56m, parts.Sum(p => p.TaxAmount));
+            Assert.All(parts, p => Assert.Equal(p.TaxAmount, p.OrderOldData.Sum(x => x.TaxAmount)));
+            IssueEach(parts);
+        }
+
+        [Fact]
+        public void UserDefinedEditSplitsByAmountBeforeItsSave()
+        {
+            var parts = SplitLine(new FrmOrderUserPretreatmentEdit(BusinessTests.Tasks("XSA0000122")), "SP0000002", "按金额拆分ToolStripMenuItem", "60", "XSA0000122");
+            Assert.Contains(parts, p => p.OrderDt.Count == 1 && p.OrderDt[0].Num == 5 && p.TaxAmount == 67.80m);
+            Assert.Equal(169.50m, parts.Sum(p => p.TaxAmount));
+            IssueEach(parts);
+        }
+
+        [Fact]
+        public void UserDefinedEditSplitsByQuantityBeforeItsSave()
+        {
+            var parts = SplitLine(new FrmOrderUserPretreatmentEdit(BusinessTests.Tasks("XSA0000123", "XSA0000124")), "SP0000001", "按数量拆分ToolStripMenuItem", "2", "XSA0000123");
+            Assert.Equal(new[] { 2m, 4m }, parts.Select(p => p.OrderDt.Single(x => x.GoodsId == "SP0000001").Num).OrderBy(x => x));
+            // The saved orders hold both sale-out orders: 6 x 20.34 and 12 x 9.04.
+            Assert.Equal(230.52m, parts.Union(BusinessTests.PendingOf("XSA0000124")).GroupBy(p => p.Fpqqlsh).Sum(g => g.First().TaxAmount));
+        }
     }
 }

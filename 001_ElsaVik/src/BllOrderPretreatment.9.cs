@@ -16,7 +16,9 @@ namespace ElsaVik
     public partial class BllOrderPretreatment
     {
         //预开票拆分逻辑
-        public ResultData<string> OrderPretreatmentSplittingBll(List<ModelTask> taskList, TableOrderPretreatmentMt Ymt)
+        // saveType "Add" saves an order that is not stored yet (the user-defined editor holds its
+        // order in memory until its save); "Edit" replaces the stored order.
+        public ResultData<string> OrderPretreatmentSplittingBll(List<ModelTask> taskList, TableOrderPretreatmentMt Ymt, string saveType = "Edit")
         {
             // Edits below go to the object Copy returns rather than to Ymt.
             TableOrderPretreatmentMt mt = Copy(Ymt);
@@ -313,8 +315,9 @@ namespace ElsaVik
                         }
                     }
                 }
-                // Both orders are saved in one call, as an edit of the original number.
-                var res = new OrderPretreatmentDal().SaveOrderPretreatment(list, "Edit", mt.Fpqqlsh, "", "");
+                // Both orders are saved in one call, as an edit of the original number, or as new
+                // orders when the original is not stored yet.
+                var res = new OrderPretreatmentDal().SaveOrderPretreatment(list, saveType, mt.Fpqqlsh, "", "");
                 if (res.Success)
                 {
                     return new ResultData<string>() { Success = true, DataModel = fpqqlsh };

@@ -415,14 +415,15 @@ namespace ZalleTor
                 return;
             }
 
-            // The entered amount travels in Num, the same field the quantity split uses.
+            // The split takes Num as a quantity, so the entered amount travels as the quantity that
+            // carries it. E.g. 36.00 of a line of 4 at 18.00 (Amount 72.00) splits off 2.
             decimal inputAmount = frmInput.DecimalValue;
             List<ModelTask> listTask = new List<ModelTask>();
             ModelTask task = new ModelTask()
             {
                 OrderNo = modelDt.Fpqqlsh,
                 OrderSn = sortId,
-                Num = inputAmount,
+                Num = Math.Round(modelDt.Num * inputAmount / modelDt.Amount, 6, MidpointRounding.AwayFromZero),
             };
             listTask.Add(task);
 

@@ -414,15 +414,17 @@ namespace ZalleTor
             }
             decimal amount = frm.DecimalValue;
             List<ModelTask> taskList = new List<ModelTask>();
-            // Num carries the entered amount here, and OrderSn carries the line's SortId.
+            // Num carries the quantity that the entered amount is of the line, and OrderSn carries
+            // the line's SortId.
             ModelTask modelTask = new ModelTask()
             {
                 OrderNo = row.Fpqqlsh,
                 OrderSn = sortId,
-                Num = amount
+                Num = Math.Round(row.Num * amount / row.Amount, 6, MidpointRounding.AwayFromZero)
             };
             taskList.Add(modelTask);
-            var res_BLL = new BllOrderPretreatment().OrderPretreatmentSplittingBll(taskList, DataModel);
+            // The order is not stored until this editor saves it, so the split saves both parts as new orders.
+            var res_BLL = new BllOrderPretreatment().OrderPretreatmentSplittingBll(taskList, DataModel, "Add");
             if (!res_BLL.Success)
             {
                 MessageBox.Show("单据保存失败" + res_BLL.Message, "错误");
@@ -476,7 +478,7 @@ namespace ZalleTor
                 Num = num
             };
             taskList.Add(modelTask);
-            var res_BLL = new BllOrderPretreatment().OrderPretreatmentSplittingBll(taskList, DataModel);
+            var res_BLL = new BllOrderPretreatment().OrderPretreatmentSplittingBll(taskList, DataModel, "Add");
             if (!res_BLL.Success)
             {
                 MessageBox.Show("单据保存失败" + res_BLL.Message, "错误");
