@@ -138,5 +138,21 @@ namespace ZalleTor.Tests
             Assert.Equal(0, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
             Assert.NotEqual(fpqqlsh, MakePending("XSA0000003"));
         }
+
+        [Fact]
+        public void EachTypedDiscountLineKeepsItsOldOrderRecord()
+        {
+            // As 单据编辑 calls it: two line discounts, the first taken off again, then the rest over the order.
+            var bll = new BllOrderPretreatment();
+            var m = bll.CacheOrderPretreatmentDetail(MakePending("XSA0000126")).DataModel;
+            m = bll.SetOrderPretreatmentToGoodsZk(m, m.OrderDt[0].SortId, 10m, new List<ModelTask>()).DataModel;
+            m = bll.SetOrderPretreatmentToGoodsZk(m, m.OrderDt[2].SortId, 5m, new List<ModelTask>()).DataModel;
+            m = bll.ClearOrderPretreatmentToGoodsZk(m, m.OrderDt[1].SortId).DataModel;
+            m = bll.SetOrderPretreatmentToOrderZk(m, 7m).DataModel;
+            Assert.Equal(new[] { 2, 1, 2, 1, 2, 1 }, m.OrderDt.Select(x => x.Fphxz));
+            Assert.Equal(m.OrderDt.Count(x => x.Fphxz == 1), m.OrderOldData.Count(x => x.OrderNo == "0"));
+            Assert.All(m.OrderDt, d => Assert.Equal(d.TaxAmount, m.OrderOldData.Where(x => x.SortId == d.SortId).Sum(x => x.TaxAmount)));
+            Assert.Equal(135.60m + 113.00m + 90.40m - 12m, m.OrderOldData.Sum(x => x.TaxAmount));
+        }
     }
 }

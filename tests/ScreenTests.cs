@@ -17,10 +17,10 @@ namespace ZalleTor.Tests
         public ScreenTests() { Ui.Start(); Ui.Messages.Clear(); Ui.Errors.Clear(); }
 
         /// <summary>Types text into the first text box of a dialog and presses its OK button.</summary>
-        static bool Enter(Form f, string text)
+        static bool Enter(Form f, string text, string ok = "确定")
         {
             Ui.Find<TextBox>(f).Text = text;
-            Ui.Find<Button>(f, b => b.Text == "确定").PerformClick();
+            Ui.Find<Button>(f, b => b.Text == ok).PerformClick();
             return true;
         }
 
@@ -321,6 +321,49 @@ namespace ZalleTor.Tests
             Assert.Equal(new[] { 2m, 4m }, parts.Select(p => p.OrderDt.Single(x => x.GoodsId == "SP0000001").Num).OrderBy(x => x));
             // The saved orders hold both sale-out orders: 6 x 20.34 and 12 x 9.04.
             Assert.Equal(230.52m, parts.Union(BusinessTests.PendingOf("XSA0000124")).GroupBy(p => p.Fpqqlsh).Sum(g => g.First().TaxAmount));
+        }
+
+        [Fact]
+        public void DiscountedOrderSavesThenSplitsByAmountAndByCount()
+        {
+            string fpqqlsh = BusinessTests.MakePending("XSA0000125");
+            var edit = new FrmOrderPretreatmentEdit(fpqqlsh);
+            edit.Show();
+            Pick(Ui.Named<DataGridView>(edit, "DgvDataList"), "SP0000002");
+            Ui.OnForm = f => f is FrmInputField && Enter(f, "30");
+            Ui.Field<ToolStripButton>(edit, "BtnSetTaxAmount").PerformClick();
+            Ui.OnForm = f => f is FrmInputField && Enter(f, "10");
+            Ui.Field<ToolStripMenuItem>(edit, "TsBtnDiscount").PerformClick();
+            Ui.Field<ToolStripButton>(edit, "BtnSetOrderZkAmount").PerformClick();
+            Ui.Field<ToolStripButton>(edit, "BtnOrderSaveToMx").PerformClick();
+            Assert.Contains("单据保存成功,请在待处理订单选择开票", Ui.Messages);
+
+            var frm = new FrmOrderPretreatment();
+            try
+            {
+                frm.Show();
+                var grid = Ui.Named<DataGridView>(frm, "DgvDataList");
+                Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(fpqqlsh));
+                grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+                // A limit of 500.00 cuts the first discounted line (30 x 20.34 less its share).
+                Ui.OnForm = f => f is FrmInputField && Enter(f, "500");
+                Ui.Item(frm, "BtnSplittingAmount").PerformClick();
+                string part = Assert.Single(Ui.Messages, m => m.StartsWith("单据保存成功,请在待处理订单选择开票 LSH")).Split(' ').Last();
+                Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(part));
+                grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+                Ui.OnForm = f => f.Text == "按明细拆分" && Enter(f, "1", "OK");
+                Ui.Item(frm, "按条目数拆分ToolStripMenuItem").PerformClick();
+            }
+            finally
+            {
+                frm.Close();
+            }
+            var parts = BusinessTests.PendingOf("XSA0000125");
+            Assert.Equal(4, parts.Count);
+            Assert.Equal(949.50m, parts.Sum(p => p.TaxAmount));
+            // Each line, discount lines too, keeps the old-order records that add up to it.
+            Assert.All(parts.SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
+                a => Assert.Equal((a.d.TaxAmount, a.d.Amount), (a.Item2.Sum(x => x.TaxAmount), a.Item2.Sum(x => x.Amount))));
         }
     }
 }

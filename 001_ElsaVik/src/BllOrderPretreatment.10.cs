@@ -121,7 +121,10 @@ namespace ElsaVik
         /// <returns></returns>
         public ResultData<TableOrderPretreatmentMt> SetOrderPretreatmentToGoodsZk(TableOrderPretreatmentMt dataModel, int sortId, decimal amount, List<ModelTask> ZkOrderlist = null)
         {
-            dataModel.OrderOldData = new OrderPretreatmentDal().GetOldTable(dataModel.Fpqqlsh).DataList; //商品折扣金额同步修改old表
+            // The stored rows are read only when the model holds none, so the rows of discount
+            // lines set earlier in this edit stay; they follow their lines' new SortIds below.
+            dataModel.OrderOldData = dataModel.OrderOldData ?? new OrderPretreatmentDal().GetOldTable(dataModel.Fpqqlsh).DataList; //商品折扣金额同步修改old表
+            var follow = FollowSortId(dataModel.OrderDt, dataModel.OrderOldData);
             if (ZkOrderlist != null && ZkOrderlist.Count > 0)
             {
                 // Each order number is queried once even if several tasks share it.
@@ -261,7 +264,7 @@ namespace ElsaVik
                         zk.Price = -Math.Abs(Math.Round(zk.TaxPrice / (1 + zk.Rate), 8, MidpointRounding.AwayFromZero));
                         zk.Amount = -Math.Abs(Math.Round(zk.Num * zk.Price, 2, MidpointRounding.AwayFromZero));
                         zk.Tax = -(Math.Abs(zk.TaxAmount) - Math.Abs(zk.Amount));
-                        SetOld(zk.Tax, NewOldData, new List<ModelTask> { new ModelTask { OrderNo = "0", OrderSn = 1, Num = 0, TaxAmount = -zk.Tax } });
+                        SetOld(zk, dataModel.OrderOldData);
                         //追加折扣行
                         goodsList1.Add(zk);
                         index1++;
@@ -275,12 +278,32 @@ namespace ElsaVik
                 });
                 dataModel.OrderDt = goodsList1;
             }
+            follow();
             return new ResultData<TableOrderPretreatmentMt> { Success = true, DataModel = dataModel };
         }
 
-        public void SetOld(decimal TaxAmount, List<TableOldOrder> old, List<ModelTask> ZkOrderlist)
+        /// <summary>
+        /// 折扣行同步写入old表，与选择折扣单据时的折扣行一样记为无来源订单(OrderNo "0"、OrderSn 0)
+        /// </summary>
+        public void SetOld(TableOrderPretreatmentDt zk, List<TableOldOrder> old)
         {
-
+            old.Add(new TableOldOrder()
+            {
+                Fpqqlsh = zk.Fpqqlsh,
+                AddTime = "",
+                Amount = zk.Amount,
+                TaxAmount = zk.TaxAmount,
+                GoodsId = zk.GoodsId,
+                Num = zk.Num,
+                Pihao = zk.Pihao,
+                Price = zk.Price,
+                Rate = zk.Rate,
+                Tax = zk.Tax,
+                TaxPrice = zk.TaxPrice,
+                SortId = zk.SortId,
+                OrderNo = "0",
+                OrderSn = 0,
+            });
         }
 
 
@@ -300,6 +323,7 @@ namespace ElsaVik
                 return new ResultData<TableOrderPretreatmentMt> { Success = false, Message = "无可折扣的商品条目" };
             }
             decimal sumZkTaxAmount = 0;
+            var follow = FollowSortId(dataModel.OrderDt, dataModel.OrderOldData);
             int orderSn = 1;
             List<TableOrderPretreatmentDt> goodsList = new List<TableOrderPretreatmentDt>();
             int index = 0;
@@ -370,9 +394,11 @@ namespace ElsaVik
                 zkModel.Amount = -Math.Abs(Math.Round(zkModel.Num * zkModel.Price, 2, MidpointRounding.AwayFromZero));
                 zkModel.Tax = -(Math.Abs(zkModel.TaxAmount) - Math.Abs(zkModel.Amount));
                 goodsList.Add(zkModel);
+                SetOld(zkModel, dataModel.OrderOldData);
                 orderSn++;
             });
             dataModel.OrderDt = goodsList;
+            follow();
             // The amount check runs only when the CheckTax setting is "Y". Otherwise the rounded
             // shares are returned as they are.
             if (ModelDataParameter.BaseDataSetup.InvoiceSetup.CheckTax == "Y")
@@ -393,7 +419,10 @@ namespace ElsaVik
         {
             // sortId must be a discount line whose item sits directly before it. That line is
             // dropped, its item goes back to Fphxz 0, and the rest are renumbered from 1. A
-            // whole-order discount needs one call per discount line.
+            // whole-order discount needs one call per discount line. The dropped line's old-table
+            // rows go with it, and the others follow their lines' new SortIds.
+            dataModel.OrderOldData.RemoveAll(x => x.SortId == sortId);
+            var follow = FollowSortId(dataModel.OrderDt, dataModel.OrderOldData);
             List<TableOrderPretreatmentDt> goodsList = new List<TableOrderPretreatmentDt>();
             int index = 1;
             dataModel.OrderDt.ForEach(a =>
@@ -418,6 +447,7 @@ namespace ElsaVik
                 }
             });
             dataModel.OrderDt = goodsList;
+            follow();
             return new ResultData<TableOrderPretreatmentMt> { Success = true, DataModel = dataModel };
         }
 

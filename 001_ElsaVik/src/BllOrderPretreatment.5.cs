@@ -23,8 +23,8 @@ namespace ElsaVik
             FunLog.TData = omt;
             FunLog.Error("BllOrderPretreatment/SaveOrderPretreatment", "数据记录");
             // Rejects a quota that would leave everything in a single request. num is compared
-            // with all detail rows, discount rows included.
-            var sourceNum = omt.OrderDt.Count; if (num >= sourceNum) { return new ResultData<string> { Success = false, Message = "方法:ReloadMt   单据明细拆分   拦截信息:输入数量大于原单明细条目数,无效操作" }; }
+            // with the rows that are not discount rows (Fphxz 1), as a discount row goes with its sale line.
+            var sourceNum = omt.OrderDt.Count(a => a.Fphxz != 1); if (num >= sourceNum) { return new ResultData<string> { Success = false, Message = "方法:ReloadMt   单据明细拆分   拦截信息:输入数量大于原单明细条目数,无效操作" }; }
             var listmt = new List<TableOrderPretreatmentMt>();
             var now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             var dateymd = DateTime.Now.ToString("yyyyMMdd");
@@ -34,7 +34,7 @@ namespace ElsaVik
             if (!maxresult.Success) { return new ResultData<string> { Success = false, Message = maxresult.Message }; }
             var maxnum = maxresult.DataModel;
             //一共拆分几张单据
-            var maxpage = (int)Math.Ceiling((double)omt.OrderDt.Count / num);
+            var maxpage = (int)Math.Ceiling((double)maxnumlength / num);
             var mt = new TableOrderPretreatmentMt
             {
                 Fpqqlsh = omt.Fpqqlsh,
@@ -105,9 +105,10 @@ namespace ElsaVik
                     // If the sale line is the last row, i + 1 is out of range and the indexer
                     // throws.
                     var dtZk = omt.OrderDt[i + 1];
+                    // The discount line's own old records, looked up before it takes the next SortId.
+                    var odOlds = omt.OrderOldData.Where(x => x.SortId == dtZk.SortId).ToList();
                     dtZk.Fpqqlsh = mt.Fpqqlsh;
-                    dtZk.SortId = 1;
-                    var odOlds = omt.OrderOldData.Where(x => x.SortId == dt.SortId).ToList();
+                    dtZk.SortId = mt.OrderDt.Count() + 1;
 
                     odOlds.ForEach(x =>
                     {
@@ -198,7 +199,7 @@ namespace ElsaVik
             }
             if (listmt == null)
                 return new ResultData<string> { Success = false, Message = $"方法:ReloadMt   单据明细拆分   拦截信息:单据明细拆分失败dataList == null " };
-            // maxpage counts all detail rows, discount rows included. For example, 7 rows with num
+            // maxpage counts the rows that are not discount rows. For example, 7 such rows with num
             // 3 gives Ceiling(7 / 3) = 3 requests expected.
             if (listmt.Count != maxpage)
                 return new ResultData<string> { Success = false, Message = $"方法:ReloadMt   单据明细拆分   拦截信息:" + string.Format("单据明细拆分失败 dataList.Count {0} !=MaxPage {1}", listmt.Count, maxpage) };

@@ -349,10 +349,14 @@ namespace ElsaVik
                             return;
                         }
                         // A smaller value here means a larger negative magnitude, so this row
-                        // covers the rest of the request and is split rather than moved.
+                        // covers the rest of the request and is split rather than moved: the new
+                        // row takes dt2's quantity and amounts, the row keeps the rest.
                         if (dataItem.TaxAmount < taxAmountsum)
                         {
                             dataItem.TaxAmount -= dt2.TaxAmount;
+                            dataItem.Amount -= dt2.Amount;
+                            dataItem.Tax -= dt2.Tax;
+                            dataItem.Num -= dt2.Num;
                             dataItem.GX = "Y";
                             var tt22 = new TableOldOrder()
                             {
@@ -361,11 +365,11 @@ namespace ElsaVik
                                 OrderSn = dataItem.OrderSn,
                                 SortId = dataItem.SortId,
                                 GoodsId = dataItem.GoodsId,
-                                Num = dataItem.Num,
+                                Num = dt2.Num,
                                 Price = dataItem.Price,
-                                Amount = dataItem.Amount,
+                                Amount = dt2.Amount,
                                 Rate = dt2.Rate,
-                                Tax = dataItem.Tax,
+                                Tax = dt2.Tax,
                                 TaxPrice = dataItem.TaxPrice,
                                 TaxAmount = dt2.TaxAmount,
                                 AddTime = dataItem.AddTime,
@@ -426,12 +430,21 @@ namespace ElsaVik
         /// </summary>
         private void Renumber(List<TableOrderPretreatmentDt> dts, List<TableOldOrder> olds)
         {
-            var links = olds.Select(o => new { o, dt = dts.FirstOrDefault(d => d.SortId == o.SortId) }).Where(x => x.dt != null).ToList();
+            var follow = FollowSortId(dts, olds);
             for (int i = 0; i < dts.Count; i++)
             {
                 dts[i].SortId = i + 1;
             }
-            links.ForEach(x => x.o.SortId = x.dt.SortId);
+            follow();
+        }
+
+        /// <summary>
+        /// 原单数据按当前序号关联所属明细，返回的动作在明细重新编号后把新序号带给原单数据
+        /// </summary>
+        private Action FollowSortId(List<TableOrderPretreatmentDt> dts, List<TableOldOrder> olds)
+        {
+            var links = olds.Select(o => new { o, dt = dts.FirstOrDefault(d => d.SortId == o.SortId) }).Where(x => x.dt != null).ToList();
+            return () => links.ForEach(x => x.o.SortId = x.dt.SortId);
         }
     }
 }

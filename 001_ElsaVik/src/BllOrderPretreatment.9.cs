@@ -28,7 +28,8 @@ namespace ElsaVik
                 // line total equals the source records' total, and for every line the source
                 // records with the same line nature and tax-inclusive unit price add up to its
                 // TaxAmount. The per-line rule is checked again after the split, so both parts
-                // must keep it.
+                // must keep it. A source record's line nature is that of its line (same SortId).
+                SetLineNature(mt);
                 if (mt.TaxAmount != mt.OrderDt.Sum(x => x.TaxAmount))
                 {
                     return new ResultData<string>() { Success = false, Message = $"方法:OrderPretreatmentSplittingBll 订单拆分逻辑处理 拦截信息:mt.TaxAmount:{mt.TaxAmount}!=mt.OrderDt.Sum(x=>x.TaxAmount):{mt.OrderDt.Sum(x => x.TaxAmount)}" };
@@ -226,7 +227,7 @@ namespace ElsaVik
                                 });
                                 var t = new TableOrderPretreatmentDt()
                                 {
-                                    Fpqqlsh = f1.Fpqqlsh,
+                                    Fpqqlsh = fpqqlsh,
                                     SortId = f1.SortId,
                                     Fphxz = f1.Fphxz,
                                     Spflbm = f1.Spflbm,
@@ -246,6 +247,11 @@ namespace ElsaVik
                                 };
                                 orderMt2.OrderDt.Add(t);
                                 Splitold(f1.SortId, f1.Fpqqlsh, t);
+                                // The discount line left on the first order keeps what the split-off
+                                // part does not take.
+                                var rest = orderMt1.OrderDt.Last();
+                                rest.Amount = f1.Amount - t.Amount;
+                                rest.TaxAmount = f1.TaxAmount - t.TaxAmount;
                             }
                         }
                     }
@@ -300,6 +306,7 @@ namespace ElsaVik
                 //验证原始数据sumtaxamount是否相等
                 foreach (var m in list)
                 {
+                    SetLineNature(m);
                     foreach (var item in m.OrderDt)
                     {
                         // Matching is by line nature and tax-inclusive unit price, not SortId, so
@@ -338,6 +345,14 @@ namespace ElsaVik
                 FunLog.Error("BllOrderPretreatment/OrderPretreatmentSplittingBll", mt.Fpqqlsh + ex.Message);
                 return new ResultData<string>() { Success = false, Message = "单据保存失败" + ex.Message };
             }
+        }
+
+        /// <summary>
+        /// 原单数据的发票行性质取其所属明细(同SortId)的发票行性质
+        /// </summary>
+        private static void SetLineNature(TableOrderPretreatmentMt m)
+        {
+            m.OrderOldData.ForEach(x => x.InvoiceLineNature = m.OrderDt.FirstOrDefault(d => d.SortId == x.SortId)?.Fphxz ?? 0);
         }
 
         //订单按照票面限额拆分成多张纸票。
