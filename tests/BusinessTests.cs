@@ -15,15 +15,29 @@ namespace ZalleTor.Tests
         static ModelTask Task(ModelSaleOutMt a) =>
             new ModelTask { OrderNo = a.OrderNo, OrderType = a.OrderType, BusinessId = a.BusinessId, Fplxdm = a.Fplxdm, EntId = a.EntId, SaleOutMt = a };
 
-        /// <summary>Selects sale-out orders as FrmOrderUninvoiced does and turns them into one pending order.</summary>
-        public static string MakePending(params string[] orderNos)
+        /// <summary>Selects sale-out orders as FrmOrderUninvoiced does.</summary>
+        public static List<ModelTask> Tasks(params string[] orderNos)
         {
             TestEnv.Init();
             var list = new BllOrderSaleOut().GetOrderSaleOutListBll(1, 50, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string>());
             Assert.True(list.Success, list.Message);
-            var saved = new BllOrderPretreatment().SaveOrderPretreatmentBll(list.DataList.Where(a => orderNos.Contains(a.OrderNo)).Select(Task).ToList());
+            return list.DataList.Where(a => orderNos.Contains(a.OrderNo)).Select(Task).ToList();
+        }
+
+        /// <summary>Turns selected sale-out orders into one pending order.</summary>
+        public static string MakePending(params string[] orderNos)
+        {
+            var saved = new BllOrderPretreatment().SaveOrderPretreatmentBll(Tasks(orderNos));
             Assert.True(saved.Success, saved.Message);
             return saved.DataModel;
+        }
+
+        /// <summary>The pending orders that hold the lines of a sale-out order.</summary>
+        public static List<TableOrderPretreatmentMt> PendingOf(string orderNo)
+        {
+            FunCache.RemoveAllCache("OrderPretreatmentDetail");
+            var rt = new OrderPretreatmentDal().GetTableOrderRelationshipToOrderNoDal("E001", new List<string> { orderNo }, 1).DataList;
+            return rt.Select(x => x.Fpqqlsh).Distinct().Select(x => new BllOrderPretreatment().CacheOrderPretreatmentDetail(x).DataModel).ToList();
         }
 
         [Fact]
@@ -123,6 +137,22 @@ namespace ZalleTor.Tests
             Assert.True(deleted.Success, deleted.Message);
             Assert.Equal(0, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
             Assert.NotEqual(fpqqlsh, MakePending("XSA0000003"));
+        }
+
+        [Fact]
+        public void EachTypedDiscountLineKeepsItsOldOrderRecord()
+        {
+            // As 单据编辑 calls it: two line discounts, the first taken off again, then the rest over the order.
+            var bll = new BllOrderPretreatment();
+            var m = bll.CacheOrderPretreatmentDetail(MakePending("XSA0000126")).DataModel;
+            m = bll.SetOrderPretreatmentToGoodsZk(m, m.OrderDt[0].SortId, 10m, new List<ModelTask>()).DataModel;
+            m = bll.SetOrderPretreatmentToGoodsZk(m, m.OrderDt[2].SortId, 5m, new List<ModelTask>()).DataModel;
+            m = bll.ClearOrderPretreatmentToGoodsZk(m, m.OrderDt[1].SortId).DataModel;
+            m = bll.SetOrderPretreatmentToOrderZk(m, 7m).DataModel;
+            Assert.Equal(new[] { 2, 1, 2, 1, 2, 1 }, m.OrderDt.Select(x => x.Fphxz));
+            Assert.Equal(m.OrderDt.Count(x => x.Fphxz == 1), m.OrderOldData.Count(x => x.OrderNo == "0"));
+            Assert.All(m.OrderDt, d => Assert.Equal(d.TaxAmount, m.OrderOldData.Where(x => x.SortId == d.SortId).Sum(x => x.TaxAmount)));
+            Assert.Equal(135.60m + 113.00m + 90.40m - 12m, m.OrderOldData.Sum(x => x.TaxAmount));
         }
     }
 }

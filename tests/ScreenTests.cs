@@ -17,10 +17,10 @@ namespace ZalleTor.Tests
         public ScreenTests() { Ui.Start(); Ui.Messages.Clear(); Ui.Errors.Clear(); }
 
         /// <summary>Types text into the first text box of a dialog and presses its OK button.</summary>
-        static bool Enter(Form f, string text)
+        static bool Enter(Form f, string text, string ok = "确定")
         {
             Ui.Find<TextBox>(f).Text = text;
-            Ui.Find<Button>(f, b => b.Text == "确定").PerformClick();
+            Ui.Find<Button>(f, b => b.Text == ok).PerformClick();
             return true;
         }
 
@@ -316,6 +316,106 @@ namespace ZalleTor.Tests
                 Assert.Equal("8899", Ui.Named<TextBox>(frm, "txtRegristPost").Text);
             }
             Assert.Empty(Ui.Messages);
+        }
+
+        /// <summary>Makes the line of the goods current, as the right-click before the grid's menu does.</summary>
+        static void Pick(DataGridView grid, string goodsId)
+        {
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells["DgvcDtGoodsId"].Value == goodsId);
+            Ui.Pump(() => row() != null);
+            grid.CurrentCell = row().Cells["DgvcDtGoodsName"];
+        }
+
+        /// <summary>Issues each pending order of a sale-out order on the Zy stand-in.</summary>
+        static void IssueEach(List<TableOrderPretreatmentMt> parts)
+        {
+            ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = "ZyApi";
+            parts.ForEach(p => Assert.True(ZyTests.RunTask(p.Fpqqlsh).Success, p.Fpqqlsh));
+        }
+
+        /// <summary>Splits the line of the goods in an order editor through its menu item, then reads the pending orders of the sale-out order.</summary>
+        static List<TableOrderPretreatmentMt> SplitLine(Form editor, string goodsId, string menu, string value, string orderNo)
+        {
+            editor.Show();
+            Pick(Ui.Named<DataGridView>(editor, "DgvDataList"), goodsId);
+            Ui.OnForm = f => f is FrmInputField && Enter(f, value);
+            Ui.Field<ToolStripMenuItem>(editor, menu).PerformClick();
+            Assert.Contains("单据保存成功,请在待处理订单选择开票", Ui.Messages);
+            return BusinessTests.PendingOf(orderNo);
+        }
+
+        [Fact]
+        public void OrderEditSplitsOffTheAmountTypedOnALine()
+        {
+            string fpqqlsh = BusinessTests.MakePending("XSA0000121");
+            // 30.00 of the line of 4 at 18.00 is 1.666667 of it.
+            var parts = SplitLine(new FrmOrderPretreatmentEdit(fpqqlsh), "SP0000001", "BtnSplittingAmount", "30", "XSA0000121");
+            var line = parts.Single(p => p.Fpqqlsh != fpqqlsh).OrderDt.Single();
+            Assert.Equal((30.00m, 33.90m), (line.Amount, line.TaxAmount));
+            Assert.Equal(126.56m, parts.Sum(p => p.TaxAmount));
+            Assert.All(parts, p => Assert.Equal(p.TaxAmount, p.OrderOldData.Sum(x => x.TaxAmount)));
+            IssueEach(parts);
+        }
+
+        [Fact]
+        public void UserDefinedEditSplitsByAmountBeforeItsSave()
+        {
+            var parts = SplitLine(new FrmOrderUserPretreatmentEdit(BusinessTests.Tasks("XSA0000122")), "SP0000002", "按金额拆分ToolStripMenuItem", "60", "XSA0000122");
+            Assert.Contains(parts, p => p.OrderDt.Count == 1 && p.OrderDt[0].Num == 5 && p.TaxAmount == 67.80m);
+            Assert.Equal(169.50m, parts.Sum(p => p.TaxAmount));
+            IssueEach(parts);
+        }
+
+        [Fact]
+        public void UserDefinedEditSplitsByQuantityBeforeItsSave()
+        {
+            var parts = SplitLine(new FrmOrderUserPretreatmentEdit(BusinessTests.Tasks("XSA0000123", "XSA0000124")), "SP0000001", "按数量拆分ToolStripMenuItem", "2", "XSA0000123");
+            Assert.Equal(new[] { 2m, 4m }, parts.Select(p => p.OrderDt.Single(x => x.GoodsId == "SP0000001").Num).OrderBy(x => x));
+            // The saved orders hold both sale-out orders: 6 x 20.34 and 12 x 9.04.
+            Assert.Equal(230.52m, parts.Union(BusinessTests.PendingOf("XSA0000124")).GroupBy(p => p.Fpqqlsh).Sum(g => g.First().TaxAmount));
+        }
+
+        [Fact]
+        public void DiscountedOrderSavesThenSplitsByAmountAndByCount()
+        {
+            string fpqqlsh = BusinessTests.MakePending("XSA0000125");
+            var edit = new FrmOrderPretreatmentEdit(fpqqlsh);
+            edit.Show();
+            Pick(Ui.Named<DataGridView>(edit, "DgvDataList"), "SP0000002");
+            Ui.OnForm = f => f is FrmInputField && Enter(f, "30");
+            Ui.Field<ToolStripButton>(edit, "BtnSetTaxAmount").PerformClick();
+            Ui.OnForm = f => f is FrmInputField && Enter(f, "10");
+            Ui.Field<ToolStripMenuItem>(edit, "TsBtnDiscount").PerformClick();
+            Ui.Field<ToolStripButton>(edit, "BtnSetOrderZkAmount").PerformClick();
+            Ui.Field<ToolStripButton>(edit, "BtnOrderSaveToMx").PerformClick();
+            Assert.Contains("单据保存成功,请在待处理订单选择开票", Ui.Messages);
+
+            var frm = new FrmOrderPretreatment();
+            try
+            {
+                frm.Show();
+                var grid = Ui.Named<DataGridView>(frm, "DgvDataList");
+                Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(fpqqlsh));
+                grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+                // A limit of 500.00 cuts the first discounted line (30 x 20.34 less its share).
+                Ui.OnForm = f => f is FrmInputField && Enter(f, "500");
+                Ui.Item(frm, "BtnSplittingAmount").PerformClick();
+                string part = Assert.Single(Ui.Messages, m => m.StartsWith("单据保存成功,请在待处理订单选择开票 LSH")).Split(' ').Last();
+                Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(part));
+                grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+                Ui.OnForm = f => f.Text == "按明细拆分" && Enter(f, "1", "OK");
+                Ui.Item(frm, "按条目数拆分ToolStripMenuItem").PerformClick();
+            }
+            finally
+            {
+                frm.Close();
+            }
+            var parts = BusinessTests.PendingOf("XSA0000125");
+            Assert.Equal(4, parts.Count);
+            Assert.Equal(949.50m, parts.Sum(p => p.TaxAmount));
+            // Each line, discount lines too, keeps the old-order records that add up to it.
+            Assert.All(parts.SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
+                a => Assert.Equal((a.d.TaxAmount, a.d.Amount), (a.Item2.Sum(x => x.TaxAmount), a.Item2.Sum(x => x.Amount))));
         }
     }
 }
