@@ -265,5 +265,41 @@ namespace ZalleTor.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void SaleOutListPagesForwardAndBack()
+        {
+            using (var frm = OpenUninvoiced(out var grid))
+            {
+                var index = Ui.Field<ToolStripTextBox>(frm, "txtPageIndex");
+                Ui.Field<ToolStripComboBox>(frm, "listPageSize").SelectedIndex = 0; // 50 a page
+                Ui.Pump(() => grid.Rows.Count == 50);
+                var first = Column(grid, "DgvcOrderNo");
+                Ui.Field<ToolStripButton>(frm, "btnNextPage").PerformClick();
+                Ui.Pump(() => !Column(grid, "DgvcOrderNo").Intersect(first).Any());
+                Assert.Equal("2", index.Text);
+                Ui.Field<ToolStripButton>(frm, "btnUpPage").PerformClick();
+                Ui.Pump(() => Column(grid, "DgvcOrderNo").OrderBy(a => a).SequenceEqual(first.OrderBy(a => a)));
+                Assert.Equal("1", index.Text);
+            }
+        }
+
+        [Fact]
+        public void TickBoxClicksLoadTheLinesAndTotals()
+        {
+            using (var frm = OpenUninvoiced(out var grid))
+            {
+                decimal amount = 0;
+                foreach (int row in new[] { 0, 1 })
+                {
+                    var box = grid.GetCellDisplayRectangle(0, row, false);
+                    Ui.Click(grid, new System.Drawing.Point(box.X + box.Width / 2, box.Y + box.Height / 2));
+                    amount += decimal.Parse(grid.Rows[row].Cells["DgvcAmount"].Value.ToString());
+                    Assert.StartsWith(row + 1 + " 金额:" + amount + " ", Ui.Field<ToolStripLabel>(frm, "LabOrderNum").Text);
+                }
+                Assert.Equal(Column(grid, "DgvcOrderNo").Take(2), Column(Ui.Named<DataGridView>(frm, "DgvDataListDt"), "DgvcDtOrderNo").Distinct());
+            }
+        }
+
     }
 }

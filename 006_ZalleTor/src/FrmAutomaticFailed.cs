@@ -14,6 +14,7 @@ namespace ZalleTor
         public FrmAutomaticFailed()
         {
             InitializeComponent();
+            Program.ReleaseMoveItems(BtnList);
         }
         private void FrmAutomaticFailed_Load(object sender, EventArgs e)
         {

@@ -20,6 +20,7 @@ namespace ZalleTor
         public FrmInputOrder(ModelFormParmt parmt)
         {
             InitializeComponent();
+            Program.ReleaseMoveItems(bdnSaleOut);
             ModelParmt = parmt;
         }
 

@@ -45,6 +45,7 @@ namespace ZalleTor
         public FrmOrderJXInvoiced()
         {
             InitializeComponent();
+            Program.ReleaseMoveItems(BtnOrderQuery);
         }
         #endregion
         private void FrmOrderInvoiced_Load(object sender, EventArgs e)

@@ -49,6 +49,8 @@ namespace ZalleTor
         public FrmOrderPretreatment()
         {
             InitializeComponent();
+            Program.ReleaseMoveItems(BtnOrderPretreatment);
+            Program.CommitCheckOnClick(DgvDataList);
         }
         private void FrmOrderPretreatment_Load(object sender, EventArgs e)
         {

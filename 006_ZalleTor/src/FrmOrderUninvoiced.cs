@@ -35,6 +35,8 @@ namespace ZalleTor
         public FrmOrderUninvoiced()
         {
             InitializeComponent();
+            Program.ReleaseMoveItems(bdnSaleOut);
+            Program.CommitCheckOnClick(DgvDataList);
         }
 
         private void FrmOrderUninvoiced_Load(object sender, EventArgs e)

@@ -14,6 +14,7 @@ namespace ZalleTor
         public FrmUpGoodsList()
         {
             InitializeComponent();
+            Program.ReleaseMoveItems(GridViewNavigator);
         }
 
         /// <summary>

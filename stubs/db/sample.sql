@@ -69,3 +69,11 @@ INSERT INTO SKFP_OrderPretreatmentJxMt VALUES('24332000000012345678', '电子普
 INSERT INTO SKFP_OrderPretreatmentJxDt VALUES
 ('24332000000012345678', 1, 0, '1070301010000000000', '*化学药品制剂*阿莫西林胶囊', '0.25g*24粒', '盒', 20, 15, 300.00, 0.13, 39.00),
 ('24332000000012345678', 2, 0, '1070302020000000000', '*中成药*板蓝根颗粒', '10g*20袋', '盒', 20, 10, 200.00, 0.13, 26.00);
+
+-- 54 more one-line orders of today (XSA000000001 to XSA000000054), so that the 70 orders of the sale-out list run past a page of 50;
+-- the list numbers its pages by order number, descending, so the orders above stay on the first page.
+INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnTime, KpDate, CustomerId, SalesMan, Remark, Remark2, YOrderNo, BillCode)
+SELECT CONCAT('XSA000000', LPAD(seq, 3, '0')), 'E001', 'XSA', '电子普通发票', '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), SEC_TO_TIME(43200 + 60 * seq),
+  DATE_FORMAT(CURDATE(), '%Y-%m-%d'), 'C004', '赵敏', '', '', CONCAT('XD000000', LPAD(seq, 3, '0')), CONCAT('CK000000', LPAD(seq, 3, '0')) FROM seq_1_to_54;
+INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, TaxPrice, Amount, Tax, TaxAmount, Rate, Pihao, Remark)
+SELECT CONCAT('XSA000000', LPAD(seq, 3, '0')), 1, 'SP0000003', seq, 5, 5.65, 5 * seq, 0.65 * seq, 5.65 * seq, 0.13, 'B230715', '' FROM seq_1_to_54;
