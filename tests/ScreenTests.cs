@@ -301,5 +301,26 @@ namespace ZalleTor.Tests
             }
         }
 
+        [Fact]
+        public void SetupParameterSavesWithTheShippedSettings()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlSetupBaseData.xml");
+            byte[] before = File.ReadAllBytes(file);
+            try
+            {
+                using (var frm = new FrmSetupParameter())
+                {
+                    frm.Show();
+                    Ui.Named<ComboBox>(frm, "CbxPrinterName").Text = "PDF";
+                    Ui.Named<ComboBox>(frm, "SizeList").Text = "A4";
+                    Ui.Named<Button>(frm, "btnSave").PerformClick();
+                }
+                Assert.Contains("修改成功", Ui.Messages);
+            }
+            finally
+            {
+                File.WriteAllBytes(file, before);
+            }
+        }
     }
 }

@@ -98,6 +98,7 @@ namespace ZalleTor.Tests
         public void InvoiceIssuedThroughThePendingAndInvoicingScreens()
         {
             string fpqqlsh = BusinessTests.MakePending("XSA0000016");
+            Ui.Errors.Clear();
             var screen = new FrmOrderPretreatment();
             screen.Show();
             var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
@@ -112,6 +113,7 @@ namespace ZalleTor.Tests
             Ui.Field<ToolStripMenuItem>(screen, "BtnGdvOrderInvoicing").PerformClick();
             screen.Close();
             Assert.Contains(Invoice(fpqqlsh).Fphm, TestEnv.StandInState());
+            Assert.Empty(Ui.Errors); // the editor's grid paints its row numbers
         }
 
         static bool Later(Form f, Action action) { f.BeginInvoke(action); return true; }
@@ -181,5 +183,6 @@ namespace ZalleTor.Tests
             Assert.Null(Invoice(fpqqlsh));
             Assert.Equal(1, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
         }
+
     }
 }

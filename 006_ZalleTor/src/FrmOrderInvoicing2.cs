@@ -249,7 +249,7 @@ namespace ZalleTor
 		{
 			using (SolidBrush b = new SolidBrush(DgvDataList.RowHeadersDefaultCellStyle.ForeColor))
 			{
-				e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+				e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? DgvDataList.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
 			}
 		}
 
