@@ -184,5 +184,26 @@ namespace ZalleTor.Tests
             Assert.Equal(1, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
         }
 
+        [Fact]
+        public void BatchPrintHandlesExactlyTheTickedInvoices()
+        {
+            ModelDataParameter.BaseDataSetup.PrintSetup.InvoicePrintName = "PDF";
+            ModelDataParameter.BaseDataSetup.PrintSetup.PaperSize = new System.Drawing.Printing.PaperSize("A4", 827, 1169);
+            var mine = new[] { "XSA000000054", "XSA000000053", "XSA000000052" }.Select(o => BusinessTests.MakePending(o)).ToList();
+            mine.ForEach(f => Assert.True(RunTask(f).Success));
+            var screen = new FrmDownloadFalse(new BllOrderInvoice().GetModelOrderInvoiceListBll(TestEnv.Today() + " 00:00:00", TestEnv.Today() + " 23:59:59", new System.Collections.Generic.Dictionary<string, string>(), 1, 100).DataList);
+            screen.Show();
+            var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
+            var serials = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["DgvcFpqqlsh"].Value).ToList();
+            // Two neighbouring rows are ticked, the third is not.
+            var ticked = serials.Where(mine.Contains).Take(2).ToList();
+            ticked.ForEach(f => grid.Rows[serials.IndexOf(f)].Cells["Check"].Value = true);
+            grid.CurrentCell = grid.Rows[serials.IndexOf(ticked[1])].Cells["Check"];
+            Ui.Field<ToolStripButton>(screen, "PLDY").PerformClick();
+            Assert.Contains("共打印2张,成功2张", Ui.Messages);
+            Assert.Equal(serials.Except(ticked), grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["DgvcFpqqlsh"].Value));
+            screen.Close();
+            Assert.Equal(mine.Select(f => ticked.Contains(f) ? "已打印" : "未打印"), mine.Select(f => new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(f).DataModel.PrintStatus));
+        }
     }
 }

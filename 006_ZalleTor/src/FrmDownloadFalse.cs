@@ -5,7 +5,9 @@ using ElsaVik.Invoice;
 using ZalleTorModel;
 using Spire.Pdf.Actions;
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -33,8 +35,9 @@ namespace ZalleTor
         private void FrmDownloadFalse_Load(object sender, EventArgs e)
         {
             // Check has no DataPropertyName, so ticks exist only in the grid and are never written
-            // back to Models.
-            DgvDataList.DataSource = Models;
+            // back to Models. A row leaves the grid through this bound list: Mono's Rows.RemoveAt
+            // would leave its invoice in the list, and the rows after it would show the next one.
+            DgvDataList.DataSource = new BindingList<ModelOrderInvoice>(Models);
             jdt.Visible = false;
             txtRecordCount.Text = "共" + DgvDataList.Rows.Count.ToString() + "条";
         }
@@ -139,7 +142,7 @@ namespace ZalleTor
                         {
                             // Only rows that succeed leave the grid. A failed row stays and shows
                             // its message in DgvcMsg.
-                            DgvDataList.Rows.RemoveAt(TaxInvoice.Index);
+                            ((IList)DgvDataList.DataSource).RemoveAt(TaxInvoice.Index);
                             FalseNum = FalseNum + 1;
                         }
                         else
@@ -222,7 +225,7 @@ namespace ZalleTor
                 MessageBox.Show(result.Message);
                 // The row is removed only after a successful download, and the count label is then
                 // refreshed.
-                DgvDataList.Rows.RemoveAt(DgvDataList.CurrentCell.RowIndex);
+                ((IList)DgvDataList.DataSource).RemoveAt(DgvDataList.CurrentCell.RowIndex);
                 txtRecordCount.Text = "共" + DgvDataList.Rows.Count.ToString() + "条";
             }
             else
@@ -375,7 +378,7 @@ namespace ZalleTor
                     ResultData<string> result = new FunFiles().FunPrintInvoiceFile(PqqLsh, true);
                     if (result.Success)
                     {
-                        DgvDataList.Rows.RemoveAt(DgvDataList.CurrentRow.Index);
+                        ((IList)DgvDataList.DataSource).RemoveAt(DgvDataList.CurrentRow.Index);
                     }
                     else
                     {
@@ -407,7 +410,7 @@ namespace ZalleTor
                         ResultData<string> result = new FunFiles().FunPrintInvoiceFile(PqqLsh, true);
                         if (result.Success)
                         {
-                            DgvDataList.Rows.RemoveAt(TaxInvoice.Index);
+                            ((IList)DgvDataList.DataSource).RemoveAt(TaxInvoice.Index);
                             FalseNum = FalseNum + 1;
                         }
                         else
