@@ -417,5 +417,62 @@ namespace ZalleTor.Tests
             Assert.All(parts.SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
                 a => Assert.Equal((a.d.TaxAmount, a.d.Amount), (a.Item2.Sum(x => x.TaxAmount), a.Item2.Sum(x => x.Amount))));
         }
+
+        [Fact]
+        public void SaleOutListPagesForwardAndBack()
+        {
+            using (var frm = OpenUninvoiced(out var grid))
+            {
+                var index = Ui.Field<ToolStripTextBox>(frm, "txtPageIndex");
+                Ui.Field<ToolStripComboBox>(frm, "listPageSize").SelectedIndex = 0; // 50 a page
+                Ui.Pump(() => grid.Rows.Count == 50);
+                var first = Column(grid, "DgvcOrderNo");
+                Ui.Field<ToolStripButton>(frm, "btnNextPage").PerformClick();
+                Ui.Pump(() => !Column(grid, "DgvcOrderNo").Intersect(first).Any());
+                Assert.Equal("2", index.Text);
+                Ui.Field<ToolStripButton>(frm, "btnUpPage").PerformClick();
+                Ui.Pump(() => Column(grid, "DgvcOrderNo").OrderBy(a => a).SequenceEqual(first.OrderBy(a => a)));
+                Assert.Equal("1", index.Text);
+            }
+        }
+
+        [Fact]
+        public void TickBoxClicksLoadTheLinesAndTotals()
+        {
+            using (var frm = OpenUninvoiced(out var grid))
+            {
+                decimal amount = 0;
+                foreach (int row in new[] { 0, 1 })
+                {
+                    var box = grid.GetCellDisplayRectangle(0, row, false);
+                    Ui.Click(grid, new System.Drawing.Point(box.X + box.Width / 2, box.Y + box.Height / 2));
+                    amount += decimal.Parse(grid.Rows[row].Cells["DgvcAmount"].Value.ToString());
+                    Assert.StartsWith(row + 1 + " 金额:" + amount + " ", Ui.Field<ToolStripLabel>(frm, "LabOrderNum").Text);
+                }
+                Assert.Equal(Column(grid, "DgvcOrderNo").Take(2), Column(Ui.Named<DataGridView>(frm, "DgvDataListDt"), "DgvcDtOrderNo").Distinct());
+            }
+        }
+
+        [Fact]
+        public void SetupParameterSavesWithTheShippedSettings()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlSetupBaseData.xml");
+            byte[] before = File.ReadAllBytes(file);
+            try
+            {
+                using (var frm = new FrmSetupParameter())
+                {
+                    frm.Show();
+                    Ui.Named<ComboBox>(frm, "CbxPrinterName").Text = "PDF";
+                    Ui.Named<ComboBox>(frm, "SizeList").Text = "A4";
+                    Ui.Named<Button>(frm, "btnSave").PerformClick();
+                }
+                Assert.Contains("修改成功", Ui.Messages);
+            }
+            finally
+            {
+                File.WriteAllBytes(file, before);
+            }
+        }
     }
 }

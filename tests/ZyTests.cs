@@ -100,6 +100,7 @@ namespace ZalleTor.Tests
         public void InvoiceIssuedThroughThePendingAndInvoicingScreens()
         {
             string fpqqlsh = BusinessTests.MakePending("XSA0000016");
+            Ui.Errors.Clear();
             var screen = new FrmOrderPretreatment();
             screen.Show();
             var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
@@ -114,6 +115,7 @@ namespace ZalleTor.Tests
             Ui.Field<ToolStripMenuItem>(screen, "BtnGdvOrderInvoicing").PerformClick();
             screen.Close();
             Assert.Contains(Invoice(fpqqlsh).Fphm, TestEnv.StandInState());
+            Assert.Empty(Ui.Errors); // the editor's grid paints its row numbers
         }
 
         static bool Later(Form f, Action action) { f.BeginInvoke(action); return true; }
@@ -360,6 +362,26 @@ namespace ZalleTor.Tests
             screen.Close();
             user.TaxAccountLoginStatus = "N";
             new FunBaseData().SetApiLoginStatus(); // the settings file beside the tests starts logged out again
+        }
+
+        [Fact]
+        public void BatchPrintHandlesExactlyTheTickedInvoices()
+        {
+            var mine = new[] { "XSA000000054", "XSA000000053", "XSA000000052" }.Select(o => BusinessTests.MakePending(o)).ToList();
+            mine.ForEach(f => Assert.True(RunTask(f).Success));
+            var screen = new FrmDownloadFalse(new BllOrderInvoice().GetModelOrderInvoiceListBll(TestEnv.Today() + " 00:00:00", TestEnv.Today() + " 23:59:59", new System.Collections.Generic.Dictionary<string, string>(), 1, 100).DataList);
+            screen.Show();
+            var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
+            var serials = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["DgvcFpqqlsh"].Value).ToList();
+            // Two neighbouring rows are ticked, the third is not.
+            var ticked = serials.Where(mine.Contains).Take(2).ToList();
+            ticked.ForEach(f => grid.Rows[serials.IndexOf(f)].Cells["Check"].Value = true);
+            grid.CurrentCell = grid.Rows[serials.IndexOf(ticked[1])].Cells["Check"];
+            Ui.Field<ToolStripButton>(screen, "PLDY").PerformClick();
+            Assert.Contains("共打印2张,成功2张", Ui.Messages);
+            Assert.Equal(serials.Except(ticked), grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["DgvcFpqqlsh"].Value));
+            screen.Close();
+            Assert.Equal(mine.Select(f => ticked.Contains(f) ? "已打印" : "未打印"), mine.Select(f => new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(f).DataModel.PrintStatus));
         }
     }
 }

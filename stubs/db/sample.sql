@@ -121,3 +121,11 @@ INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, R
 ('XSA0000126', 3, 'SP0000004', 10, 8, 0.13, 'B231001', '');
 UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
   t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount WHERE t.OrderNo LIKE 'XSA00001__';
+
+-- 54 more one-line orders of today (XSA000000001 to XSA000000054), so that the 70 orders of the sale-out list run past a page of 50;
+-- the list numbers its pages by order number, descending, so the orders above stay on the first page.
+INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnTime, KpDate, CustomerId, SalesMan, Remark, Remark2, YOrderNo, BillCode)
+SELECT CONCAT('XSA000000', LPAD(seq, 3, '0')), 'E001', 'XSA', '电子普通发票', '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), SEC_TO_TIME(43200 + 60 * seq),
+  DATE_FORMAT(CURDATE(), '%Y-%m-%d'), 'C004', '赵敏', '', '', CONCAT('XD000000', LPAD(seq, 3, '0')), CONCAT('CK000000', LPAD(seq, 3, '0')) FROM seq_1_to_54;
+INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, TaxPrice, Amount, Tax, TaxAmount, Rate, Pihao, Remark)
+SELECT CONCAT('XSA000000', LPAD(seq, 3, '0')), 1, 'SP0000003', seq, 5, 5.65, 5 * seq, 0.65 * seq, 5.65 * seq, 0.13, 'B230715', '' FROM seq_1_to_54;
