@@ -419,6 +419,56 @@ namespace ZalleTor.Tests
         }
 
         [Fact]
+        public void DiscountedLineMovedWholeByAnAmountSplitTakesItsDiscount()
+        {
+            string fpqqlsh = BusinessTests.MakePending("XSA0000127");
+            var edit = new FrmOrderPretreatmentEdit(fpqqlsh);
+            edit.Show();
+            Pick(Ui.Named<DataGridView>(edit, "DgvDataList"), "SP0000001");
+            // The discount-documents picker closed with × leaves the editor usable and opens again.
+            int shown = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                Ui.OnForm = f => { if (!(f is FrmInputOrder)) return false; shown++; f.Close(); return true; };
+                Ui.Field<ToolStripButton>(edit, "TsBtnChoseOrder").PerformClick();
+                Assert.True(edit.Enabled);
+            }
+            Assert.Equal(2, shown);
+            Ui.OnForm = f => f is FrmInputField && Enter(f, "30");
+            Ui.Field<ToolStripButton>(edit, "BtnSetTaxAmount").PerformClick();
+            Ui.Field<ToolStripButton>(edit, "BtnSetOrderZkAmount").PerformClick();
+            Ui.Field<ToolStripButton>(edit, "BtnOrderSaveToMx").PerformClick();
+            // 300.00 takes the first line (305.10 less its share of the 30.00) whole, with its discount line.
+            Assert.True(new BllOrderPretreatment().OrderPretreatmentSplittingMtBll(fpqqlsh, 300).Success);
+            var parts = BusinessTests.PendingOf("XSA0000127");
+            Assert.Equal(614.10m, parts.Sum(p => p.TaxAmount));
+            Assert.All(parts, p => Assert.Equal(p.TaxAmount, p.OrderDt.Sum(d => d.TaxAmount)));
+            IssueEach(parts);
+        }
+
+        [Fact]
+        public void UserDefinedEditKeepsTheOldRecordsOfMovedLines()
+        {
+            Func<string, Form> moved = orderNo =>
+            {
+                var edit = new FrmOrderUserPretreatmentEdit(BusinessTests.Tasks(orderNo));
+                edit.Show();
+                Pick(Ui.Named<DataGridView>(edit, "DgvDataList"), "SP0000004");
+                Ui.Field<ToolStripMenuItem>(edit, "向上移动当前行ToolStripMenuItem").PerformClick();
+                Pick(Ui.Named<DataGridView>(edit, "DgvDataList"), "SP0000001");
+                Ui.Field<ToolStripMenuItem>(edit, "向下移动当前行ToolStripMenuItem").PerformClick();
+                return edit;
+            };
+            var parts = SplitLine(moved("XSA0000128"), "SP0000001", "按数量拆分ToolStripMenuItem", "2", "XSA0000128");
+            Ui.Field<ToolStripButton>(moved("XSA0000129"), "BtnOrderSaveToMx").PerformClick();
+            Assert.Contains("保存成功,请到待处理查看", Ui.Messages);
+            parts.AddRange(BusinessTests.PendingOf("XSA0000129"));
+            Assert.Equal(3, parts.Count);
+            Assert.All(parts.SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
+                a => Assert.Equal(a.d.TaxAmount, a.Item2.Sum(x => x.TaxAmount)));
+        }
+
+        [Fact]
         public void SaleOutListPagesForwardAndBack()
         {
             using (var frm = OpenUninvoiced(out var grid))

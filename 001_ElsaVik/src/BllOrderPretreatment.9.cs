@@ -150,6 +150,7 @@ namespace ElsaVik
                             if (item.Fphxz == 2)
                             {
                                 oldToOld2(mt.OrderDt[i + 1].SortId);
+                                mt.OrderDt[i + 1].Fpqqlsh = fpqqlsh;
                                 orderMt2.OrderDt.Add(mt.OrderDt[i + 1]);
                             }
                         }

@@ -491,6 +491,12 @@ namespace ZalleTor
             // DialogResult is set to OK really closes it.
             if (DialogResult != DialogResult.OK)
             {
+                // Mono ends ShowDialog when the form hides, but enables the windows ShowDialog disabled
+                // only when the form really closes: there a modal showing closes.
+                if (Modal && Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    return;
+                }
                 e.Cancel = true;
                 this.Hide();
             }

@@ -174,10 +174,10 @@ namespace ZalleTor
             {
                 // Negating marks this row's old-data entries so the next line, which shifts the
                 // neighbour's entries by one, cannot pick them up. Example moving SortId 3 down:
-                // its entries become -4, then the entries with 4 become 3.
+                // its entries become -4, then the entries with 4 become 3, then the marked -4 become 4.
                 DataModel.OrderOldData.Where(x => x.SortId == row.SortId).ToList().ForEach(a => a.SortId = -(a.SortId + 1));
                 DataModel.OrderOldData.Where(x => x.SortId == row.SortId + 1).ToList().ForEach(a => a.SortId -= 1);
-                DataModel.OrderOldData.Where(x => x.SortId == row.SortId).ToList().ForEach(a => a.SortId = Math.Abs(a.SortId));
+                DataModel.OrderOldData.Where(x => x.SortId == -(row.SortId + 1)).ToList().ForEach(a => a.SortId = Math.Abs(a.SortId));
                 // The list is kept in SortId order: the neighbour takes the lower id and the row
                 // is reinserted one slot further on.
                 DataModel.OrderDt[(rowindex + 1)].SortId -= 1;
@@ -189,7 +189,7 @@ namespace ZalleTor
             {
                 DataModel.OrderOldData.Where(x => x.SortId == row.SortId).ToList().ForEach(a => a.SortId = -(a.SortId - 1));
                 DataModel.OrderOldData.Where(x => x.SortId == row.SortId - 1).ToList().ForEach(a => a.SortId += 1);
-                DataModel.OrderOldData.Where(x => x.SortId == row.SortId).ToList().ForEach(a => a.SortId = Math.Abs(a.SortId));
+                DataModel.OrderOldData.Where(x => x.SortId == -(row.SortId - 1)).ToList().ForEach(a => a.SortId = Math.Abs(a.SortId));
                 DataModel.OrderDt[(rowindex - 1)].SortId += 1;
                 DataModel.OrderDt.Remove(row);
                 row.SortId -= 1;

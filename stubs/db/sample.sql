@@ -102,14 +102,17 @@ INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, R
 UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
   t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount WHERE t.OrderNo BETWEEN 'XSA0000031' AND 'XSC0000035' AND t.Amount IS NULL;
 
--- Orders of today for the split and discount tests (issue 12).
+-- Orders of today for the split and discount tests (issues 12 and 20).
 INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnTime, CustomerId, SalesMan, Remark, Remark2, YOrderNo, BillCode) VALUES
 ('XSA0000121', 'E001', 'XSA', '电子普通发票', '026', '0', '10:10:00', 'C003', '王强', '', '', 'XD0000121', 'CK0000121'),
 ('XSA0000122', 'E001', 'XSA', '电子普通发票', '026', '0', '10:20:00', 'C003', '王强', '', '', 'XD0000122', 'CK0000122'),
 ('XSA0000123', 'E001', 'XSA', '电子普通发票', '026', '0', '10:30:00', 'C001', '张伟', '', '', 'XD0000123', 'CK0000123'),
 ('XSA0000124', 'E001', 'XSA', '电子普通发票', '026', '0', '10:40:00', 'C001', '张伟', '', '', 'XD0000124', 'CK0000124'),
 ('XSA0000125', 'E001', 'XSA', '电子普通发票', '026', '0', '10:50:00', 'C002', '李娜', '', '', 'XD0000125', 'CK0000125'),
-('XSA0000126', 'E001', 'XSA', '电子普通发票', '026', '0', '11:00:00', 'C002', '李娜', '', '', 'XD0000126', 'CK0000126');
+('XSA0000126', 'E001', 'XSA', '电子普通发票', '026', '0', '11:00:00', 'C002', '李娜', '', '', 'XD0000126', 'CK0000126'),
+('XSA0000127', 'E001', 'XSA', '电子普通发票', '026', '0', '11:10:00', 'C003', '王强', '', '', 'XD0000127', 'CK0000127'),
+('XSA0000128', 'E001', 'XSA', '电子普通发票', '026', '0', '11:20:00', 'C001', '张伟', '', '', 'XD0000128', 'CK0000128'),
+('XSA0000129', 'E001', 'XSA', '电子普通发票', '026', '0', '11:30:00', 'C001', '张伟', '', '', 'XD0000129', 'CK0000129');
 UPDATE erp_saleout_mt m SET m.Dates = DATE_FORMAT(CURDATE(), '%Y-%m-%d'), m.KpDate = m.Dates WHERE m.OrderNo LIKE 'XSA00001__';
 INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, Remark) VALUES
 ('XSA0000121', 1, 'SP0000001', 4, 18, 0.13, 'B230801', ''), ('XSA0000121', 2, 'SP0000004', 5, 8, 0.13, 'B231001', ''),
@@ -118,7 +121,12 @@ INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, R
 ('XSA0000125', 1, 'SP0000001', 30, 18, 0.13, 'B230801', ''), ('XSA0000125', 2, 'SP0000002', 20, 12, 0.13, 'B230902', ''),
 ('XSA0000125', 3, 'SP0000005', 2, 45, 0.09, 'B230520', ''),
 ('XSA0000126', 1, 'SP0000002', 10, 12, 0.13, 'B230902', ''), ('XSA0000126', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''),
-('XSA0000126', 3, 'SP0000004', 10, 8, 0.13, 'B231001', '');
+('XSA0000126', 3, 'SP0000004', 10, 8, 0.13, 'B231001', ''),
+('XSA0000127', 1, 'SP0000001', 15, 18, 0.13, 'B230801', ''), ('XSA0000127', 2, 'SP0000002', 25, 12, 0.13, 'B230902', ''),
+('XSA0000128', 1, 'SP0000001', 4, 18, 0.13, 'B230801', ''), ('XSA0000128', 2, 'SP0000003', 6, 5, 0.13, 'B230715', ''),
+('XSA0000128', 3, 'SP0000004', 5, 8, 0.13, 'B231001', ''),
+('XSA0000129', 1, 'SP0000001', 4, 18, 0.13, 'B230801', ''), ('XSA0000129', 2, 'SP0000003', 6, 5, 0.13, 'B230715', ''),
+('XSA0000129', 3, 'SP0000004', 5, 8, 0.13, 'B231001', '');
 UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
   t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount WHERE t.OrderNo LIKE 'XSA00001__';
 
