@@ -80,7 +80,7 @@ namespace ZalleTor.Tests
             Assert.Empty(first.Select(a => a.OrderNo).Intersect(second.Select(a => a.OrderNo)));
             Assert.All(first, a => Assert.Equal("E001", a.EntId));
 
-            var filtered = bll.GetOrderSaleOutListBll(1, 10, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string> { { "BusinessName", "安康" } });
+            var filtered = bll.GetOrderSaleOutListBll(1, 50, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string> { { "BusinessName", "安康" } });
             Assert.All(filtered.DataList, a => Assert.Contains("安康", a.BusinessName));
             Assert.Equal("销售出库", filtered.DataList.Single(a => a.OrderNo == "XSA0000004").OrderTypeName);
             var lines = bll.GetModelSaleOutDtListBll(new List<string> { "XSA0000004" });
