@@ -944,7 +944,9 @@ namespace ZalleTor
 
             var invoice = new ElsaVik.ApiBw.MadeInvoiceBll();
             //发起红字确认单
-            summaryMt.KpType = int.Parse(ParmtModel.CHtype);
+            // The batch issue sets no CHtype; it then falls back to "01" as the Nuonuo path does (here
+            // 1 is 销货退回).
+            summaryMt.KpType = int.Parse(ParmtModel.CHtype ?? "01");
             ZalleTorModel.Param.MadeInvoiceParam invoiceParam = new ZalleTorModel.Param.MadeInvoiceParam { OrderData = summaryMt };
             var isMadeRedConfirm = invoice.ApiMadeInvoiceRedConfirm(invoiceParam);
             if (!isMadeRedConfirm.Success)
