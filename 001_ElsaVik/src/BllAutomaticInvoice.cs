@@ -161,7 +161,8 @@ namespace ElsaVik
                     YOrderNo=b.YOrderNo,
                     SalesMan=b.SalesMan,
                     zykpy=b.zykpy,
-                    fphxz=b.Fphxz
+                    fphxz=b.Fphxz,
+                    Fphm=b.YFPHM
                 }).OrderBy(a => a.AddTime).ToList(); ;
                 if (returnList.Count >= 100)
                 {
@@ -205,7 +206,8 @@ namespace ElsaVik
                     MadeTaskStatus = "待处理",
                     YOrderNo = x.YOrderNo,
                     SalesMan = x.SalesMan,
-                    zykpy = x.zykpy
+                    zykpy = x.zykpy,
+                    Fphm = x.YFPHM
                 });
                 addTask.Add(new TableAutomaticTask
                 {

@@ -1529,8 +1529,9 @@ namespace ZalleTor
 
             SetProcessBarValue(ProgressBarTaskNum++, "红字确认申请单......");
             var bllMade = new ElsaVik.ApiBw.MadeInvoiceBll();
-            // int.Parse throws FormatException on a non-numeric CHtype.
-            orderModel.KpType = int.Parse(ParmtModel.CHtype);
+            // ParmtModel is built with no CHtype here; it falls back to "01" as the batch issue does
+            // (here 1 is 销货退回). int.Parse throws FormatException on a non-numeric CHtype.
+            orderModel.KpType = int.Parse(ParmtModel.CHtype ?? "01");
             var madeModel = new MadeInvoiceParam
             {
                 OrderData = orderModel
@@ -1776,18 +1777,22 @@ namespace ZalleTor
 
                 return pretreatmentMt;
             }
+            // A red line's amount is negative and the blue line's positive, so each blue line is
+            // compared as its reversal: its amount negated.
+            queryMx.mxzb.ForEach(x => x.je = -x.je);
             // Order lines are matched in list order. Each takes the first remaining blue line
-            // whose trimmed name contains the line's trimmed GoodsName and whose je is not above
-            // the line Amount. A matched blue line is removed from mxzb, so it serves only one
-            // order line. Example: blue lines xh 1 "Pen" 100 and xh 2 "Pen" 60, with two order
-            // lines "Pen" 80. The first line gets SortId 2. The second finds no match and keeps
-            // its SortId.
+            // whose trimmed name contains the line's trimmed GoodsName and whose reversed je is not
+            // above the line Amount, so a red line may cover part of a blue line but never more of
+            // it. A matched blue line is removed from mxzb, so it serves only one order line. The
+            // match's xh goes into HH, which MadeRedConfirmBll sends as xh. Example: blue lines
+            // xh 1 "Pen" 100 and xh 2 "Pen" 60, with two order lines "Pen" -80. The first line
+            // gets HH 1. The second finds no match and keeps its HH.
             for (var i = 0; i < pretreatmentMt.OrderDt.Count; i++)
             {
                 var model = queryMx.mxzb.Where(x => x.spmc.Trim().Contains(pretreatmentMt.OrderDt[i].GoodsName?.Trim()) && (decimal)x.je <= pretreatmentMt.OrderDt[i].Amount).ToList();
                 if (model.Count > 0)
                 {
-                    pretreatmentMt.OrderDt[i].SortId = model[0].xh;
+                    pretreatmentMt.OrderDt[i].HH = model[0].xh;
                     queryMx.mxzb.Remove(model[0]);
                 }
             }
