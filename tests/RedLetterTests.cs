@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using ElsaVik;
 using Newtonsoft.Json.Linq;
@@ -12,7 +13,7 @@ namespace ZalleTor.Tests
 {
     /// <summary>
     /// Red-letter invoices of return orders (XSC) against the HTTP stand-in: the return of one goods of a two-goods blue
-    /// invoice on each platform, a red invoice issued elsewhere recorded through 负数票回写, and a batch issue.
+    /// invoice on each platform, a red invoice issued elsewhere recorded through 负数票回写, a batch issue, and 自动开票 of a negative sale.
     /// </summary>
     public class RedLetterTests
     {
@@ -115,16 +116,21 @@ namespace ZalleTor.Tests
             Assert.Single(new SqlSugarHelper().Db.Queryable<TableOrderInvoice>().Where(x => x.Fphm == redFphm).ToList());
         }
 
-        [Fact]
-        public void BatchOfABlueAndAReturnOrderIssuesBothOnNuonuo()
+        /// <summary>The ERP keeps the blue number on its return order (YFPHM).</summary>
+        static void Yfphm(string orderNo, string fphm) =>
+            new SqlSugarHelper().Db.Ado.ExecuteCommand("update erp_saleout_mt set YFPHM = @f where OrderNo = @o", new { f = fphm, o = orderNo });
+
+        [Theory]
+        [InlineData("NstApi", "XSA0000032", "XSC0000032", "XSA0000035")]
+        [InlineData("BwApi", "XSA0000197", "XSC0000197", "XSA0000198")]
+        public void BatchOfABlueAndAReturnOrderIssuesBoth(string platform, string sale, string ret, string other)
         {
-            ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = "NstApi";
+            ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = platform;
             try
             {
-                string fphm = Issue("XSA0000032");
-                // The ERP keeps the blue number on its return order (YFPHM); the pending order takes it as Fphm.
-                new SqlSugarHelper().Db.Ado.ExecuteCommand("update erp_saleout_mt set YFPHM = @f where OrderNo = 'XSC0000032'", new { f = fphm });
-                string red = BusinessTests.MakePending("XSC0000032"), blue = BusinessTests.MakePending("XSA0000035");
+                // The pending order takes the return order's YFPHM as Fphm.
+                Yfphm(ret, Issue(sale));
+                string red = BusinessTests.MakePending(ret), blue = BusinessTests.MakePending(other);
 
                 // 待处理单据: both ticked, then 批量开票.
                 var screen = new FrmOrderPretreatment();
@@ -137,8 +143,53 @@ namespace ZalleTor.Tests
 
                 Assert.True(ZyTests.Invoice(red) != null && ZyTests.Invoice(blue) != null, string.Join(" | ", Ui.Messages));
                 Assert.Matches("阿莫西林胶囊 -2 -36.00$", Line(ZyTests.Invoice(red).Fphm));
-                Invoiced(red, "XSC0000032");
-                Invoiced(blue, "XSA0000035");
+                Invoiced(red, ret);
+                Invoiced(blue, other);
+            }
+            finally
+            {
+                ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = "ZyApi";
+            }
+        }
+
+        /// <summary>One cycle of 自动开票 on one order: FrmAutomaticInvoice's task list, narrowed to the order, run by FrmAutomaticTask.</summary>
+        static TableAutomaticTask Automatic(string orderNo)
+        {
+            var run = new FrmAutomaticTask(new BllAutomaticInvoice().GetModelAutomaticInvoiceTaskBll().DataList.Where(t => t.OrderNo == orderNo).ToList());
+            run.Show();
+            Ui.Pump(() => run.IsDisposed, 60000);
+            return new AutomaticInvoiceDal().GetTableAutomaticTask(orderNo).DataModel;
+        }
+
+        [Theory]
+        [InlineData("ZyApi", "XSA0000191", "XSA0000192", false)]
+        [InlineData("ZyApi", "XSA0000193", "XSA0000194", true)]
+        [InlineData("BwApi", "XSA0000195", "XSA0000196", false)]
+        public void AutomaticInvoicingIssuesANegativeSaleRed(string platform, string sale, string negative, bool buyerConfirms)
+        {
+            ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = platform;
+            try
+            {
+                // Blue: 10 × 阿莫西林胶囊 and 20 × 维生素C片; the negative sale: −2 × 阿莫西林胶囊 (the blue invoice's second line), its blue number in YFPHM.
+                Yfphm(negative, Issue(sale));
+                var task = Automatic(negative);
+                string red = task.Fpqqlsh;
+                if (platform == "ZyApi")
+                {
+                    // A partial reversal: the first cycle applies for the red form and leaves the order pending.
+                    string form = new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(red).DataModel.RedConfirmOrder;
+                    Assert.True(!string.IsNullOrEmpty(form) && ZyTests.Invoice(red) == null, task.Message);
+                    if (buyerConfirms)
+                    {
+                        // It waits for the buyer (README): refused until the buyer confirms.
+                        Assert.Contains("红字信息表未确认", Automatic(negative).Message);
+                        new WebClient().UploadString("http://127.0.0.1:8800/buyer/confirm", "xxbbh=" + form);
+                    }
+                    task = Automatic(negative);
+                }
+                Assert.True(ZyTests.Invoice(red) != null, task.Message);
+                Assert.Matches("阿莫西林胶囊 -2 -36.00$", Line(ZyTests.Invoice(red).Fphm));
+                Invoiced(red, negative);
             }
             finally
             {

@@ -129,3 +129,20 @@ SELECT CONCAT('XSA000000', LPAD(seq, 3, '0')), 'E001', 'XSA', '电子普通发�
   DATE_FORMAT(CURDATE(), '%Y-%m-%d'), 'C004', '赵敏', '', '', CONCAT('XD000000', LPAD(seq, 3, '0')), CONCAT('CK000000', LPAD(seq, 3, '0')) FROM seq_1_to_54;
 INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, TaxPrice, Amount, Tax, TaxAmount, Rate, Pihao, Remark)
 SELECT CONCAT('XSA000000', LPAD(seq, 3, '0')), 1, 'SP0000003', seq, 5, 5.65, 5 * seq, 0.65 * seq, 5.65 * seq, 0.13, 'B230715', '' FROM seq_1_to_54;
+
+-- Red invoices by 自动开票 of a negative XSA order (−2 × the blue invoice's second line; the test puts the blue number in YFPHM) on Zy
+-- to a buyer without (KH005) and with a tax number, and on Baiwang; a batch of a blue and a return order on Baiwang. Dated today.
+INSERT INTO erp_saleout_mt(OrderNo, EntId, OrderType, FpType, Fplxdm, Dates, OnTime, KpDate, CustomerId, SalesMan, Remark, Remark2, YOrderNo, BillCode)
+SELECT o.OrderNo, 'E001', LEFT(o.OrderNo, 3), CONCAT(o.Auto, '电子普通发票'), '026', DATE_FORMAT(CURDATE(), '%Y-%m-%d'), '10:00:00', DATE_FORMAT(CURDATE(), '%Y-%m-%d'),
+  o.CustomerId, '赵敏', IF(o.OrderNo LIKE 'XSC%', '退货', ''), '', CONCAT('XD', SUBSTRING(o.OrderNo, 4)), CONCAT(IF(o.OrderNo LIKE 'XSC%', 'TH', 'CK'), SUBSTRING(o.OrderNo, 4))
+FROM (SELECT 'XSA0000191' AS OrderNo, 'C005' AS CustomerId, '' AS Auto UNION ALL SELECT 'XSA0000192', 'C005', '自动' UNION ALL SELECT 'XSA0000193', 'C004', ''
+  UNION ALL SELECT 'XSA0000194', 'C004', '自动' UNION ALL SELECT 'XSA0000195', 'C004', '' UNION ALL SELECT 'XSA0000196', 'C004', '自动'
+  UNION ALL SELECT 'XSA0000197', 'C004', '' UNION ALL SELECT 'XSC0000197', 'C004', '' UNION ALL SELECT 'XSA0000198', 'C004', '') o;
+INSERT INTO erp_saleout_dt(OrderNo, OrderSn, GoodsId, Num, Price, Rate, Pihao, Remark) VALUES
+('XSA0000191', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000191', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSA0000192', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000193', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000193', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSA0000194', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000195', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000195', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSA0000196', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000197', 1, 'SP0000001', 10, 18, 0.13, 'B230801', ''), ('XSA0000197', 2, 'SP0000003', 20, 5, 0.13, 'B230715', ''), ('XSC0000197', 1, 'SP0000001', -2, 18, 0.13, 'B230801', ''),
+('XSA0000198', 1, 'SP0000002', 3, 12, 0.13, 'B230902', '');
+UPDATE erp_saleout_dt t SET t.TaxPrice = ROUND(t.Price * (1 + t.Rate), 8), t.Amount = ROUND(t.Num * t.Price, 2),
+  t.TaxAmount = ROUND(t.Num * t.TaxPrice, 2), t.Tax = t.TaxAmount - t.Amount WHERE t.OrderNo LIKE 'XS_000019_';
