@@ -57,6 +57,13 @@ namespace ZalleTor.Tests
         static List<string> Column(DataGridView grid, string name) =>
             grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[name].Value?.ToString()).ToList();
 
+        /// <summary>Waits for the pending order's row in 待处理单据 and makes it the current one.</summary>
+        static void Choose(DataGridView grid, string fpqqlsh)
+        {
+            Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(fpqqlsh));
+            grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+        }
+
         [Fact]
         public void LoginStopsAtTheLicenceCheck()
         {
@@ -129,8 +136,7 @@ namespace ZalleTor.Tests
             {
                 frm.Show();
                 var grid = Ui.Named<DataGridView>(frm, "DgvDataList");
-                Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(fpqqlsh));
-                grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+                Choose(grid, fpqqlsh);
                 Ui.OnForm = f => f is FrmInputField && Enter(f, "150");
                 Ui.Item(frm, "BtnSplittingAmount").PerformClick();
                 part = Assert.Single(Ui.Messages, m => m.StartsWith("单据保存成功")).Split(' ').Last();
@@ -395,14 +401,13 @@ namespace ZalleTor.Tests
             {
                 frm.Show();
                 var grid = Ui.Named<DataGridView>(frm, "DgvDataList");
-                Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(fpqqlsh));
-                grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+                Choose(grid, fpqqlsh);
                 // A limit of 500.00 cuts the first discounted line (30 x 20.34 less its share).
                 Ui.OnForm = f => f is FrmInputField && Enter(f, "500");
                 Ui.Item(frm, "BtnSplittingAmount").PerformClick();
                 string part = Assert.Single(Ui.Messages, m => m.StartsWith("单据保存成功,请在待处理订单选择开票 LSH")).Split(' ').Last();
                 Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(part));
-                grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+                Choose(grid, fpqqlsh);
                 Ui.OnForm = f => f.Text == "按明细拆分" && Enter(f, "1", "OK");
                 Ui.Item(frm, "按条目数拆分ToolStripMenuItem").PerformClick();
             }
