@@ -15,11 +15,11 @@ namespace ZalleTor.Tests
         static ModelTask Task(ModelSaleOutMt a) =>
             new ModelTask { OrderNo = a.OrderNo, OrderType = a.OrderType, BusinessId = a.BusinessId, Fplxdm = a.Fplxdm, EntId = a.EntId, SaleOutMt = a };
 
-        /// <summary>Selects sale-out orders as FrmOrderUninvoiced does.</summary>
+        /// <summary>Selects sale-out orders as FrmOrderUninvoiced does, from a page of 100 that holds all the sample orders.</summary>
         public static List<ModelTask> Tasks(params string[] orderNos)
         {
             TestEnv.Init();
-            var list = new BllOrderSaleOut().GetOrderSaleOutListBll(1, 50, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string>());
+            var list = new BllOrderSaleOut().GetOrderSaleOutListBll(1, 100, TestEnv.Today(-31), TestEnv.Today(), new Dictionary<string, string>());
             Assert.True(list.Success, list.Message);
             return list.DataList.Where(a => orderNos.Contains(a.OrderNo)).Select(Task).ToList();
         }

@@ -509,6 +509,40 @@ namespace ZalleTor.Tests
         }
 
         [Fact]
+        public void PendingListCountsOnlyTheTickedOrders()
+        {
+            var mine = new[] { "XSA000000049", "XSA000000050", "XSA000000051" }.Select(o => BusinessTests.MakePending(o)).ToList();
+            var frm = new FrmOrderPretreatment();
+            try
+            {
+                frm.Show();
+                var grid = Ui.Named<DataGridView>(frm, "DgvDataList");
+                Ui.Pump(() => mine.All(Column(grid, "DgvcFpqqlsh").Contains));
+                DataGridViewRow Row(string fpqqlsh) => grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)];
+                void ClickCell(string fpqqlsh, string column)
+                {
+                    var r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, Row(fpqqlsh).Index, false);
+                    Ui.Click(grid, new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+                }
+                ClickCell(mine[1], "CheckBoxOrder");
+                ClickCell(mine[2], "CheckBoxOrder");
+                // Two clicks into a ticked and into an unticked row's 客户名称 start an edit, which ends unchanged on the next click.
+                foreach (var cell in new[] { mine[1], mine[1], mine[0], mine[0], mine[2] }) ClickCell(cell, "DgvcGhdwmch");
+                grid.EndEdit();
+                decimal taxAmount = mine.Skip(1).Sum(a => decimal.Parse(Row(a).Cells["DgvcTaxAmount"].Value.ToString()));
+                Assert.StartsWith("已选择单据:2条", Ui.Field<ToolStripLabel>(frm, "ShowMsg").Text);
+                Assert.EndsWith(" 含税金额:" + Math.Round(taxAmount, 2), Ui.Field<ToolStripLabel>(frm, "ShowMsg").Text);
+                Assert.Equal(mine.Skip(1), Column(Ui.Named<DataGridView>(frm, "DgvDataListDt"), "DgvcDtFpqqlsh"));
+                Assert.Equal(mine.Skip(1), Column(Ui.Named<DataGridView>(frm, "DgvDataListRt"), "DgvcRtFpqqlsh").Select(a => a.Trim()));
+            }
+            finally
+            {
+                frm.Close();
+                new BllOrderPretreatment().DltOrderPretreatmentBll(mine.Select(a => new ModelTask { OrderNo = a }).ToList());
+            }
+        }
+
+        [Fact]
         public void SetupParameterSavesWithTheShippedSettings()
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlSetupBaseData.xml");

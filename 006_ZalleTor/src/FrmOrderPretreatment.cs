@@ -788,7 +788,7 @@ namespace ZalleTor
             {
                 return;
             }
-            DataGridViewCheckBoxCell chkbox2 = DgvDataList.Rows[e.RowIndex].Cells[0] as DataGridViewCheckBoxCell;
+            DataGridViewCheckBoxCell chkbox2 = DgvDataList.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
             if (chkbox2 != null && chkbox2.OwningColumn is DataGridViewCheckBoxColumn)
             {
                 // EditedFormattedValue already holds the new state, even before the edit is
