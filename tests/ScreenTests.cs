@@ -61,7 +61,16 @@ namespace ZalleTor.Tests
         static void Choose(DataGridView grid, string fpqqlsh)
         {
             Ui.Pump(() => Column(grid, "DgvcFpqqlsh").Contains(fpqqlsh));
-            grid.CurrentCell = grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)].Cells["DgvcFpqqlsh"];
+            grid.CurrentCell = Row(grid, fpqqlsh).Cells["DgvcFpqqlsh"];
+        }
+
+        static DataGridViewRow Row(DataGridView grid, string fpqqlsh) => grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)];
+
+        /// <summary>Clicks the middle of a grid cell, as the mouse does.</summary>
+        static void ClickCell(DataGridView grid, int column, int row)
+        {
+            var cell = grid.GetCellDisplayRectangle(column, row, false);
+            Ui.Click(grid, new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
         }
 
         [Fact]
@@ -499,8 +508,7 @@ namespace ZalleTor.Tests
                 decimal amount = 0;
                 foreach (int row in new[] { 0, 1 })
                 {
-                    var box = grid.GetCellDisplayRectangle(0, row, false);
-                    Ui.Click(grid, new System.Drawing.Point(box.X + box.Width / 2, box.Y + box.Height / 2));
+                    ClickCell(grid, 0, row);
                     amount += decimal.Parse(grid.Rows[row].Cells["DgvcAmount"].Value.ToString());
                     Assert.StartsWith(row + 1 + " 金额:" + amount + " ", Ui.Field<ToolStripLabel>(frm, "LabOrderNum").Text);
                 }
@@ -518,18 +526,12 @@ namespace ZalleTor.Tests
                 frm.Show();
                 var grid = Ui.Named<DataGridView>(frm, "DgvDataList");
                 Ui.Pump(() => mine.All(Column(grid, "DgvcFpqqlsh").Contains));
-                DataGridViewRow Row(string fpqqlsh) => grid.Rows[Column(grid, "DgvcFpqqlsh").IndexOf(fpqqlsh)];
-                void ClickCell(string fpqqlsh, string column)
-                {
-                    var r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, Row(fpqqlsh).Index, false);
-                    Ui.Click(grid, new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-                }
-                ClickCell(mine[1], "CheckBoxOrder");
-                ClickCell(mine[2], "CheckBoxOrder");
+                void Click(string fpqqlsh, string column) => ClickCell(grid, grid.Columns[column].Index, Row(grid, fpqqlsh).Index);
+                Click(mine[1], "CheckBoxOrder");
+                Click(mine[2], "CheckBoxOrder");
                 // Two clicks into a ticked and into an unticked row's 客户名称 start an edit, which ends unchanged on the next click.
-                foreach (var cell in new[] { mine[1], mine[1], mine[0], mine[0], mine[2] }) ClickCell(cell, "DgvcGhdwmch");
-                grid.EndEdit();
-                decimal taxAmount = mine.Skip(1).Sum(a => decimal.Parse(Row(a).Cells["DgvcTaxAmount"].Value.ToString()));
+                foreach (var cell in new[] { mine[1], mine[1], mine[0], mine[0], mine[2] }) Click(cell, "DgvcGhdwmch");
+                decimal taxAmount = mine.Skip(1).Sum(a => decimal.Parse(Row(grid, a).Cells["DgvcTaxAmount"].Value.ToString()));
                 Assert.StartsWith("已选择单据:2条", Ui.Field<ToolStripLabel>(frm, "ShowMsg").Text);
                 Assert.EndsWith(" 含税金额:" + Math.Round(taxAmount, 2), Ui.Field<ToolStripLabel>(frm, "ShowMsg").Text);
                 Assert.Equal(mine.Skip(1), Column(Ui.Named<DataGridView>(frm, "DgvDataListDt"), "DgvcDtFpqqlsh"));
