@@ -346,9 +346,11 @@ namespace ElsaVik
             }
             // This call writes a new RedConfirmOrder onto the model before the request is sent.
             // The database keeps the old value unless the request succeeds.
+            var oldRedConfirmOrder = model.RedConfirmOrder;
             var modelbody = SetNstApiRedConfirmBody(model);
             if (!modelbody.Success)
             {
+                model.RedConfirmOrder = oldRedConfirmOrder;
                 return new ResultData<string>() { Success = false, Message = "方法:ApiMadeInvoiceRedConfirm   红字确认单申请" + modelbody.Message };
             }
 
@@ -362,6 +364,7 @@ namespace ElsaVik
             var res = SendRequest(parmt);
             if (!res.Success)
             {
+                model.RedConfirmOrder = oldRedConfirmOrder;
                 return new ResultData<string> { Success = false, Message = "诺诺接口:" + parmt.Method + " 红字确认单申请失败" + res.MsgCode + res.Message };
             }
             else
@@ -415,7 +418,7 @@ namespace ElsaVik
             }
             else
             {
-                var list = res.DataModel.list;
+                var list = res.DataModel?.list;
                 if (list == null || list.Count == 0)
                 {
                     return new ResultData<ModelNstApiMadeRedBody> { Success = false, Message = "诺诺接口:" + parmt.Method + " 红字确认单查询失败" };
@@ -506,7 +509,7 @@ namespace ElsaVik
                 {
                     billId = model.RedConfirmOrder,
                     orderNo = model.Fpqqlsh,
-                    blueInvoiceLine = GetInvoiceType(model.Fplxdm),
+                    blueInvoiceLine = model.Fplxdm == "005" ? "es" : GetInvoiceType(model.Fplxdm),
                     applySource= 0,
                     blueElecInvoiceNumber = model.Fphm,
                     sellerTaxNo = ModelDataParameter.BaseDataSetup.EnterpriseSetup.TaxNum,
