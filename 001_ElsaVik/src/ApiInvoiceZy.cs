@@ -28,7 +28,7 @@ namespace ElsaVik
             RequestZyApiParmt model = ModelDataParameter.ZyApiParmt;
 
             // While the token request runs, ModelDataParameter.ZyApiParmt holds this empty object.
-            // The captured model is put back only at the end of the success path.
+            // The captured model is put back on both the failure path and the success path.
             ModelDataParameter.ZyApiParmt = new RequestZyApiParmt();
 
             ModelRequertData modelRequert = new ModelRequertData()
@@ -42,6 +42,7 @@ namespace ElsaVik
             var result = new ApiRequest().ApiGetToken(modelRequert);
             if (!result.Success)
             {
+                ModelDataParameter.ZyApiParmt = model;
                 FunLog.Error("ApiInvoiceZy/GetTokenBll", result.Message);
                 return new ResultData<string>() { Success = false, Message = "方法:读取智云接口Token,错误信息:" + result.Message };
             }
@@ -198,6 +199,11 @@ namespace ElsaVik
                                 FunLog.Error("ApiInvoiceZy/GetFaceImgBll", result.Message);
                                 return new ResultData<ModelZyFaceImg>() { Success = false, Message = "智云接口:" + requestModel.ApiPath + ",错误信息:" + loginResult.Message };
                             }
+                        }
+                        else
+                        {
+                            FunLog.Error("ApiInvoiceZy/GetFaceImgBll", loginResult.Message);
+                            return new ResultData<ModelZyFaceImg>() { Success = false, Message = "智云接口:" + requestModel.ApiPath + ",错误信息:" + loginResult.Message };
                         }
                     }
                     else
@@ -1684,7 +1690,7 @@ namespace ElsaVik
             catch (Exception error)
             {
                 FunLog.Error("ApiInvoiceZy/GetInvoiceFilePath", error.Message);
-                return new ResultData<TableOrderInvoice>() { Success = true, DataModel = model, Message = "方法:GetInvoiceFilePath   读取发票地址,错误信息:" + error.Message };
+                return new ResultData<TableOrderInvoice>() { Success = false, DataModel = model, Message = "方法:GetInvoiceFilePath   读取发票地址,错误信息:" + error.Message };
             }
         }
         /// <summary>
@@ -1757,7 +1763,7 @@ namespace ElsaVik
             catch (Exception error)
             {
                 FunLog.Error("ApiInvoiceZy/GetInvoiceFilePath", error.Message);
-                return new ResultData<string>() { Success = true, Message = "方法:GetInvoiceFilePath   读取发票地址,错误信息:" + error.Message };
+                return new ResultData<string>() { Success = false, Message = "方法:GetInvoiceFilePath   读取发票地址,错误信息:" + error.Message };
             }
         }
 
@@ -1812,7 +1818,7 @@ namespace ElsaVik
             catch (Exception error)
             {
                 FunLog.Error("ApiInvoiceZy/GetInvoiceFilePath", error.Message);
-                return new ResultData<TableOrderInvoice>() { Success = true, DataModel = model, Message = "方法:GetInvoiceJXFilePath    读取进项发票地址,错误信息:" + error.Message };
+                return new ResultData<TableOrderInvoice>() { Success = false, DataModel = model, Message = "方法:GetInvoiceJXFilePath    读取进项发票地址,错误信息:" + error.Message };
 
             }
         }
@@ -1858,7 +1864,7 @@ namespace ElsaVik
             catch (Exception error)
             {
                 FunLog.Error("ApiInvoiceZy/GetInvoiceFilePath", error.Message);
-                return new ResultData<string>() { Success = true, Message = "方法:GetInvoiceJXFilePath    读取进项发票地址,错误信息:" + error.Message };
+                return new ResultData<string>() { Success = false, Message = "方法:GetInvoiceJXFilePath    读取进项发票地址,错误信息:" + error.Message };
 
             }
         }
@@ -2427,7 +2433,10 @@ namespace ElsaVik
                 {
                     FunLog.Error("ApiInvoiceZy/RepairInvoiceBll", "撤销红字信息表" + result.Message);
                 }
-                new BllOrderPretreatment().RemovePretreatmentRedConfirmOrderBll(xxbbh);//修改红冲信息表
+                if (result.Success)
+                {
+                    new BllOrderPretreatment().RemovePretreatmentRedConfirmOrderBll(xxbbh);//修改红冲信息表
+                }
                 return new ResultData<string>() { Success = result.Success, MsgCode = result.MsgCode, Message = result.Message, DataModel = "智云接口:" + modelRequert.ApiPath + ",错误信息:" + result.DataModel };
                 #endregion
             }
