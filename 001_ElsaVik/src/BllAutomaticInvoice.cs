@@ -27,6 +27,10 @@ namespace ElsaVik
                     Message = "方法:" + "GetModelAutomaticInvoiceTaskBll11111" + "    " + "读取自动发票任务单据" + "   " + $"错误信息:任务单据读取错误{taskResult.Message}"
                 };
             }
+            if (taskResult.DataList == null)
+            {
+                taskResult.DataList = new List<ModelAutomaticInvoiceMt>();
+            }
             if (taskResult.DataList != null && taskResult.DataList.Count >= 30)
             {
                 return new ResultData<ModelAutomaticInvoiceMt>
