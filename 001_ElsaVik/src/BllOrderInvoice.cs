@@ -143,6 +143,10 @@ namespace ElsaVik
             }
 
             var resOldOrder = bll.GetOldTable(fpqqlsh);   //获取旧表数据
+            if (!resOldOrder.Success)
+            {
+                return new ResultData<string>() { Success = false, Message = "方法:InvalidInvoice    发票作废   错误信息:原单信息读取失败4" + resOldOrder.Message };
+            }
 
             var resOrderRt = bll.GetTableOrderRelationship(fpqqlsh); //订单关联信息
             if (!resOrderRt.Success || resOrderRt.DataList == null || resOrderRt.DataList.Count == 0)
@@ -228,7 +232,7 @@ namespace ElsaVik
             // Old-table rows are changed in place. Each is moved onto the reversal's serial and
             // has its quantity and amounts negated the same way as the detail lines, so they stay
             // consistent with the new order.
-            if (resOldOrder.DataList.Count > 0)
+            if (resOldOrder.DataList != null && resOldOrder.DataList.Count > 0)
             {
                 resOldOrder.DataList.ForEach(x =>
                 {
