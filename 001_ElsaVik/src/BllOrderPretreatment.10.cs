@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ZalleTorModel;
 using TelriNix;
@@ -326,7 +327,7 @@ namespace ElsaVik
             var follow = FollowSortId(dataModel.OrderDt, dataModel.OrderOldData);
             int orderSn = 1;
             List<TableOrderPretreatmentDt> goodsList = new List<TableOrderPretreatmentDt>();
-            int index = 0;
+            var lastZkItem = dataModel.OrderDt.LastOrDefault(a => a.Fphxz == 0 && a.TaxAmount > 1);
             dataModel.OrderDt.ForEach(item =>
             {
                 item.SortId = orderSn;
@@ -334,7 +335,6 @@ namespace ElsaVik
                 // TaxAmount is 1 or less, are kept unchanged with only a new SortId.
                 if (item.Fphxz != 0 || item.TaxAmount <= 1)
                 {
-                    index++;
                     goodsList.Add(item);
                     orderSn++;
                     return;
@@ -372,12 +372,10 @@ namespace ElsaVik
                 // 7.00.
                 zkModel.TaxAmount = -Math.Round(item.TaxAmount / totalAmount * taxAmount, 2);
                 sumZkTaxAmount+= Math.Abs(zkModel.TaxAmount);
-                // index counts every line, including the ones passed through above, so it only
-                // reaches Count on the list's last line. The rounding remainder is therefore added
-                // only when that last line is itself being discounted. Example: items 50, 50, 50
-                // with a discount of 10 give shares of 3.33 each and a running sum of 9.99, so the
-                // third share becomes 3.34.
-                if (++index == dataModel.OrderDt.Count && (taxAmount - sumZkTaxAmount) != 0)
+                // The rounding remainder is added to the last line that is being discounted. Example:
+                // items 50, 50, 50 with a discount of 10 give shares of 3.33 each and a running sum of
+                // 9.99, so the third share becomes 3.34.
+                if (item == lastZkItem && (taxAmount - sumZkTaxAmount) != 0)
                 {
                     zkModel.TaxAmount = -(Math.Abs(zkModel.TaxAmount) + (taxAmount - sumZkTaxAmount));
                 }
@@ -511,7 +509,7 @@ namespace ElsaVik
                     // Zero-rate items, and any item when the sljy setting is not "Y", skip this
                     // check.
                     var sl = (item.Rate * 100).ToString("0");
-                    if (item.Rate > 0 && !model.Sl.Contains(sl) && ModelDataParameter.BaseDataSetup.InvoiceSetup.sljy == "Y")
+                    if (item.Rate > 0 && !Regex.IsMatch(model.Sl ?? "", @"(?<![\d.])" + sl + @"(?![\d.])") && ModelDataParameter.BaseDataSetup.InvoiceSetup.sljy == "Y")
                     {
                         sb += item.GoodsName + "(" + item.GoodsCode + ")商品税率(" + sl + ")与商品分类编码税率(" + model.Sl + ")不符";
                         break;
