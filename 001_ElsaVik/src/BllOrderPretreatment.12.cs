@@ -222,8 +222,8 @@ namespace ElsaVik
 			{
 				var itemdt = dataModel.OrderOldData.Where(x => x.SortId == item.SortId).ToList();
 				itemdt = itemdt.FindAll(x => dataModel.OrderOldData.Any(s => s.OrderNo == x.OrderNo && s.OrderSn == x.OrderSn && s.SortId == x.SortId));
-				// Old-data records of this row are removed. Only the new discount line is recorded
-				// again below.
+				// Old-data records of this row are taken out here. An unselected row's records are
+				// added back below under its new SortId; the selected row gets a discount line.
 				dataModel.OrderOldData.RemoveAll(x => itemdt.Any(s => s.OrderNo == x.OrderNo && s.OrderSn == x.OrderSn && s.SortId == x.SortId));
 				// Only the row matching dataModel.sortId is paired with a discount line. That line
 				// takes the next SortId after it.
@@ -295,6 +295,7 @@ namespace ElsaVik
 				else
 				{
 					itemdt.ForEach(x => x.SortId = index1);
+					dataModel.OrderOldData.AddRange(itemdt);
 					item.SortId = index1;
 					dataModel.GoodsList.Add(item);
 					index1++;
@@ -337,7 +338,7 @@ namespace ElsaVik
                         Num = item.Num,
                         Price = item.Price,
                         TaxPrice = item.TaxPrice,
-                        Amount = 0,
+                        Amount = Math.Round(item.Num * item.Price, 2, MidpointRounding.AwayFromZero),
                         TaxAmount = item.TaxAmount,
                         Rate = item.Rate,
                         Tax = item.Tax,
@@ -354,8 +355,7 @@ namespace ElsaVik
                         KpType=dataModel.SaleOrderMt.KpType==0?(int)ModelEKpbz.开单:dataModel.KpType,
                     };
 
-                    // Amount is always 0 on the new row, so only Tax and TaxAmount change the
-                    // header totals.
+                    // The new row's Amount, Tax and TaxAmount are added to the header totals.
                     dataModel.SaleOrderMt.Amount += newdt.Amount;
                     dataModel.SaleOrderMt.Tax += newdt.Tax;
                     dataModel.SaleOrderMt.TaxAmount += newdt.TaxAmount;
