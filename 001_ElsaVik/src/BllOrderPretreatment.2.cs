@@ -611,6 +611,9 @@ namespace ElsaVik
                         if (item.Num == 0)
                         {
                             zeoNum++;
+                            model.Tax += xsbZc.Tax;
+                            model.TaxAmount += xsbZc.TaxAmount;
+                            model.Amount += xsbZc.Amount;
                             return;
                         }
                         model.OrderDt.Add(item);
@@ -638,7 +641,7 @@ namespace ElsaVik
                             orderSn++;
                             return;
                         }
-                        var xsbList = orderXSB.Where(a => a.GoodsId == item.GoodsId && item.TaxAmount > a.TaxAmount)
+                        var xsbList = orderXSB.Where(a => a.GoodsId == item.GoodsId && item.TaxAmount > a.TaxAmount && a.status == 1)
                             .Select(a => new
                             {
                                 a.GoodsId,
@@ -655,7 +658,7 @@ namespace ElsaVik
                         }
                         xsbList.ForEach(xsb =>
                         {
-                            var dt = orderXSB.FirstOrDefault(a => a.GoodsId == xsb.GoodsId && item.TaxAmount > Math.Abs(xsb.TaxAmount));
+                            var dt = orderXSB.FirstOrDefault(a => a.GoodsId == xsb.GoodsId && item.TaxAmount > Math.Abs(xsb.TaxAmount) && a.status == 1);
                             if (dt == null)
                             {
                                 return;
