@@ -366,7 +366,11 @@ namespace ElsaVik
 
                         mt.OrderRtDetail = new List<TableOrderRelationshipDt>();
 
-                        mt.OrderDt = dataModel.OrderDt.Where(a => a.Fphxz == 0 || a.Fphxz == 2 && a.Rate == rate).ToList();
+                        mt.OrderDt = dataModel.OrderDt.Where(a => a.Rate == rate).ToList();
+                        mt.OrderRtDetail = dataModel.OrderRtDetail.Where(a => mt.OrderDt.Exists(b => b.Pihao == a.Pihao && b.GoodsId == a.GoodsId)).ToList();
+                        mt.Amount = mt.OrderDt.Sum(a => a.Amount);
+                        mt.Tax = mt.OrderDt.Sum(a => a.Tax);
+                        mt.TaxAmount = mt.OrderDt.Sum(a => a.TaxAmount);
                         mt.OrderOldData = dataModel.OrderOldData.Where(a => mt.OrderDt.Exists(b => b.Pihao == a.Pihao && b.GoodsId == a.GoodsId)).ToList();
                         mt.OrderOldData.ForEach(item =>
                         {
@@ -379,9 +383,9 @@ namespace ElsaVik
                         {
 
                             item.Fpqqlsh = mt.Fpqqlsh;
-                            item.SortId = 1;
                             item.OrderSn = orderSn++;
                         });
+                        Renumber(mt.OrderDt, mt.OrderOldData);
                         mt.OrderRtDetail.ForEach(item =>
                         {
 
@@ -393,6 +397,7 @@ namespace ElsaVik
 
                         mt.OrderRt = dataModel.OrderRt.Where(a => orderList.Contains(a.OrderNo)).Select(item =>
                         {
+                            item = Copy(item);
                             item.Fpqqlsh = mt.Fpqqlsh;
                             return item;
                         }).ToList();
