@@ -110,14 +110,15 @@ namespace ElsaVik
             {
                 if (x.Fphxz == 1)
                 {
-                    // Same-goods lines in list order. The first Fphxz 1 line whose TaxAmount, plus
-                    // x's and the preceding same-goods line's, stays above zero absorbs x.
+                    // Same-goods lines in list order. The first Fphxz 1 line other than x whose
+                    // TaxAmount, plus x's and the preceding same-goods line's (if any), stays above
+                    // zero absorbs x.
                     itemdata = NewData.Where(a => a.GoodsId == x.GoodsId).ToList();
                     for (int i = 0; i < itemdata.Count; i++)
                     {
-                        if (itemdata[i].Fphxz == 1)
+                        if (itemdata[i].Fphxz == 1 && itemdata[i] != x)
                         {
-                            if ((itemdata[i].TaxAmount + x.TaxAmount + itemdata[i - 1].TaxAmount) > 0)
+                            if ((itemdata[i].TaxAmount + x.TaxAmount + (i > 0 ? itemdata[i - 1].TaxAmount : 0)) > 0)
                             {
                                 var ss = NewData.Where(aa => aa.SortId == itemdata[i].SortId).FirstOrDefault();
                                 ss.TaxAmount += x.TaxAmount;
