@@ -66,7 +66,7 @@ public class FileDownloaderWithResume
             return name;
         }
 
-        return Path.GetFileName(url);
+        return Path.GetFileName(url.Split('?', '#')[0]);
     }
 
     /// <summary>
@@ -83,7 +83,7 @@ public class FileDownloaderWithResume
             // Content-Range. StartDownloadAsync uses that header to decide whether it can resume.
             message.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(0, null);
             var response = await _httpClient.SendAsync(message);
-            return response.Content.Headers;
+            return response.IsSuccessStatusCode ? response.Content.Headers : null;
         }
         catch (Exception ex)
         {
@@ -122,7 +122,7 @@ public class FileDownloaderWithResume
                 headers = await GetHeader(_url);
 
             // If ContentLength is null, this comparison is false and the download goes ahead.
-            if (_totalBytesDownloaded >= headers.ContentLength)
+            if (_totalBytesDownloaded >= headers?.ContentLength)
             {
                 Console.WriteLine("文件已存在且下载完成");
                 return;
@@ -130,7 +130,7 @@ public class FileDownloaderWithResume
 
             // Without Content-Range the offset resets to 0, so isContinue stays false and the file
             // is rewritten from the start.
-            if (headers.ContentRange == null)
+            if (headers?.ContentRange == null)
             {
                 Console.WriteLine($"下载源不支持断点重连，将重新下载");
                 _totalBytesDownloaded = 0;
@@ -151,6 +151,11 @@ public class FileDownloaderWithResume
                  _cancellationTokenSource.Token))
         {
             response.EnsureSuccessStatusCode(); // 确保请求成功, 否则抛出异常
+            if (isContinue && response.StatusCode != HttpStatusCode.PartialContent)
+            {
+                isContinue = false;
+                _totalBytesDownloaded = 0;
+            }
 
             //3、获取响应头中的文件名
             string resFileName = response.Content.Headers.ContentDisposition?.Name;
