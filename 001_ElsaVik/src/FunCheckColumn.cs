@@ -680,7 +680,7 @@ namespace ElsaVik
             // point, and Price at decimal(20,8) also leaves 12.
             strBuilder.Append(" Rate decimal(6,2) NULL, ");
             strBuilder.Append(" Tax decimal(14,2) NULL, ");
-            strBuilder.Append(" TaxPrice decimal(14,8) NULL, ");
+            strBuilder.Append(" TaxPrice decimal(20,8) NULL, ");
             strBuilder.Append(" TaxAmount decimal(14,2) NULL, ");
             strBuilder.Append(" Entid varchar(30) NULL, ");
             // Entid and zrBS are created with the table, so the column check for SKFP_OrderOldData
@@ -854,8 +854,8 @@ namespace ElsaVik
         {
             // Shows at most one message box and then stops. It lists either every required field
             // missing from the grid, or only the first empty cell found. rowlist must not be null,
-            // and no two grid columns may share a DataPropertyName, because ToDictionary throws on
-            // a duplicate key.
+            // and no two bound grid columns may share a DataPropertyName, because ToDictionary throws on
+            // a duplicate key. Unbound columns, with an empty DataPropertyName, are left out.
             string message = "";
             // An empty field list or a grid with no rows needs no check. A grid holding only the
             // new-row placeholder passes this test, but that row is skipped below.
@@ -866,7 +866,7 @@ namespace ElsaVik
             List<RowType> rowTypelist =rowlist.Select(x => new RowType { RowName = x }).ToList();
             // Keys are DataPropertyName and values are the column Name used to index cells. The
             // lookup is case-sensitive, so rowlist entries must match DataPropertyName exactly.
-            var dic = view.Columns.Cast<DataGridViewColumn>().Select(col => new { DataPropertyName = col.DataPropertyName, ColumnName = col.Name }).ToDictionary(x => x.DataPropertyName, x => x.ColumnName);
+            var dic = view.Columns.Cast<DataGridViewColumn>().Where(col => !string.IsNullOrEmpty(col.DataPropertyName)).Select(col => new { DataPropertyName = col.DataPropertyName, ColumnName = col.Name }).ToDictionary(x => x.DataPropertyName, x => x.ColumnName);
             //是否包含
             foreach (var rowtype in rowTypelist)
             {

@@ -29,7 +29,7 @@ CREATE TABLE SKFP_OrderRelationshipDt(
 CREATE TABLE SKFP_OrderOldData(
   Fpqqlsh char(20) NOT NULL, OrderNo char(14) NOT NULL, OrderSn int NOT NULL, SortId int NOT NULL, GoodsId char(11) NOT NULL,
   Pihao varchar(150) NULL, AddTime varchar(19) NULL, Num decimal(18,6) NULL, Price decimal(20,8) NULL, Amount decimal(14,2) NULL,
-  Rate decimal(6,2) NULL, Tax decimal(14,2) NULL, TaxPrice decimal(14,8) NULL, TaxAmount decimal(14,2) NULL,
+  Rate decimal(6,2) NULL, Tax decimal(14,2) NULL, TaxPrice decimal(20,8) NULL, TaxAmount decimal(14,2) NULL,
   Entid varchar(30) NULL, zrBS varchar(30) NULL);
 
 CREATE TABLE SKFP_OrderInvoice(
