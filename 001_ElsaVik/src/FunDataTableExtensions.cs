@@ -14,11 +14,11 @@ namespace ElsaVik
         {
             DataTable dt = new DataTable();
             List<PropertyInfo> pList = new List<PropertyInfo>();
-            Array.ForEach<PropertyInfo>(typeof(T).GetProperties(), p => { pList.Add(p); dt.Columns.Add(p.Name, p.PropertyType); });
+            Array.ForEach<PropertyInfo>(typeof(T).GetProperties(), p => { pList.Add(p); dt.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType); });
             foreach (var item in list)
             {
                 DataRow row = dt.NewRow();
-                pList.ForEach(p => row[p.Name] = p.GetValue(item, null));
+                pList.ForEach(p => row[p.Name] = p.GetValue(item, null) ?? DBNull.Value);
                 dt.Rows.Add(row);
             }
             return dt;
