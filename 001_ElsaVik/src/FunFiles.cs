@@ -642,7 +642,15 @@ namespace ElsaVik
                     {
                         model.FilePath = item.Value;
                         model.Extension = item.Value;
-                        PrintInvoice(model);
+                        ResultData<string> recordPrint = PrintInvoice(model);
+                        if (!recordPrint.Success)
+                        {
+                            return new ResultData<string>
+                            {
+                                Success = false,
+                                Message = "进项发票打印失败:" + item.Key + " " + recordPrint.Message
+                            };
+                        }
                     }
                 }
                 if (Type == "导出")
@@ -768,7 +776,7 @@ namespace ElsaVik
                         Message = "方法:FunUpLoadInvoiceFile 发票文件上传服务器 错误信息:文件上传失败" + recordUploadFile.Message
                     };
                 }
-                string hTTPPath = ModelDataParameter.BaseDataSetup.InvoiceSetup.FileServerPath + "/UpLoadFpPdf/" + DateTime.Now.ToString("yyyyMM") + "/" + recordInvoiceFile.DataModel.FileName;
+                string hTTPPath = ModelDataParameter.BaseDataSetup.InvoiceSetup.FileServerPath + path + "/" + recordInvoiceFile.DataModel.FileName;
                 ResultData<string> recordServerFileAddress = new TelriNix.OrderInvoiceDal().SaveInvoiceFileUrl(fpqqlsh, hTTPPath);
                 if (!recordServerFileAddress.Success)
                 {
@@ -1684,9 +1692,9 @@ namespace ElsaVik
                     string fileName = Path.GetFileName(zipEntry.Name);//获取文件名称
                     if (ttDir != " ") //判断父目录是否存在，不存在则创建
                     {
-                        if (!Directory.Exists(fileDir + "\\" + ttDir))
+                        tempFileDir = fileDir + "\\" + ttDir;
+                        if (!Directory.Exists(tempFileDir))
                         {
-                            tempFileDir = fileDir + "\\" + ttDir;
                             Directory.CreateDirectory(tempFileDir);
                         }
                     }
@@ -1795,13 +1803,11 @@ namespace ElsaVik
                 QRCodeErrorCorrect = ThoughtWorks.QRCode.Codec.QRCodeEncoder.ERROR_CORRECTION.H //错误效验、错误更正有4个等级   
             };
             var bitmap = qRCodeEncoder.Encode(qrcodeContent, System.Text.Encoding.UTF8);
-            using (MemoryStream ms = new MemoryStream())
-            {
-                bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
-                ms.Flush();
-                return ms;
-
-            }
+            MemoryStream ms = new MemoryStream();
+            bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+            ms.Flush();
+            ms.Position = 0;
+            return ms;
         }
 
         /// <summary>
@@ -1812,10 +1818,8 @@ namespace ElsaVik
             // 清除URL前缀和后缀
             base64String = base64String.Replace("data:", "").Replace("base64,", "");
 
-            using (var ms = new MemoryStream(Convert.FromBase64String(base64String)))
-            {
-                return Image.FromStream(ms);
-            }
+            var ms = new MemoryStream(Convert.FromBase64String(base64String));
+            return Image.FromStream(ms);
         }
 
         #endregion
@@ -1964,7 +1968,8 @@ namespace ElsaVik
                 {
                     return new ResultData<string>
                     {
-                        Success = true
+                        Success = false,
+                        Message = "方法:UploadRequest     将本地文件上传到指定的服务器(HttpWebRequest方法)   错误信息:" + result
                     };
                 }
             }
