@@ -85,7 +85,7 @@ namespace ElsaVik
             string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
             // On the first write of a new day the index goes back to "1" and is saved, so each
             // day's files count up from _1.
-            if (ZalleTorModel.ModelDataParameter.BaseDataSetup == null || DateTime.Now.ToString("yyyy-MM-dd") != ZalleTorModel.ModelDataParameter.BaseDataSetup.LogTime)
+            if (ZalleTorModel.ModelDataParameter.BaseDataSetup != null && DateTime.Now.ToString("yyyy-MM-dd") != ZalleTorModel.ModelDataParameter.BaseDataSetup.LogTime)
             {
                 ZalleTorModel.ModelDataParameter.BaseDataSetup.LogTime = DateTime.Now.ToString("yyyy-MM-dd");
                 ZalleTorModel.ModelDataParameter.BaseDataSetup.LogIndex = "1";
@@ -93,13 +93,13 @@ namespace ElsaVik
             }
             // The name has the form <yyyy-MM-dd>_<index>.log. For example, the third file of a day
             // ends in "_3.log".
-            string fileName = path + "/" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + ZalleTorModel.ModelDataParameter.BaseDataSetup.LogIndex + ".log";
+            string fileName = path + "/" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + (ZalleTorModel.ModelDataParameter.BaseDataSetup == null ? "1" : ZalleTorModel.ModelDataParameter.BaseDataSetup.LogIndex) + ".log";
 
             using (FileStream file = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Write))
             {
                 // 1048576 = 1024 * 1024 bytes. The size is checked before writing, so one file can
                 // end up a little over 1 MB.
-                if (file.Length > 1048576)//1024*1024
+                if (file.Length > 1048576 && ZalleTorModel.ModelDataParameter.BaseDataSetup != null)//1024*1024
                 {
                     // The index is stored as a string and must parse as an int. It moves up by one
                     // and is saved so later writes use the new file.
@@ -108,7 +108,7 @@ namespace ElsaVik
                 }
             }
             // Built again because the index may have just changed.
-            fileName = path + "/" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + ZalleTorModel.ModelDataParameter.BaseDataSetup.LogIndex + ".log";
+            fileName = path + "/" + DateTime.Now.ToString("yyyy-MM-dd") + "_" + (ZalleTorModel.ModelDataParameter.BaseDataSetup == null ? "1" : ZalleTorModel.ModelDataParameter.BaseDataSetup.LogIndex) + ".log";
             string msg = time + " " + type + " " + className + ": " + content + Environment.NewLine;
             // Encoding.Default is the system ANSI code page, so the log bytes depend on the
             // machine's locale.
