@@ -45,7 +45,8 @@ public class Linq
 
             public int GetHashCode(TableOrderPretreatmentDt obj)
             {
-                return obj.GetHashCode();
+                var c = EqualityComparer<object>.Default;
+                return c.GetHashCode(obj.GoodsId) ^ c.GetHashCode(obj.GoodsCode) * 31 ^ c.GetHashCode(obj.GoodsName) * 17;
             }
 
 
