@@ -457,6 +457,7 @@ namespace ElsaVik
                                     // LastCellNum is one past the last cell index, which is why
                                     // the loops use < cellCount.
                                     int cellCount = firstRow.LastCellNum;//列数
+                                    List<int> columnCells = new List<int>();
 
                                     //构建datatable的列
                                     if (isColumnName)
@@ -467,10 +468,11 @@ namespace ElsaVik
                                             cell = firstRow.GetCell(i);
                                             if (cell != null)
                                             {
-                                                if (cell.StringCellValue != null)
+                                                if (cell.ToString() != null)
                                                 {
-                                                    column = new DataColumn(cell.StringCellValue);
+                                                    column = new DataColumn(cell.ToString());
                                                     dataTable.Columns.Add(column);
+                                                    columnCells.Add(i);
                                                 }
                                             }
                                         }
@@ -483,6 +485,7 @@ namespace ElsaVik
                                             // 0 becomes "column1".
                                             column = new DataColumn("column" + (i + 1));
                                             dataTable.Columns.Add(column);
+                                            columnCells.Add(i);
                                         }
                                     }
 
@@ -496,9 +499,9 @@ namespace ElsaVik
 
                                         dataRow = dataTable.NewRow();
                                         // Cells past the first row's last column are ignored.
-                                        for (int j = row.FirstCellNum; j < cellCount; ++j)
+                                        for (int j = 0; j < columnCells.Count; ++j)
                                         {
-                                            cell = row.GetCell(j);
+                                            cell = row.GetCell(columnCells[j]);
                                             if (cell == null)
                                             {
                                                 dataRow[j] = "";
