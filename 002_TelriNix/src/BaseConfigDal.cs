@@ -30,10 +30,11 @@ namespace TelriNix
                 // the last reserved number, computed from the value read before the update.
                 // Example: MaxCode 100 and num 3 store 103. If BS were "1", the call would return
                 // int.Parse("1103") = 1103.
-                var boolSuccess = Db.Updateable<TableMaxCode>().SetColumns(a => new TableMaxCode { MaxCode = a.MaxCode + num }).Where(a => a.CodeType == codeType).ExecuteCommandHasChange();
+                var boolSuccess = Db.Updateable<TableMaxCode>().SetColumns(a => new TableMaxCode { MaxCode = a.MaxCode + num }).Where(a => a.CodeType == codeType && a.MaxCode == tableMax.MaxCode).ExecuteCommandHasChange();
                 if (!boolSuccess)
                 {
-                    return new ResultData<int> { Success = false, Message = "编号库更新失败" };
+                    // Another caller moved the counter after it was read: read it again.
+                    return GetMaxCodeDal(codeType, num);
                 }
                 // int.Parse throws when BS plus the number is not numeric or exceeds int range.
                 // The counter has already been advanced by then.
