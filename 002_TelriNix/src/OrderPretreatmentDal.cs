@@ -709,7 +709,7 @@ namespace TelriNix
             }
             catch (Exception e)
             {
-                return new ResultData<string>() { Success = true, Message = e.Message };
+                return new ResultData<string>() { Success = false, Message = e.Message };
             }
         }
         /// <summary>
@@ -1035,7 +1035,7 @@ namespace TelriNix
             }
             catch (Exception e)
             {
-                return new ResultData<bool>() { Success = true, Message = e.Message };
+                return new ResultData<bool>() { Success = false, Message = e.Message };
             }
         }
 
