@@ -209,7 +209,7 @@ namespace ApiZyInvoice
                 {
                     return new ModelResultData<string>() { Success = false, MsgCode = response.code, Message = response.msg };
                 }
-                return new ModelResultData<string>() { Success = true, DataModel = response.data.ToString() };
+                return new ModelResultData<string>() { Success = true, DataModel = response.data == null ? "" : response.data.ToString() };
             }
             catch (Exception ex)
             {
