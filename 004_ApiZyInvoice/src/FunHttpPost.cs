@@ -193,7 +193,7 @@ namespace ApiZyInvoice
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(model.RequestUrl);
             request.Method = "POST";
             request.Timeout = 1000 * 60 * 10;
-            request.ContentType = "application/json;charset=unicode";
+            request.ContentType = "application/json;charset=utf-8";
             if (model.HeadParmt != null && model.HeadParmt.Count > 0)
             {
                 foreach (var item in model.HeadParmt)
