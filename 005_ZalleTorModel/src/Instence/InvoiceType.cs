@@ -51,7 +51,7 @@ namespace ZalleTorModel.Instence
             // row.
             DataType.Add(new InvoiceType() { Name = "电子发票（增值税专用发票）", Code = "01", SkCode = "002" });
             DataType.Add(new InvoiceType() { Name = "电子发票（普通发票）", Code = "02", SkCode = "026" });
-            DataType.Add(new InvoiceType() { Name = "增值税专用发票", Code = "01", SkCode = "004", IsPaper = "Y" , PaperTypeCode= " 1130" });
+            DataType.Add(new InvoiceType() { Name = "增值税专用发票", Code = "01", SkCode = "004", IsPaper = "Y" , PaperTypeCode= "1130" });
             DataType.Add(new InvoiceType() { Name = "增值税普通发票", Code = "02", SkCode = "005", IsPaper="Y",PaperTypeCode= "05" });
             DataType.Add(new InvoiceType() { Name = "增值税普通发票", Code = "02", SkCode = "007", IsPaper = "Y", PaperTypeCode = "04" });
         }
