@@ -104,6 +104,9 @@ namespace ZalleTor
                     if (hour.TotalHours > 8)
                     {
                         loginModel.UserData.TaxAccountLoginStatus = "N";
+                        LabLoginType.Text = "未登录";
+                        LabLoginType.ForeColor = Color.Red;
+                        BtnSms.Enabled = true;
                     }
                 }
             }
