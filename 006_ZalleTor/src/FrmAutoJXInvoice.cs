@@ -62,28 +62,38 @@ namespace ZalleTor
             Action action = (() =>
             {
                 resData = new BllOrderInvoice().GetZyApiInvoiceDataList(startDate, endDate, fplxdm, pageIndex, pageSize);
-                if (!resData.Success)
-                {
-                    MsgLabal.Text = resData.Message;
-                }
-                TaskList = resData.DataList;
-                PageCount = resData.PageCount;
             });
             action.BeginInvoke((asy) =>
             {
-                this.BeginInvoke(new MethodInvoker(() =>
+                try
                 {
-                    if (resData.DataList == null)
+                    this.BeginInvoke(new MethodInvoker(() =>
                     {
-                        resData.DataList = new List<ModelZyApiInvoiceData>();
-                    }
-                    // By this point TaskList holds the page just fetched, or null if the service
-                    // returned none. RepairInvoice skips a null list.
-                    RepairInvoice();
-                    DgvDataList.DataSource = resData.DataList;
-                    labpage.Text = "当前页码:" + page.ToString();
-                    labpagecount.Text = "总页码:" + PageCount.ToString();
-                }));
+                        if (!resData.Success)
+                        {
+                            MsgLabal.Text = resData.Message;
+                        }
+                        TaskList = resData.DataList;
+                        PageCount = resData.PageCount;
+                        if (resData.DataList == null)
+                        {
+                            resData.DataList = new List<ModelZyApiInvoiceData>();
+                        }
+                        // By this point TaskList holds the page just fetched, or null if the service
+                        // returned none. RepairInvoice skips a null list.
+                        RepairInvoice();
+                        DgvDataList.DataSource = resData.DataList;
+                        labpage.Text = "当前页码:" + page.ToString();
+                        labpagecount.Text = "总页码:" + PageCount.ToString();
+                        // The countdown restarts once the page is in, so fetches never overlap.
+                        if (TaskStart)
+                        {
+                            AutomaticTimer.Start();
+                        }
+                    }));
+                }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
             }, null);
 
         }
@@ -158,10 +168,6 @@ namespace ZalleTor
             }
 
             GetOrderList();
-
-            // The countdown restarts straight away while the fetch is still running in the
-            // background.
-            AutomaticTimer.Start();
 
             TimeIndex = TaskInterval;
             labt.ForeColor = Color.Red;
@@ -270,8 +276,8 @@ namespace ZalleTor
                 labt.Text = "正在执行....";
                 labt.ForeColor = Color.Blue;
                 TimeIndex = TaskInterval;
-                // The timer is stopped so ticks do not pile up while ThreadTask runs. ThreadTask
-                // starts it again.
+                // The timer is stopped so ticks do not pile up while ThreadTask runs. It starts
+                // again once the page fetched by ThreadTask is in.
                 AutomaticTimer.Stop();
                 ThreadTask();
             }
