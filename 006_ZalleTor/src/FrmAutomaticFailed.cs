@@ -220,7 +220,7 @@ namespace ZalleTor
                 {
                     // Reissue from the context menu reads CurrentCell, so this makes it act on the
                     // clicked row.
-                    DgvDataList.CurrentCell = DgvDataList.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    DgvDataList.CurrentCell = DgvDataList.Rows[e.RowIndex].Cells[e.ColumnIndex >= 0 ? e.ColumnIndex : 0];
                 }
 
                 // 显示右键菜单
