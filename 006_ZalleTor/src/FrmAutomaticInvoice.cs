@@ -73,10 +73,6 @@ namespace ZalleTor
                 // This runs on a thread-pool thread through the delegate's BeginInvoke, and the
                 // grid is bound afterwards on the UI thread.
                 resData = new BllAutomaticInvoice().GetModelAutomaticInvoiceTaskBll();
-                if (!resData.Success)
-                {
-                    MsgLabal.Text = resData.Message;
-                }
                 TaskList = resData.DataList;
                 if (TaskList == null)
                 {
@@ -84,8 +80,25 @@ namespace ZalleTor
                 }
             }).BeginInvoke(new AsyncCallback((asy) =>
             {
+                Exception loadError = null;
+                try
+                {
+                    ((Action)((System.Runtime.Remoting.Messaging.AsyncResult)asy).AsyncDelegate).EndInvoke(asy);
+                }
+                catch (Exception ex)
+                {
+                    loadError = ex;
+                }
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
+                    if (loadError != null)
+                    {
+                        MsgLabal.Text = loadError.Message;
+                    }
+                    else if (!resData.Success)
+                    {
+                        MsgLabal.Text = resData.Message;
+                    }
                     DgvDataList.DataSource = TaskList;
                 }));
             }), null);
