@@ -22,10 +22,16 @@ namespace ZalleTor
         private void btnSave_Click(object sender, EventArgs e)
         {
             ModelSetupInvoice Setup = ModelDataParameter.BaseDataSetup.InvoiceSetup;
-            // Both text boxes must hold whole numbers, because int.Parse throws on empty or
-            // non-numeric text.
-            Setup.AutomaticTaskDay = int.Parse(this.TxtOrderDay.Text);
-            Setup.AutomaticTaskInterval = int.Parse(this.TxtTaskInterval.Text);
+            // Both text boxes must hold whole numbers; otherwise saving stops here with a
+            // message.
+            int orderDay, taskInterval;
+            if (!int.TryParse(this.TxtOrderDay.Text, out orderDay) || !int.TryParse(this.TxtTaskInterval.Text, out taskInterval))
+            {
+                MessageBox.Show("请输入有效的整数");
+                return;
+            }
+            Setup.AutomaticTaskDay = orderDay;
+            Setup.AutomaticTaskInterval = taskInterval;
             // Reset to "N" first so that unchecking the box clears the flag; it becomes "Y" only
             // if CbxPrint is checked.
             Setup.AutomaticPrintInvoice = "N";
