@@ -88,7 +88,7 @@ namespace ZalleTor
         {
             // A finished or never-created worker ends the form. The result is No when the user
             // stopped the run and OK otherwise.
-            if (TaskThread == null || TaskThread.ThreadState == System.Threading.ThreadState.Stopped)
+            if (TaskThread == null || (TaskThread.ThreadState & System.Threading.ThreadState.Stopped) != 0)
             {
                 TaskTimer.Stop();
                 if (TaskStop)
