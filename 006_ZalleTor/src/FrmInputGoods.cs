@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ElsaVik;
 using ZalleTorModel;
@@ -43,13 +44,13 @@ namespace ZalleTor
         {
             var kc = this.TxtNumber.Text;
             var tp = this.TxtTaxPrice.Text;
-            if (string.IsNullOrWhiteSpace(kc))
+            if (string.IsNullOrWhiteSpace(kc) || kc == "-")
             {
                 MessageBox.Show("数量不能为空");
 
                 return;
             }
-            if (string.IsNullOrWhiteSpace(tp))
+            if (string.IsNullOrWhiteSpace(tp) || tp == "-")
             {
                 MessageBox.Show("含税价不能为空");
                 return;
@@ -72,7 +73,7 @@ namespace ZalleTor
                 // Codes shorter than 19 characters are right-padded with zeros for the lookup
                 // only, e.g. "1010101" becomes "1010101000000000000". The model below still stores
                 // the text as typed.
-                spflbm = (spflbm + "00000000000000000").Substring(0, 19);
+                spflbm = spflbm.PadRight(19, '0');
             }
 
             var zdq = ModelDataParameter.SpflbmList.FirstOrDefault(a => a.Spflbm == spflbm);
@@ -92,7 +93,7 @@ namespace ZalleTor
             // The rate is turned into whole percent text to match the code's rate list, e.g. 0.13
             // becomes "13". A rate of 0 skips this check.
             var ratet = (rate * 100).ToString("0");
-            if (rate > 0 && !zdq.Sl.Contains(ratet))
+            if (rate > 0 && !Regex.IsMatch(zdq.Sl ?? "", @"(?<![\d.])" + Regex.Escape(ratet) + @"(?![\d.])"))
             {
                 MessageBox.Show("商品税率(" + ratet + ")与商品分类编码税率(" + zdq.Sl + ")不符", "拦截");
                 return;
