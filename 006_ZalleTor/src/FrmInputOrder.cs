@@ -162,10 +162,15 @@ namespace ZalleTor
             // worker never reads a control.
             string startDate = txtStartDate.Value.ToString("yyyy-MM-dd");
             string endDate = txtEndDate.Value.ToString("yyyy-MM-dd");
-            // Both the page index and the page size must hold integer text, or int.Parse throws.
+            // Both the page index and the page size must hold integer text, or no query starts.
             // listPageSize is an editable combo box, so typed text reaches this line too.
-            int pageIndex = int.Parse(txtPageIndex.Text);
-            int pageSize = int.Parse(listPageSize.Text);
+            int pageIndex;
+            int pageSize;
+            if (!int.TryParse(txtPageIndex.Text, out pageIndex) || !int.TryParse(listPageSize.Text, out pageSize))
+            {
+                MessageBox.Show("页码和每页条数必须为整数");
+                return;
+            }
             string valStr = txtSqlValue.Text;
             ResultData<ModelSaleOutMt> resData = new ResultData<ModelSaleOutMt>();
             // Control.BeginInvoke needs a window handle, so no query starts before the handle
@@ -332,8 +337,12 @@ namespace ZalleTor
         /// <param name="e"></param>
         private void DgvDataList_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            int pageIndex = int.Parse(txtPageIndex.Text);
-            int pageSize = int.Parse(listPageSize.Text);
+            int pageIndex;
+            int pageSize;
+            if (!int.TryParse(txtPageIndex.Text, out pageIndex) || !int.TryParse(listPageSize.Text, out pageSize))
+            {
+                return;
+            }
             using (SolidBrush b = new SolidBrush(DgvDataList.RowHeadersDefaultCellStyle.ForeColor))
             {
                 // Row numbers continue across pages. For example, on page 3 with 50 rows per page,
