@@ -135,6 +135,10 @@ namespace ZalleTor
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     //绑定数据
+                    if (resData.DataList == null)
+                    {
+                        resData.DataList = new List<ModelOrderPretreatmentJxMt>();
+                    }
                     this.DgvDataList.DataSource = new List<ModelOrderPretreatmentJxMt>();
                     this.DgvDataList.DataSource = new SortHelper.SortableBindingList<ModelOrderPretreatmentJxMt>(resData.DataList);
 
