@@ -549,13 +549,18 @@ namespace ZalleTor
                 if (chkbox2.Value != null && (bool)chkbox2.Value)
                 {
                     string Fplxdm = item.Cells["DgvcFplxdm"].Value.ToString();
-                    // break ends the whole loop. A checked 004 or 007 row stops the batch, and
-                    // checked rows below it are not processed.
-                    if (Fplxdm == "004") { break; }
-                    if (Fplxdm == "007") { break; }
+                    // A checked 004 or 007 row is skipped, and checked rows below it are still
+                    // processed.
+                    if (Fplxdm == "004") { continue; }
+                    if (Fplxdm == "007") { continue; }
                     string Fpqqlsh = item.Cells["DgvcFpqqlsh"].Value.ToString().Trim();
                     ResultData<TableOrderPretreatmentMt> resD = new ResultData<TableOrderPretreatmentMt>();
                     resD = new BllOrderPretreatment().GetOrderPretreatmentDetailBll(Fpqqlsh);
+                    if (resD == null || resD.DataModel == null)
+                    {
+                        msgs += Fpqqlsh + ":" + (resD == null ? "" : resD.Message) + "\r\n";
+                        continue;
+                    }
                     PLKP(resD.DataModel, Fpqqlsh);
 
                 }
