@@ -714,6 +714,11 @@ namespace ZalleTor
                 {
                     // With a single group the whole TaskList goes into one save.
                     var resdata1 = GetModelTaskList();
+                    if (!resdata1.Success)
+                    {
+                        MessageBox.Show(resdata1.Message, "错误");
+                        return;
+                    }
                     var resData1 = new BllOrderPretreatment().SaveOrderPretreatmentBll(TaskList);
                     if (!resData1.Success)
                     {
@@ -759,6 +764,11 @@ namespace ZalleTor
                 else
                 {
                     var resdata1 = GetModelTaskList();
+                    if (!resdata1.Success)
+                    {
+                        MessageBox.Show(resdata1.Message, "错误");
+                        return;
+                    }
                     var resData1 = new BllOrderPretreatment().SaveOrderPretreatmentBll(TaskList);
                     if (!resData1.Success)
                     {
@@ -1401,6 +1411,11 @@ namespace ZalleTor
         private void 不同客户强制合并ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ResultData<ModelTask> resdata1 = GetModelTaskList(true);
+            if (!resdata1.Success)
+            {
+                MessageBox.Show(resdata1.Message, "错误");
+                return;
+            }
             // The current row's order is swapped to index 0 so that it comes first in the list
             // that is saved.
             string SelectOrderNo = DgvDataList.CurrentRow.Cells["DgvcOrderNo"].Value.ToString().Trim();
