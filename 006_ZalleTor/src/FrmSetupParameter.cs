@@ -399,7 +399,10 @@ namespace ZalleTor
             modelSetup.PrintSetup.ToLeft = ToLeft.Value.ToString();
             modelSetup.PrintSetup.ToRight= ToRight.Value.ToString();
             modelSetup.PrintSetup.AutoPrintZP = AutoPrintZP.Checked ? "Y" : "N";
-            modelSetup.PrintSetup.PrintFimaly = FamilyList.SelectedItem.ToString();
+            if (FamilyList.SelectedItem != null)
+            {
+                modelSetup.PrintSetup.PrintFimaly = FamilyList.SelectedItem.ToString();
+            }
             modelSetup.PrintSetup.BYFA = BYFA.Checked ? "Y" : "N";
             modelSetup.PrintSetup.BYFA2 = checkBox1.Checked ? "Y" : "N";
             modelSetup.PrintSetup.IsLandscape = IsLandscape.Checked ? "Y" : "N";
