@@ -90,6 +90,12 @@ namespace ZalleTor
             // through the form's BeginInvoke.
             action.BeginInvoke(asy =>
             {
+                if (this.IsDisposed || !this.IsHandleCreated)
+                {
+                    return;
+                }
+                try
+                {
                 this.BeginInvoke((MethodInvoker)(() =>
                 {
                     DgvDataList.DataSource = resData.DataList;
@@ -119,6 +125,13 @@ namespace ZalleTor
                         this.btnFirstPage.Enabled = false;
                     }
                 }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }, null);
         }
 
@@ -230,24 +243,24 @@ namespace ZalleTor
             Addgood(this.DgvDataList.CurrentRow.Index);
         }
         /// <summary>
-        /// Every cell read here must hold a value, since ToString is called on it directly.
+        /// An empty cell read here is taken as an empty string.
         /// </summary>
         private void Addgood(int index)
         {
             DataGridViewRow r = this.DgvDataList.Rows[index];
             GoodsModel goods = new GoodsModel();
-            goods.spmc = r.Cells["DgvcGoodsName"].Value.ToString().Trim();
-            goods.bm = r.Cells["DgvcSpflbm"].Value.ToString().Trim();
-            goods.ggxh = r.Cells["DgvcGoodsSpec"].Value.ToString().Trim();
-            goods.dw = r.Cells["DgvcUnit"].Value.ToString().Trim();
-            goods.dj = r.Cells["DgvcPrice"].Value.ToString().Trim();
-            goods.sl = r.Cells["DgvcRate"].Value.ToString().Trim();
+            goods.spmc = Convert.ToString(r.Cells["DgvcGoodsName"].Value).Trim();
+            goods.bm = Convert.ToString(r.Cells["DgvcSpflbm"].Value).Trim();
+            goods.ggxh = Convert.ToString(r.Cells["DgvcGoodsSpec"].Value).Trim();
+            goods.dw = Convert.ToString(r.Cells["DgvcUnit"].Value).Trim();
+            goods.dj = Convert.ToString(r.Cells["DgvcPrice"].Value).Trim();
+            goods.sl = Convert.ToString(r.Cells["DgvcRate"].Value).Trim();
             // Only the exact text "0.00" sets mslx to "Y"; "0" or "0.0" gives "N".
-            goods.mslx = r.Cells["DgvcRate"].Value.ToString().Trim() == "0.00" ? "Y" : "N";
+            goods.mslx = Convert.ToString(r.Cells["DgvcRate"].Value).Trim() == "0.00" ? "Y" : "N";
             // hsbz is always "Y" for every item sent.
             goods.hsbz = "Y";
             // jm is the classification name looked up by the classification code in bm.
-            goods.jm = new BllOrderPretreatment().GetflbmName(goods.bm).DataModel.Spflmc;
+            goods.jm = new BllOrderPretreatment().GetflbmName(goods.bm).DataModel?.Spflmc;
 
             new ApiInvoiceZy().AddGood(goods);
 
@@ -264,8 +277,8 @@ namespace ZalleTor
         private void CheckStatus(int index)
         {
             DataGridViewRow r = this.DgvDataList.Rows[index];
-            string spflbm = r.Cells["DgvcSpflbm"].Value.ToString().Trim();
-            string rate = r.Cells["DgvcRate"].Value.ToString().Trim();
+            string spflbm = Convert.ToString(r.Cells["DgvcSpflbm"].Value).Trim();
+            string rate = Convert.ToString(r.Cells["DgvcRate"].Value).Trim();
             r.Cells["DgvcGoodStatus"].Value = new ApiInvoiceZy().Checkgood(spflbm, rate).Success ? "1" : "0";
             UpStatus(r.Cells["DgvcGoodsId"].Value.ToString(), r.Cells["DgvcGoodStatus"].Value.ToString());
         }
