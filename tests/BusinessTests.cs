@@ -140,6 +140,57 @@ namespace ZalleTor.Tests
         }
 
         [Fact]
+        public void RateSplitMakesOnePendingOrderPerRate()
+        {
+            // XSA0000003 holds two 13% lines and one 9% line; its pending orders are deleted first.
+            var bll = new BllOrderPretreatment();
+            bll.DltOrderPretreatmentBll(PendingOf("XSA0000003").Select(x => new ModelTask { OrderNo = x.Fpqqlsh }).ToList());
+            ModelDataParameter.BaseDataSetup.InvoiceSetup.IsDifferentRateCd = "Y";
+            try { MakePending("XSA0000003"); }
+            finally { ModelDataParameter.BaseDataSetup.InvoiceSetup.IsDifferentRateCd = "N"; }
+            var parts = PendingOf("XSA0000003");
+            Assert.Equal(new[] { 1, 2 }, parts.Select(x => x.OrderDt.Count).OrderBy(x => x));
+            Assert.All(parts, p =>
+            {
+                Assert.Single(p.OrderDt.Select(x => x.Rate).Distinct());
+                Assert.Equal(p.TaxAmount, p.OrderDt.Sum(x => x.TaxAmount));
+                Assert.All(p.OrderDt, d => Assert.Equal(d.TaxAmount, p.OrderOldData.Where(x => x.SortId == d.SortId).Sum(x => x.TaxAmount)));
+                Assert.Equal("XSA0000003", p.OrderRt.Single().OrderNo);
+                Assert.NotEmpty(p.OrderRtDetail);
+            });
+            bll.DltOrderPretreatmentBll(parts.Select(x => new ModelTask { OrderNo = x.Fpqqlsh }).ToList());
+        }
+
+        [Fact]
+        public void LotMergingAndTheClassificationRateCheck()
+        {
+            var bll = new BllOrderPretreatment();
+            var invoice = ModelDataParameter.BaseDataSetup.InvoiceSetup;
+            TableOrderPretreatmentDt Line(string goods, int fphxz, decimal taxAmount) =>
+                new TableOrderPretreatmentDt { GoodsId = goods, GoodsName = goods, GoodsCode = goods, Fphxz = fphxz, Num = 10, Price = taxAmount / 10, TaxPrice = taxAmount / 10, Amount = taxAmount, TaxAmount = taxAmount, Spflbm = "1070301010000000000", Rate = 0.13m };
+            string merge = invoice.IsPiHaoHeBing, check = invoice.sljy;
+            invoice.IsPiHaoHeBing = "Y";
+            invoice.sljy = "Y";
+            try
+            {
+                // A discount line without its discounted line keeps its amount, first in the list or not.
+                Assert.Equal(95m, bll.LotNumberMerging(new List<TableOrderPretreatmentDt> { Line("g", 0, 100), Line("g", 1, -5) }).Sum(x => x.TaxAmount));
+                Assert.Equal(95m, bll.LotNumberMerging(new List<TableOrderPretreatmentDt> { Line("g", 1, -5), Line("h", 0, 100) }).Sum(x => x.TaxAmount));
+
+                // The classification allows 13%: a 3% line is refused, a 13% line passes.
+                var three = Line("g", 0, 100);
+                three.Rate = 0.03m;
+                Assert.Contains("不符", bll.CheckOrderPretreatmentDtSpflbm(new List<TableOrderPretreatmentDt> { three }).Message);
+                Assert.True(bll.CheckOrderPretreatmentDtSpflbm(new List<TableOrderPretreatmentDt> { Line("g", 0, 100) }).Success);
+            }
+            finally
+            {
+                invoice.IsPiHaoHeBing = merge;
+                invoice.sljy = check;
+            }
+        }
+
+        [Fact]
         public void EachTypedDiscountLineKeepsItsOldOrderRecord()
         {
             // As 单据编辑 calls it: two line discounts, the first taken off again, then the rest over the order.

@@ -42,6 +42,16 @@ namespace ZalleTor.Tests
             Assert.True(next.Success, next.Message);
             Assert.Equal(first + 3, next.DataModel);
             Assert.False(dal.GetMaxCodeDal("NOSUCHCODE").Success);
+
+            // Callers at the same time, as two workstations, each get a number of their own.
+            var numbers = new System.Collections.Concurrent.ConcurrentBag<int>();
+            System.Threading.Tasks.Parallel.For(0, 40, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 8 }, _ =>
+            {
+                var code = new BaseConfigDal().GetMaxCodeDal("LSH");
+                Assert.True(code.Success, code.Message);
+                numbers.Add(code.DataModel);
+            });
+            Assert.Equal(40, numbers.Distinct().Count());
         }
 
         [Fact]

@@ -505,6 +505,10 @@ namespace ZalleTor.Tests
         {
             using (var frm = OpenUninvoiced(out var grid))
             {
+                // 单据待处理 with nothing ticked asks for a selection and makes nothing.
+                Ui.Messages.Clear();
+                Ui.Item(frm, "TsBtnGdvOrderPretreatment").PerformClick();
+                Assert.Equal(new[] { "请选择单据" }, Ui.Messages);
                 decimal amount = 0;
                 foreach (int row in new[] { 0, 1 })
                 {

@@ -226,6 +226,21 @@ namespace ZalleTor.Tests
             Assert.Contains("签名错误", made.Message);
             Assert.Null(Invoice(fpqqlsh));
             Assert.Equal(1, new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).DataModel.Status);
+
+            // A refused token request leaves the gateway settings in place.
+            var parmt = ModelDataParameter.ZyApiParmt;
+            string secret = parmt.AppSecret;
+            parmt.AppSecret = "wrong-secret";
+            try
+            {
+                Assert.False(new ApiInvoiceZy().GetTokenBll().Success);
+                Assert.Same(parmt, ModelDataParameter.ZyApiParmt);
+            }
+            finally
+            {
+                parmt.AppSecret = secret;
+                ModelDataParameter.ZyApiParmt = parmt;
+            }
         }
 
         [Fact]
@@ -307,6 +322,9 @@ namespace ZalleTor.Tests
             var invoice = JObject.Parse(TestEnv.StandInState())["Invoices"].Single(x => (string)x["Fphm"] == Invoice(red).Fphm);
             Assert.Equal(fphm, (string)invoice["Yfphm"]);
             Assert.Equal(-3m, (decimal)invoice["L"].Single()["spsl"]);
+            // The platform refuses to revoke a form that has its red invoice: the order keeps the form.
+            Assert.False(new ApiInvoiceZy().hzxxbcx(xxbbh).Success);
+            Assert.Equal(xxbbh, Order(red).RedConfirmOrder);
         }
 
         [Fact]
