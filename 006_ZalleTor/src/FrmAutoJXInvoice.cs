@@ -226,13 +226,7 @@ namespace ZalleTor
                     new BllOrderInvoice().AddHz(orderList);
                 }
             });
-            action.BeginInvoke((asy) =>
-            {
-                this.BeginInvoke(new MethodInvoker(() =>
-                {
-
-                }));
-            }, null);
+            action.BeginInvoke(null, null);
             return new ResultData<string>();
         }
         /// <summary>

@@ -54,6 +54,8 @@ namespace ZalleTor
                 resData = new BllAutomaticInvoice().GetModelAutomaticInvoiceFailedBll(startDate, endDate, valStr, pageIndex, pageSize);
             }).BeginInvoke((asy) =>
             {
+                try
+                {
                 // Control updates must happen on the UI thread, so the completion callback
                 // marshals back through the form's BeginInvoke.
                 BeginInvoke(new MethodInvoker(() =>
@@ -91,6 +93,8 @@ namespace ZalleTor
                         btnFirstPage.Enabled = false;
                     }
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
         protected void NextPage(object sender, EventArgs e)

@@ -89,6 +89,8 @@ namespace ZalleTor
                 {
                     loadError = ex;
                 }
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     if (loadError != null)
@@ -101,6 +103,8 @@ namespace ZalleTor
                     }
                     DgvDataList.DataSource = TaskList;
                 }));
+                }
+                catch (InvalidOperationException) { }
             }), null);
         }
         /// <summary>

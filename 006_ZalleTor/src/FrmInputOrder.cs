@@ -198,6 +198,8 @@ namespace ZalleTor
                 {
                     return;
                 }
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     if (ModelSaleOutMtLsit == null)
@@ -230,6 +232,8 @@ namespace ZalleTor
                         btnFirstPage.Enabled = false;
                     }
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
             // These lines run as soon as the query is queued, not when it finishes. The checkbox
             // state and counter are reset because the grid is about to be rebound.
@@ -324,10 +328,14 @@ namespace ZalleTor
             })
             .BeginInvoke(asy =>
             {
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     DgvDataListDt.DataSource = resData.DataList;
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
         /// <summary>

@@ -130,6 +130,8 @@ namespace ZalleTor
             };
             dele.BeginInvoke((IAsyncResult asy) =>
             {
+                try
+                {
                 // The callback runs on the worker thread, so all grid and toolbar updates are
                 // marshalled back to the UI thread through the form's BeginInvoke.
                 this.BeginInvoke(new MethodInvoker(() =>
@@ -167,6 +169,8 @@ namespace ZalleTor
                     }
 
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
         /// <summary>

@@ -143,6 +143,8 @@ namespace ZalleTor
             action.BeginInvoke(delegate (IAsyncResult asy)
             {
 
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     dts = resData.DataList;
@@ -176,6 +178,8 @@ namespace ZalleTor
                         btnFirstPage.Enabled = false;
                     }
                 }));
+                }
+                catch (InvalidOperationException) { }
 
             }, null);
         }
@@ -342,6 +346,8 @@ namespace ZalleTor
             action.BeginInvoke(delegate (IAsyncResult asy)
             {
 
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     if (resData.DataModel.OrderDt == null)
@@ -357,6 +363,8 @@ namespace ZalleTor
                     DgvDataListRt.DataSource = new SortableBindingList<TableOrderRelationship>(resData.DataModel.OrderRt);
                     new FunCheckColumn().CheckView(DgvDataListRt, RtNames);
                 }));
+                }
+                catch (InvalidOperationException) { }
 
             }, null);
         }
@@ -1098,6 +1106,8 @@ namespace ZalleTor
             });
             action.BeginInvoke(delegate (IAsyncResult asy)
             {
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     button1.Visible = true;
@@ -1108,6 +1118,8 @@ namespace ZalleTor
                     }
                     MessageBox.Show("同步成功");
                 }));
+                }
+                catch (InvalidOperationException) { }
 
             }, null);
 

@@ -177,6 +177,8 @@ namespace ZalleTor
             // written before it is read.
             getResData.BeginInvoke(asy =>
             {
+                try
+                {
                 // Marshals back to the UI thread, because the grid, the labels and the flags are
                 // touched from here.
                 this.BeginInvoke(new MethodInvoker(() =>
@@ -205,6 +207,8 @@ namespace ZalleTor
                     #endregion
 
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
 

@@ -155,6 +155,8 @@ namespace ZalleTor
                 }
             }).BeginInvoke(asy =>
             {
+                try
+                {
                 // ReSharper disable once AccessToModifiedClosure
                 BeginInvoke(new MethodInvoker(() =>
                 {
@@ -183,6 +185,8 @@ namespace ZalleTor
                         btnFirstPage.Enabled = false;
                     }
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
         public void ValStrAdd(string Key, string Value, ref Dictionary<string, string> ValStr)
@@ -257,6 +261,8 @@ namespace ZalleTor
                 }
             }).BeginInvoke(asy =>
             {
+                try
+                {
                 BeginInvoke(new MethodInvoker(() =>
                 {
                     if (ModelSaleOutMtLsit == null)
@@ -269,6 +275,8 @@ namespace ZalleTor
                     DgvDataListDt.DataSource = new List<ModelSaleOutDt>();
                     new FunCheckColumn().CheckView(DgvDataList, MtNames);
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
             // These resets run right away, before the background load has finished.
             BtnCheckAll.Text = "全选";
@@ -357,6 +365,8 @@ namespace ZalleTor
                 }
             }).BeginInvoke(asy =>
             {
+                try
+                {
                 BeginInvoke(new MethodInvoker(() =>
                 {
 
@@ -383,6 +393,8 @@ namespace ZalleTor
                         }
                     }
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
         /// <summary>
@@ -496,11 +508,15 @@ namespace ZalleTor
                 }
             }).BeginInvoke(asy =>
             {
+                try
+                {
                 BeginInvoke(new MethodInvoker(() =>
                 {
                     DgvDataListDt.DataSource = new SortableBindingList<ModelSaleOutDt>(resData.DataList);
                     new FunCheckColumn().CheckView(DgvDataListDt, DtNames);
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
         /// <summary>

@@ -72,6 +72,8 @@ namespace ZalleTor
                 }
             }).BeginInvoke(asy =>
             {
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     if (DataModel == null)
@@ -82,6 +84,8 @@ namespace ZalleTor
                     Dt = DataModel.OrderDt;
                     DgvDataList.DataSource = new SortableBindingList<TableOrderPretreatmentDt>(DataModel.OrderDt);
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
 
@@ -291,6 +295,8 @@ namespace ZalleTor
                 }
             }).BeginInvoke(asy =>
             {
+                try
+                {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     if (DataModel == null)
@@ -300,6 +306,8 @@ namespace ZalleTor
                     Dt = DataModel.OrderDt;
                     DgvDataList.DataSource = new SortableBindingList<TableOrderPretreatmentDt>(DataModel.OrderDt);
                 }));
+                }
+                catch (InvalidOperationException) { }
             }, null);
         }
 
