@@ -39,8 +39,13 @@ namespace ZalleTor
             // so edits made while the query runs do not affect this request.
             string startDate = txtStartDate.Value.ToString("yyyy-MM-dd");
             string endDate = txtEndDate.Value.ToString("yyyy-MM-dd");
-            int pageIndex = int.Parse(txtPageIndex.Text);
-            int pageSize = int.Parse(listPageSize.Text);
+            int pageIndex;
+            int pageSize;
+            if (!int.TryParse(txtPageIndex.Text, out pageIndex) || !int.TryParse(listPageSize.Text, out pageSize))
+            {
+                MessageBox.Show("页码和每页条数必须为整数");
+                return;
+            }
             string valStr = txtSqlValue.Text;
             this.TaskList = new List<ModelAutomaticInvoiceMt>();
             ResultData<ModelAutomaticInvoiceMt> resData = new ResultData<ModelAutomaticInvoiceMt>();
@@ -192,8 +197,12 @@ namespace ZalleTor
 
         private void DgvDataList_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            int PageIndex = int.Parse(txtPageIndex.Text);
-            int PageSize = int.Parse(listPageSize.Text);
+            int PageIndex;
+            int PageSize;
+            if (!int.TryParse(txtPageIndex.Text, out PageIndex) || !int.TryParse(listPageSize.Text, out PageSize))
+            {
+                return;
+            }
             using (SolidBrush brush = new SolidBrush(this.DgvDataList.RowHeadersDefaultCellStyle.ForeColor))
             {
                 // Numbers rows across pages, not within the page. For example, on page 3 with a

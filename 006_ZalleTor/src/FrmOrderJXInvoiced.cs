@@ -105,10 +105,15 @@ namespace ZalleTor
             // 23:59:59.
             string startDate = txtStartDate.Value.ToString("yyyy-MM-dd") + " 00:00:00";
             string endDate = txtEndDate.Value.ToString("yyyy-MM-dd") + " 23:59:59";
-            // Both boxes must hold integers or int.Parse throws. The page-size box starts at
+            // Both boxes must hold integers or no query starts. The page-size box starts at
             // "1000", which is not one of its drop-down items.
-            int pageIndex = int.Parse(txtPageIndex.Text);
-            int pageSize = int.Parse(listPageSize.Text);
+            int pageIndex;
+            int pageSize;
+            if (!int.TryParse(txtPageIndex.Text, out pageIndex) || !int.TryParse(listPageSize.Text, out pageSize))
+            {
+                MessageBox.Show("页码和每页条数必须为整数");
+                return;
+            }
             ResultData<ModelOrderPretreatmentJxMt> resData = new ResultData<ModelOrderPretreatmentJxMt>();
             // The form's BeginInvoke below needs a window handle, so nothing is started before the
             // handle exists.
@@ -226,8 +231,12 @@ namespace ZalleTor
         /// </summary>
         private void DgvDataList_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            int pageindex = int.Parse(this.txtPageIndex.Text);
-            int pagesize = int.Parse(this.listPageSize.Text);
+            int pageindex;
+            int pagesize;
+            if (!int.TryParse(this.txtPageIndex.Text, out pageindex) || !int.TryParse(this.listPageSize.Text, out pagesize))
+            {
+                return;
+            }
 
             //e.RowIndex是从0开始的,代表第0行
             System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.CurrentUICulture;

@@ -107,9 +107,14 @@ namespace ZalleTor
             // orders added at 23:59:59 on the 5th.
             string startDate = txtStartDate.Value.ToString("yyyy-MM-dd") + " 00:00:00";
             string endDate = txtEndDate.Value.ToString("yyyy-MM-dd") + " 23:59:59";
-            // Page index and page size must be integer text; int.Parse throws otherwise.
-            int pageIndex = int.Parse(txtPageIndex.Text);
-            int pageSize = int.Parse(listPageSize.Text);
+            // Page index and page size must be integer text; no query starts otherwise.
+            int pageIndex;
+            int pageSize;
+            if (!int.TryParse(txtPageIndex.Text, out pageIndex) || !int.TryParse(listPageSize.Text, out pageSize))
+            {
+                MessageBox.Show("页码和每页条数必须为整数");
+                return;
+            }
             string valStr = txtSqlValue.Text;
 
             // A reload rebinds the grid with every box cleared, so the selection lists and totals
@@ -377,8 +382,6 @@ namespace ZalleTor
             {
                 txtPageIndex.Text = "1";
             }
-            int pageIndex = int.Parse(txtPageIndex.Text);
-            int pageSize = int.Parse(listPageSize.Text);
         }
 
         private void DgvDataList_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -56,8 +56,13 @@ namespace ZalleTor
         {
             // The filter values are read here on the UI thread, because the lambda below runs on a
             // pool thread and must not touch the controls.
-            int pageIndex = int.Parse(this.txtPageIndex.Text);
-            int pageSize = int.Parse(this.listPageSize.Text);
+            int pageIndex;
+            int pageSize;
+            if (!int.TryParse(this.txtPageIndex.Text, out pageIndex) || !int.TryParse(this.listPageSize.Text, out pageSize))
+            {
+                MessageBox.Show("页码和每页条数必须为整数");
+                return;
+            }
             string goodsName = this.TxtGoodsName.Text;
             string manufacturer = this.TxtManufacturer.Text;
             bool UnUp = this.NoUp.Checked;
@@ -207,9 +212,13 @@ namespace ZalleTor
         private void DgvDataList_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             //当前页
-            int pageIndex = int.Parse(txtPageIndex.Text);
+            int pageIndex;
             // 每页总数
-            int listPageSize = int.Parse(this.listPageSize.Text);
+            int listPageSize;
+            if (!int.TryParse(txtPageIndex.Text, out pageIndex) || !int.TryParse(this.listPageSize.Text, out listPageSize))
+            {
+                return;
+            }
             using (SolidBrush b = new SolidBrush(DgvDataList.RowHeadersDefaultCellStyle.ForeColor))
             {
                 // The number continues across pages: with page 3, page size 100 and row index 0,
