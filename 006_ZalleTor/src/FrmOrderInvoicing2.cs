@@ -338,7 +338,7 @@ namespace ZalleTor
 				// single row is selected.
 				if (DgvDataList.SelectedRows.Count == 1)
 				{
-					DgvDataList.CurrentCell = DgvDataList.Rows[e.RowIndex].Cells[e.ColumnIndex];
+					DgvDataList.CurrentCell = DgvDataList.Rows[e.RowIndex].Cells[e.ColumnIndex >= 0 ? e.ColumnIndex : DgvDataList.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
 				}
 				GridViewContextMenuStrip.Show(Control.MousePosition.X, Control.MousePosition.Y);
 			}

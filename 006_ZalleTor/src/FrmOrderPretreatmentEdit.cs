@@ -296,7 +296,7 @@ namespace ZalleTor
                 // the row clicked.
                 if (this.DgvDataList.SelectedRows.Count == 1)
                 {
-                    this.DgvDataList.CurrentCell = DgvDataList.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    this.DgvDataList.CurrentCell = DgvDataList.Rows[e.RowIndex].Cells[e.ColumnIndex >= 0 ? e.ColumnIndex : 0];
                 }
                 this.GridViewContextMenuStrip.Show(MousePosition.X, MousePosition.Y);
                 this.TsBtnDiscount.Visible = false;
