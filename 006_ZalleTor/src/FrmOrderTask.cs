@@ -73,7 +73,7 @@ namespace ZalleTor
         {
             // The 1 s timer polls the worker. The thread reaches Stopped only after PerformTask
             // returns, so ResultData is final when read here.
-            if (this.TaskThread == null || this.TaskThread.ThreadState == System.Threading.ThreadState.Stopped)
+            if (this.TaskThread == null || (this.TaskThread.ThreadState & System.Threading.ThreadState.Stopped) != 0)
             {
                 // The caller gets the outcome as DialogResult OK or No; ResultData.Message carries
                 // the detail.
