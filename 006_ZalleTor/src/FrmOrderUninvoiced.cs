@@ -1185,7 +1185,7 @@ namespace ZalleTor
         /// </summary>
         private void DgvDataList_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0)
+            if (e.RowIndex < 0 || e.ColumnIndex != 0)
             {
                 return;
             }
