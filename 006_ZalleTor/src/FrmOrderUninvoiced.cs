@@ -512,7 +512,7 @@ namespace ZalleTor
                 {
                 BeginInvoke(new MethodInvoker(() =>
                 {
-                    DgvDataListDt.DataSource = new SortableBindingList<ModelSaleOutDt>(resData.DataList);
+                    DgvDataListDt.DataSource = new SortableBindingList<ModelSaleOutDt>(resData.DataList ?? new List<ModelSaleOutDt>());
                     new FunCheckColumn().CheckView(DgvDataListDt, DtNames);
                 }));
                 }
