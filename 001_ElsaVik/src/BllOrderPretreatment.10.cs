@@ -491,7 +491,7 @@ namespace ElsaVik
                     {
                         // Codes shorter than 19 characters are padded with zeros, and longer ones
                         // are cut to 19. Example: "1090511" becomes "1090511000000000000".
-                        code = (code + "00000000000000000").Substring(0, 19);
+                        code = code.PadRight(19, '0').Substring(0, 19);
                     }
                     var model = list.FirstOrDefault(a => a.Spflbm == code);
                     if (model == null)
@@ -554,7 +554,7 @@ namespace ElsaVik
                 string code = spflbm.Trim();
                 if (code.Length != 19)
                 {
-                    code = (code + "00000000000000000").Substring(0, 19);
+                    code = code.PadRight(19, '0').Substring(0, 19);
                 }
                 var model = list.FirstOrDefault(a => a.Spflbm == code);
                 List<ModelSpflbm> result = list.Where(x => x.IsHz == "是" && x.Spflmc == model.Spflmc).ToList();
