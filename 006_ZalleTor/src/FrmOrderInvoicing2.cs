@@ -1114,7 +1114,11 @@ namespace ZalleTor
 			}
 			else
 			{
-				new ElsaVik.BllOrderInvoice().SwitchUnits(fpqqlsh, sortid, handit, thisgoodsname, thisgoodsspec, thisunit, thisnum, thisprice, createby);
+				var res = new ElsaVik.BllOrderInvoice().SwitchUnits(fpqqlsh, sortid, handit, thisgoodsname, thisgoodsspec, thisunit, thisnum, thisprice, createby);
+				if (!res.Success)
+				{
+					MessageBox.Show("明细修改失败:" + res.Message);
+				}
 			}
 		}
 

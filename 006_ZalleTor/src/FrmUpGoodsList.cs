@@ -298,7 +298,11 @@ namespace ZalleTor
         /// <param name="status"></param>
         private void UpStatus(string spid, string status)
         {
-            new BllOrderInvoice().SaveGoodStatus(spid, status);
+            var res = new BllOrderInvoice().SaveGoodStatus(spid, status);
+            if (!res.Success)
+            {
+                MessageBox.Show("商品" + spid + "状态保存失败:" + res.Message);
+            }
         }
 
         private void BtnAll_Click(object sender, EventArgs e)
