@@ -22,7 +22,7 @@ if [ "${1:-}" = "--fresh" ]; then sql -e "drop database if exists erp"; fi
 if ! sql -e "use erp" >/dev/null 2>&1; then
   sql -e "create database erp character set utf8mb4 collate utf8mb4_general_ci;
           create user if not exists 'erp'@'127.0.0.1' identified by 'erp123'; grant all on erp.* to 'erp'@'127.0.0.1';"
-  for f in "$root"/002_TelriNix/sql/*.sql "$root"/stubs/db/*.sql; do [ -f "$f" ] && sql erp < "$f"; done
+  for f in "$root"/TelriNix/sql/*.sql "$root"/stubs/db/*.sql; do [ -f "$f" ] && sql erp < "$f"; done
 fi
 conn="Server=127.0.0.1;Port=$port;Database=erp;User ID=erp;Password=erp123"
 echo "MariaDB: $conn"
