@@ -155,7 +155,7 @@ namespace ApiZyInvoice
         /// <summary>
         /// 附件
         /// </summary>
-        public List<xx> fjys { get; set; }
+        public List<ModelBlueTicketFjys> fjys { get; set; }
         /// <summary>
         /// 承运类型
         /// </summary>
@@ -173,7 +173,7 @@ namespace ApiZyInvoice
     /// <summary>
     /// Element type of the fjys list in ModelBlueTicket. It holds two strings and no other logic.
     /// </summary>
-    public class xx
+    public class ModelBlueTicketFjys
     {
         /// <summary>
         /// No default value, so this is null until assigned.

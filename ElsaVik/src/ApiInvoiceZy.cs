@@ -827,18 +827,18 @@ namespace ElsaVik
                     kpr = ModelDataParameter.BaseDataSetup.InvoiceSetup.Clerk.Trim(),
                     bz = model.Remark,
                     fyxm = new List<ModelBlueTicketDetail>(),
-                    fjys = new List<ApiZyInvoice.xx>()
+                    fjys = new List<ApiZyInvoice.ModelBlueTicketFjys>()
                 };
 
                 #region 添加其他税率相关信息
                 // Extra fields with a null or empty id are dropped and not sent.
                 if (model.fjxxlist.Count > 0)
                 {
-                    foreach (ZalleTorModel.xx a in model.fjxxlist)
+                    foreach (ZalleTorModel.ModelFjxx a in model.fjxxlist)
                     {
                         if (a.id != null && a.id != "")
                         {
-                            resultModel.fjys.Add(new ApiZyInvoice.xx { uuid = a.id, fjysz = a.value });
+                            resultModel.fjys.Add(new ApiZyInvoice.ModelBlueTicketFjys { uuid = a.id, fjysz = a.value });
                         }
                     }
                 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ZalleTorModel;
 using TelriNix;
 using ApiZyInvoice;
-using xx = ZalleTorModel.xx;
 
 namespace ElsaVik
 {
@@ -605,9 +604,9 @@ namespace ElsaVik
         #endregion
 
         #region 收款助手
-        public ResultData<xx> fjxxHelper(string Fpqqlsh)
+        public ResultData<ModelFjxx> fjxxHelper(string Fpqqlsh)
         {
-            ResultData<xx> resultData = new ResultData<xx>();
+            ResultData<ModelFjxx> resultData = new ResultData<ModelFjxx>();
             resultData = (new OrderInvoiceDal().Getfjxx(Fpqqlsh.NullToString().Trim()));
             return resultData;
         }

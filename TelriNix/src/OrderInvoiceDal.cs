@@ -124,12 +124,12 @@ namespace TelriNix
         /// <param name="Fpqqlsh"></param>
         /// <returns></returns>
         /// 
-        public ResultData<xx> Getfjxx(string Fpqqlsh)
+        public ResultData<ModelFjxx> Getfjxx(string Fpqqlsh)
         {
             try
             {
                 string sqlStr = "SKFP_EepInvoiceUp";
-                xx MyObject = new xx();
+                ModelFjxx MyObject = new ModelFjxx();
                 if (!string.IsNullOrWhiteSpace(sqlStr))
                 {
                     if (ModelDataParameter.DataBaseType == "SqlData")
@@ -138,7 +138,7 @@ namespace TelriNix
                         if (dt.Rows.Count > 0)
                         {
                             // Only the first returned row is used.
-                            MyObject = new xx { id = dt.Rows[0]["fjxxid"].ToString(), value = dt.Rows[0]["fjxxnr"].ToString() };
+                            MyObject = new ModelFjxx { id = dt.Rows[0]["fjxxid"].ToString(), value = dt.Rows[0]["fjxxnr"].ToString() };
                         }
                     }
                     else
@@ -156,7 +156,7 @@ namespace TelriNix
                         object credCursor = param[3].Value;
                         if (dt.Rows.Count > 0)
                         {
-                            MyObject = new xx { id = dt.Rows[0]["fjxxid"].ToString(), value = dt.Rows[0]["fjxxnr"].ToString() };
+                            MyObject = new ModelFjxx { id = dt.Rows[0]["fjxxid"].ToString(), value = dt.Rows[0]["fjxxnr"].ToString() };
 
 
                         }
@@ -165,16 +165,16 @@ namespace TelriNix
 
                 if (MyObject == null)
                 {
-                    return new ResultData<xx>() { Success = false, Message = "未找到附加信息" };
+                    return new ResultData<ModelFjxx>() { Success = false, Message = "未找到附加信息" };
                 }
                 else
                 {
-                    return new ResultData<xx>() { Success = true, Message = "成功", DataModel = MyObject };
+                    return new ResultData<ModelFjxx>() { Success = true, Message = "成功", DataModel = MyObject };
                 }
             }
             catch (Exception ex)
             {
-                return new ResultData<xx>() { Success = false, Message = ex.Message };
+                return new ResultData<ModelFjxx>() { Success = false, Message = ex.Message };
             }
         }
 

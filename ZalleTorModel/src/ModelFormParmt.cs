@@ -18,7 +18,7 @@ namespace ZalleTorModel
         public string CHtype { get; set; }
         public string FPDM { get; set; }
         public string RedFPHM { get; set; }
-        public List<xx> fjxxlist { get; set; }
+        public List<ModelFjxx> fjxxlist { get; set; }
         public decimal Amount { get; set; }
         public decimal Num { get; set; }
         public decimal Price { get; set; }

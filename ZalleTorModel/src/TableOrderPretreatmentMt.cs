@@ -229,7 +229,7 @@ namespace ZalleTorModel
         /// 布文开票接口使用
         /// </summary>
         [SugarColumn(IsIgnore = true)]
-        public List<xx> fjxxlist { get; set; } = new List<xx>();
+        public List<ModelFjxx> fjxxlist { get; set; } = new List<ModelFjxx>();
 
     }
 
@@ -237,7 +237,7 @@ namespace ZalleTorModel
     /// Plain id/value pair carried in fjxxlist. It has no table of its own, and fjxxlist is ignored
     /// by SqlSugar, so these pairs are never stored with the order.
     /// </summary>
-    public class xx
+    public class ModelFjxx
     { 
         /// <summary>
         /// Both members start null. The lower-case names are kept as they stand.
