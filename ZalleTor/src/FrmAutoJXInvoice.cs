@@ -92,7 +92,6 @@ namespace ZalleTor
                         }
                     }));
                 }
-                catch (ObjectDisposedException) { }
                 catch (InvalidOperationException) { }
             }, null);
 

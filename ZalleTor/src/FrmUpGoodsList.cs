@@ -95,10 +95,6 @@ namespace ZalleTor
             // through the form's BeginInvoke.
             action.BeginInvoke(asy =>
             {
-                if (this.IsDisposed || !this.IsHandleCreated)
-                {
-                    return;
-                }
                 try
                 {
                 this.BeginInvoke((MethodInvoker)(() =>
@@ -131,12 +127,7 @@ namespace ZalleTor
                     }
                 }));
                 }
-                catch (ObjectDisposedException)
-                {
-                }
-                catch (InvalidOperationException)
-                {
-                }
+                catch (InvalidOperationException) { }
             }, null);
         }
 
