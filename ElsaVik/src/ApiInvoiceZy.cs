@@ -2433,7 +2433,7 @@ namespace ElsaVik
                 {
                     FunLog.Error("ApiInvoiceZy/RepairInvoiceBll", "撤销红字信息表" + result.Message);
                 }
-                if (result.Success)
+                else
                 {
                     new BllOrderPretreatment().RemovePretreatmentRedConfirmOrderBll(xxbbh);//修改红冲信息表
                 }

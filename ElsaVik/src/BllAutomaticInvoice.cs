@@ -31,7 +31,7 @@ namespace ElsaVik
             {
                 taskResult.DataList = new List<ModelAutomaticInvoiceMt>();
             }
-            if (taskResult.DataList != null && taskResult.DataList.Count >= 30)
+            if (taskResult.DataList.Count >= 30)
             {
                 return new ResultData<ModelAutomaticInvoiceMt>
                 {

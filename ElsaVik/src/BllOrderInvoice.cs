@@ -232,7 +232,7 @@ namespace ElsaVik
             // Old-table rows are changed in place. Each is moved onto the reversal's serial and
             // has its quantity and amounts negated the same way as the detail lines, so they stay
             // consistent with the new order.
-            if (resOldOrder.DataList != null && resOldOrder.DataList.Count > 0)
+            if (resOldOrder.DataList.Count > 0)
             {
                 resOldOrder.DataList.ForEach(x =>
                 {

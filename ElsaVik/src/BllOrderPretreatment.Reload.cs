@@ -364,8 +364,6 @@ namespace ElsaVik
                             mt.Fpqqlsh = msg.DataModel;
                         }
 
-                        mt.OrderRtDetail = new List<TableOrderRelationshipDt>();
-
                         mt.OrderDt = dataModel.OrderDt.Where(a => a.Rate == rate).ToList();
                         mt.OrderRtDetail = dataModel.OrderRtDetail.Where(a => mt.OrderDt.Exists(b => b.Pihao == a.Pihao && b.GoodsId == a.GoodsId)).ToList();
                         mt.Amount = mt.OrderDt.Sum(a => a.Amount);

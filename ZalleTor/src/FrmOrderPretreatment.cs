@@ -567,9 +567,9 @@ namespace ZalleTor
                     string Fpqqlsh = item.Cells["DgvcFpqqlsh"].Value.ToString().Trim();
                     ResultData<TableOrderPretreatmentMt> resD = new ResultData<TableOrderPretreatmentMt>();
                     resD = new BllOrderPretreatment().GetOrderPretreatmentDetailBll(Fpqqlsh);
-                    if (resD == null || resD.DataModel == null)
+                    if (resD.DataModel == null)
                     {
-                        msgs += Fpqqlsh + ":" + (resD == null ? "" : resD.Message) + "\r\n";
+                        msgs += Fpqqlsh + ":" + resD.Message + "\r\n";
                         continue;
                     }
                     PLKP(resD.DataModel, Fpqqlsh);
