@@ -161,7 +161,10 @@ namespace ZalleTor.Tests
             Assert.Equal(before + 1, TestEnv.Spooled());
             Assert.Equal("已打印", JxRow(fphm).PrintStatus);
 
-            Ui.FolderPath = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileDown", "Jx" + fphm)).FullName;
+            // The download folder is emptied first: an earlier run may have left this number's file under another day.
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileDown", "Jx" + fphm);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Ui.FolderPath = Directory.CreateDirectory(folder).FullName;
             Ui.Field<ToolStripButton>(screen, "toolStripButton2").PerformClick();
             Assert.StartsWith("%PDF", File.ReadAllText(Directory.GetFiles(Ui.FolderPath, fphm + ".*", SearchOption.AllDirectories).Single()));
             screen.Close();
