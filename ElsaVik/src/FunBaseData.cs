@@ -90,10 +90,9 @@ namespace ElsaVik
                     System.IO.File.SetAccessControl(DirectoryPath, fileSecurity);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-                throw;
+                FunLog.Error("FunBaseData/SetEveryoneFullControl", "文件权限设置失败" + ex.Message);
             }
         }
 
