@@ -28,8 +28,7 @@ namespace ElsaVik
                 doc.Load(appDir);
                 XmlNodeReader xmlNodeReader1 = new XmlNodeReader(doc.DocumentElement);
                 XmlSerializer ser = new XmlSerializer(typeof(T));
-                ser.Deserialize(xmlNodeReader1);
-                return new ResultData<T>();
+                return new ResultData<T>() { Success = true, DataModel = (T)ser.Deserialize(xmlNodeReader1) };
             }
             catch (Exception ex)
             {
