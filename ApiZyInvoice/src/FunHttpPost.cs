@@ -59,7 +59,7 @@ namespace ApiZyInvoice
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(model.RequestUrl);
             request.Method = "POST";
             request.Timeout = 1000 * 60 * 10;
-            request.ContentType = "form-data";
+            request.ContentType = "application/x-www-form-urlencoded";
             if (model.HeadParmt != null && model.HeadParmt.Count > 0)
             {
                 foreach (var item in model.HeadParmt)
