@@ -549,6 +549,34 @@ namespace ZalleTor.Tests
         }
 
         [Fact]
+        public void InvoicingEditorRepricesAnEditedQuantity()
+        {
+            var mine = new List<ModelTask> { new ModelTask { OrderNo = BusinessTests.MakePending("XSA000000048") } };
+            var screen = new FrmOrderInvoicing2(mine[0].OrderNo);
+            try
+            {
+                screen.Show();
+                var grid = Ui.Field<DataGridView>(screen, "DgvDataList");
+                Ui.Pump(() => grid.DataSource != null);
+                var cells = grid.Rows[0].Cells;
+                decimal Value(string column) => decimal.Parse(cells[column].Value.ToString());
+                decimal price = Value("DgvcPrice");
+                // A zero quantity keeps the price for the line save to refuse.
+                cells["DgvcNum"].Value = 0m;
+                Assert.Equal(price, Value("DgvcPrice"));
+                // A quantity of 7 gives the price amount / 7 and stays 7.
+                cells["DgvcNum"].Value = 7m;
+                Assert.Equal(Math.Round(Value("DgvcAmount") / 7, 8), Value("DgvcPrice"));
+                Assert.Equal(7m, Value("DgvcNum"));
+            }
+            finally
+            {
+                screen.Close();
+                new BllOrderPretreatment().DltOrderPretreatmentBll(mine);
+            }
+        }
+
+        [Fact]
         public void SetupParameterSavesWithTheShippedSettings()
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlSetupBaseData.xml");

@@ -259,8 +259,8 @@ namespace ZalleTor
 			{
 				return;
 			}
-			// Unit is true while UnitReplace_Click rewrites Num and Price, so those writes must
-			// not trigger the recompute below.
+			// Unit is true while UnitReplace_Click or the recompute below rewrites Num and Price, so
+			// those writes must not trigger the recompute again.
 			if (Unit)
 			{
 				return;
@@ -274,20 +274,22 @@ namespace ZalleTor
 			}
 			// Editing Num recomputes Price as Amount / Num, and editing Price recomputes Num as
 			// Amount / Price, both rounded to 8 places; Amount itself never changes here. Example:
-			// Amount 100 with Num set to 3 gives Price 33.33333333.
+			// Amount 100 with Num set to 3 gives Price 33.33333333. A zero is left for UpGG to refuse.
 			decimal num = decimal.Parse(DgvDataList.Rows[e.RowIndex].Cells["DgvcNum"].Value.ToString().Trim());
 			decimal num2 = decimal.Parse(DgvDataList.Rows[e.RowIndex].Cells["DgvcPrice"].Value.ToString().Trim());
 			decimal num3 = decimal.Parse(DgvDataList.Rows[e.RowIndex].Cells["DgvcAmount"].Value.ToString().Trim());
-			if (e.ColumnIndex == DgvDataList.Rows[e.RowIndex].Cells["DgvcNum"].ColumnIndex)
+			Unit = true;
+			if (e.ColumnIndex == DgvDataList.Rows[e.RowIndex].Cells["DgvcNum"].ColumnIndex && num != 0m)
 			{
 				decimal num4 = Math.Round(num3 / num, 8);
 				DgvDataList.Rows[e.RowIndex].Cells["DgvcPrice"].Value = num4;
 			}
-			else if (e.ColumnIndex == DgvDataList.Rows[e.RowIndex].Cells["DgvcPrice"].ColumnIndex)
+			else if (e.ColumnIndex == DgvDataList.Rows[e.RowIndex].Cells["DgvcPrice"].ColumnIndex && num2 != 0m)
 			{
 				decimal num5 = Math.Round(num3 / num2, 8);
 				DgvDataList.Rows[e.RowIndex].Cells["DgvcNum"].Value = num5;
 			}
+			Unit = false;
 		}
 
 		private void DgvDataList_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
