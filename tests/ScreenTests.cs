@@ -396,7 +396,13 @@ namespace ZalleTor.Tests
             string fpqqlsh = BusinessTests.MakePending("XSA0000125");
             var edit = new FrmOrderPretreatmentEdit(fpqqlsh);
             edit.Show();
-            Pick(Ui.Named<DataGridView>(edit, "DgvDataList"), "SP0000002");
+            var lines = Ui.Named<DataGridView>(edit, "DgvDataList");
+            // 国药准字 adds its column, and a second click takes it away.
+            Ui.Field<ToolStripButton>(edit, "GYZZ").PerformClick();
+            Assert.True(lines.Columns.Contains("DGVCGYZZ"));
+            Ui.Field<ToolStripButton>(edit, "GYZZ").PerformClick();
+            Assert.False(lines.Columns.Contains("DGVCGYZZ"));
+            Pick(lines, "SP0000002");
             Ui.OnForm = f => f is FrmInputField && Enter(f, "30");
             Ui.Field<ToolStripButton>(edit, "BtnSetTaxAmount").PerformClick();
             Ui.OnForm = f => f is FrmInputField && Enter(f, "10");
@@ -450,6 +456,10 @@ namespace ZalleTor.Tests
             Assert.Equal(2, shown);
             Ui.OnForm = f => f is FrmInputField && Enter(f, "30");
             Ui.Field<ToolStripButton>(edit, "BtnSetTaxAmount").PerformClick();
+            // A split before the 30.00 is allocated is refused, as the save is.
+            Ui.OnForm = f => f is FrmInputField && Enter(f, "1");
+            Ui.Field<ToolStripMenuItem>(edit, "BtnSplittingNum").PerformClick();
+            Assert.Contains("已设置折扣金额未分配完，无法提交订单", Ui.Messages);
             Ui.Field<ToolStripButton>(edit, "BtnSetOrderZkAmount").PerformClick();
             Ui.Field<ToolStripButton>(edit, "BtnOrderSaveToMx").PerformClick();
             // 300.00 takes the first line (305.10 less its share of the 30.00) whole, with its discount line.

@@ -329,6 +329,13 @@ namespace ZalleTor
         /// <param name="e"></param>
         private void BtnSplittingNum_Click(object sender, EventArgs e)
         {
+            // A split saves the order, so it is refused as the save is while a discount target is
+            // not fully allocated.
+            if ((this.IsSetZkOrderAmount || this.IsSetZkAmount) && this.ZkOrderSumAmount != this.ZkOrderAmount)
+            {
+                MessageBox.Show(this.IsSetZkOrderAmount ? "已选单据金额未分配完，无法提交订单" : "已设置折扣金额未分配完，无法提交订单", "提示");
+                return;
+            }
             int i = this.DgvDataList.CurrentCell.RowIndex;
             // Found by SortId rather than by row index, because the grid may be sorted differently
             // from OrderDt.
@@ -391,6 +398,13 @@ namespace ZalleTor
         /// <param name="e"></param>
         private void BtnSplittingAmount_Click(object sender, EventArgs e)
         {
+            // A split saves the order, so it is refused as the save is while a discount target is
+            // not fully allocated.
+            if ((this.IsSetZkOrderAmount || this.IsSetZkAmount) && this.ZkOrderSumAmount != this.ZkOrderAmount)
+            {
+                MessageBox.Show(this.IsSetZkOrderAmount ? "已选单据金额未分配完，无法提交订单" : "已设置折扣金额未分配完，无法提交订单", "提示");
+                return;
+            }
             int i = this.DgvDataList.CurrentCell.RowIndex;
             int sortId = int.Parse(this.DgvDataList.Rows[i].Cells["DgvcDtSortId"].Value.ToString());
             TableOrderPretreatmentDt modelDt = this.DataModel.OrderDt.FirstOrDefault(a => a.SortId == sortId);
@@ -853,7 +867,7 @@ namespace ZalleTor
             }
             else
             {
-                DataGridViewColumn column = new DataGridViewColumn
+                DataGridViewColumn column = new DataGridViewTextBoxColumn
                 {
                     Name = "DGVCGYZZ",
                     HeaderText = "国药准字",
