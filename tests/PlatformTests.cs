@@ -52,5 +52,18 @@ namespace ZalleTor.Tests
                 ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = "ZyApi";
             }
         }
+
+        [Fact]
+        public void RedTaskOfAnOrderThatCannotBeReadIsReported()
+        {
+            foreach (var platform in new[] { "NstApi", "BwApi", "ZyApi" })
+            {
+                ModelDataParameter.BaseDataSetup.SystemSetup.ApiType = platform;
+                var task = new FrmOrderTask(new ModelFormParmt { TaskOrderNo = "L99999999999999999999", TaskType = "发票冲红", Remark = "", CHtype = "01" }) { IsShow = false };
+                task.ShowDialog();
+                Assert.False(task.ResultData.Success);
+                Assert.EndsWith("单据信息读取错误单据汇总信息读取失败", task.ResultData.Message);
+            }
+        }
     }
 }

@@ -537,7 +537,6 @@ namespace ZalleTor
             SetProcessBarValue(ProgressBarTaskNum++, "读取单据信息.....");
 
             var detailResult = new BllOrderPretreatment().GetOrderPretreatmentDetailBll(ParmtModel.TaskOrderNo);
-            detailResult.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(detailResult.DataModel.OrderDt);
             if (!detailResult.Success)
             {
                 return new ResultData<string>
@@ -546,6 +545,7 @@ namespace ZalleTor
                     Message = "发票开具失败,单据信息读取错误" + detailResult.Message
                 };
             }
+            detailResult.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(detailResult.DataModel.OrderDt);
             if (detailResult.DataModel == null || detailResult.DataModel.OrderDt == null || detailResult.DataModel.OrderDt.Count == 0)
             {
                 return new ResultData<string>
@@ -1031,7 +1031,6 @@ namespace ZalleTor
 
             var detailResult = bllZyInvoice.GetOrderPretreatmentDetailBll(ParmtModel.TaskOrderNo);
 
-            detailResult.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(detailResult.DataModel.OrderDt);
 
             if (!detailResult.Success)
             {
@@ -1041,6 +1040,7 @@ namespace ZalleTor
                     Message = "发票开具失败,单据信息读取错误" + detailResult.Message
                 };
             }
+            detailResult.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(detailResult.DataModel.OrderDt);
             if (detailResult.DataModel == null || detailResult.DataModel.OrderDt == null || detailResult.DataModel.OrderDt.Count == 0)
             {
                 return new ResultData<string>
@@ -1494,7 +1494,6 @@ namespace ZalleTor
             var bllZyInvoice = new BllOrderPretreatment();
             SetProcessBarValue(ProgressBarTaskNum++, "读取单据信息.....");
             var detailResult = bllZyInvoice.GetOrderPretreatmentDetailBll(ParmtModel.TaskOrderNo);
-            detailResult.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(detailResult.DataModel.OrderDt);
             if (!detailResult.Success)
             {
                 return new ResultData<string>
@@ -1503,6 +1502,7 @@ namespace ZalleTor
                     Message = "红字确认申请单失败,单据信息读取错误" + detailResult.Message
                 };
             }
+            detailResult.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(detailResult.DataModel.OrderDt);
             if (detailResult.DataModel == null || detailResult.DataModel.OrderDt == null || detailResult.DataModel.OrderDt.Count == 0)
             {
                 return new ResultData<string>

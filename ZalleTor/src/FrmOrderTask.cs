@@ -353,11 +353,11 @@ namespace ZalleTor
             //单据读取
             ResultData<TableOrderPretreatmentMt> pretreatmenTable = new BllOrderPretreatment().GetOrderPretreatmentDetailBll(ParmtModel.TaskOrderNo);
 
-            pretreatmenTable.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(pretreatmenTable.DataModel.OrderDt);
             if (pretreatmenTable.Success == false)
             {
                 return new ResultData<string> { Success = false, Message = "发票开具失败,单据信息读取错误" + pretreatmenTable.Message };
             }
+            pretreatmenTable.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(pretreatmenTable.DataModel.OrderDt);
             if (pretreatmenTable.DataModel == null || pretreatmenTable.DataModel.OrderDt == null || pretreatmenTable.DataModel.OrderDt.Count == 0)
             {
                 return new ResultData<string> { Success = false, Message = "发票开具失败,单据信息读取错误" };
@@ -918,11 +918,11 @@ namespace ZalleTor
             SetProcessBarValue(ProgressBarTaskNum++, "读取单据信息.....");
             //单据读取
             ResultData<TableOrderPretreatmentMt> pretreatmenTable = new BllOrderPretreatment().GetOrderPretreatmentDetailBll(ParmtModel.TaskOrderNo);
-            pretreatmenTable.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(pretreatmenTable.DataModel.OrderDt);
             if (pretreatmenTable.Success == false)
             {
                 return new ResultData<string> { Success = false, Message = "红字确认申请单失败,单据信息读取错误" + pretreatmenTable.Message };
             }
+            pretreatmenTable.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(pretreatmenTable.DataModel.OrderDt);
             if (pretreatmenTable.DataModel == null || pretreatmenTable.DataModel.OrderDt == null || pretreatmenTable.DataModel.OrderDt.Count == 0)
             {
                 return new ResultData<string> { Success = false, Message = "红字确认申请单失败,单据信息读取错误" };
@@ -1209,11 +1209,11 @@ namespace ZalleTor
             SetProcessBarValue(ProgressBarTaskNum++, "读取单据信息.....");
             //单据读取
             ResultData<TableOrderPretreatmentMt> pretreatmenTable = bllOrderPretre.GetOrderPretreatmentDetailBll(ParmtModel.TaskOrderNo);
-            pretreatmenTable.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(pretreatmenTable.DataModel.OrderDt);
             if (pretreatmenTable.Success == false)
             {
                 return new ResultData<string> { Success = false, Message = "发票开具失败,单据信息读取错误" + pretreatmenTable.Message };
             }
+            pretreatmenTable.DataModel.OrderDt = new BllOrderPretreatment().LotNumberMerging(pretreatmenTable.DataModel.OrderDt);
             if (pretreatmenTable.DataModel == null || pretreatmenTable.DataModel.OrderDt == null || pretreatmenTable.DataModel.OrderDt.Count == 0)
             {
                 return new ResultData<string> { Success = false, Message = "发票开具失败,单据信息读取错误" };
