@@ -379,6 +379,13 @@ namespace ZalleTor.Tests
             Assert.Contains(parts, p => p.OrderDt.Count == 1 && p.OrderDt[0].Num == 5 && p.TaxAmount == 67.80m);
             Assert.Equal(169.50m, parts.Sum(p => p.TaxAmount));
             IssueEach(parts);
+            // An order without lines loads nothing, and 保存 then does nothing.
+            using (var empty = new FrmOrderUserPretreatmentEdit(new List<ModelTask> { new ModelTask { OrderNo = "XSA9999999" } }))
+            {
+                empty.Show();
+                Ui.Field<ToolStripButton>(empty, "BtnOrderSaveToMx").PerformClick();
+                Assert.Empty(BusinessTests.PendingOf("XSA9999999"));
+            }
         }
 
         [Fact]

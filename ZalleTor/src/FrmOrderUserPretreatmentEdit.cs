@@ -143,6 +143,11 @@ namespace ZalleTor
 
         private void BtnOrderSaveToMx_Click(object sender, EventArgs e)
         {
+            // Nothing is loaded when the fetch failed or found no lines.
+            if (DataModel == null)
+            {
+                return;
+            }
             // KpType is 0 for a positive total tax amount, and 1 for zero or negative.
             if (DataModel.TaxAmount>0)
             {
