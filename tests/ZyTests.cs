@@ -85,6 +85,14 @@ namespace ZalleTor.Tests
             Assert.NotEmpty(Directory.GetFiles(Ui.FolderPath, "*.ofd", SearchOption.AllDirectories));
 
             screen.Close();
+            // 批量回写 passes over a row without an invoice number and looks up the next.
+            using (var back = new FrmDownloadFalse(new System.Collections.Generic.List<ModelOrderInvoice> { new ModelOrderInvoice { Fpqqlsh = "L0" }, new ModelOrderInvoice { Fpqqlsh = fpqqlsh, Fphm = fphm, KpTime = Invoice(fpqqlsh).KpTime } }))
+            {
+                back.Show();
+                Ui.Field<ToolStripButton>(back, "PLHX").PerformClick();
+                Assert.EndsWith(fphm + ".pdf", (string)Ui.Field<DataGridView>(back, "DgvDataList").Rows[1].Cells["DgvcFileName"].Value);
+                Assert.False(Ui.Field<ProgressBar>(back, "jdt").Visible);
+            }
         }
 
         static bool Pick(FrmDownload d, string type)

@@ -171,9 +171,8 @@ namespace ZalleTor
                     Fphm = FunBaseData.NullToString(DgvDataList.Rows[TaxInvoice.Index].Cells["DgvcFphm"].Value),
                     KpTime = FunBaseData.NullToString(DgvDataList.Rows[TaxInvoice.Index].Cells["DgvcKpTime"].Value),
                 };
-                // A row missing its invoice number or issue time ends the whole pass, and the rows
-                // after it are not looked up.
-                if (checks.Fphm == "" || checks.KpTime == "") { return; }
+                // A row missing its invoice number or issue time is passed over.
+                if (checks.Fphm == "" || checks.KpTime == "") { continue; }
                 ResultData<TableOrderInvoice> result = new ApiInvoiceZy().GetInvoiceFilePath(checks);
                 if (result.Success)
                 {
