@@ -127,6 +127,20 @@ namespace ZalleTor.Tests
             FunCache.RemoveAllCache("OrderPretreatmentDetail");
             Assert.True(new BllOrderPretreatment().ReloadMt(fpqqlsh, 1).Success);
             Assert.False(new OrderPretreatmentDal().GetTableOrderPretreatmentMtDal(fpqqlsh).Success);
+
+            // A discount of 4.00 on the split-off 2 units, its record held as 1.00 and 3.00: one unit takes the 1.00 whole and 1.00 of the 3.00.
+            var zk = bll.SetOrderPretreatmentToGoodsZk(part, part.OrderDt[0].SortId, 4m, new List<ModelTask>()).DataModel;
+            var whole = zk.OrderOldData.Single(x => x.OrderNo == "0");
+            var one = bll.Copy(whole);
+            (one.Num, one.Amount, one.Tax, one.TaxAmount) = (0.5m, -0.88m, -0.12m, -1m);
+            (whole.Num, whole.Amount, whole.Tax, whole.TaxAmount) = (1.5m, whole.Amount + 0.88m, whole.Tax + 0.12m, -3m);
+            zk.OrderOldData.Add(one);
+            (zk.Amount, zk.TaxAmount) = (zk.OrderDt.Sum(x => x.Amount), zk.OrderDt.Sum(x => x.TaxAmount));
+            split = new BllOrderPretreatment().OrderPretreatmentSplittingBll(new List<ModelTask> { new ModelTask { OrderSn = zk.OrderDt[0].SortId, Num = 1 } }, zk);
+            Assert.True(split.Success, split.Message);
+            FunCache.RemoveAllCache("OrderPretreatmentDetail");
+            Assert.All(new[] { zk.Fpqqlsh, split.DataModel }.Select(x => new BllOrderPretreatment().CacheOrderPretreatmentDetail(x).DataModel).SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
+                a => Assert.Equal((a.d.TaxAmount, a.d.Amount), (a.Item2.Sum(x => x.TaxAmount), a.Item2.Sum(x => x.Amount))));
         }
 
         [Fact]

@@ -331,7 +331,7 @@ namespace ElsaVik
                     // Example: TaxAmount 113 and Amount 100 give Tax -13.
                     if (dt2.Fphxz == 1) dt2.Tax = -(Math.Abs(dt2.TaxAmount) - Math.Abs(dt2.Amount));
                     //商品数量*含税单价=含税金额
-                    decimal taxAmountsum = dt2.TaxAmount;
+                    decimal taxAmountsum = dt2.TaxAmount, amountsum = dt2.Amount, taxsum = dt2.Tax, numsum = dt2.Num;
                     for (int i = 0; i < tableOldOrder.Count; i++)
                     {
                         // This variant only works on negative amounts, so zero or a positive
@@ -350,13 +350,14 @@ namespace ElsaVik
                         }
                         // A smaller value here means a larger negative magnitude, so this row
                         // covers the rest of the request and is split rather than moved: the new
-                        // row takes dt2's quantity and amounts, the row keeps the rest.
+                        // row takes what is still needed of dt2's quantity and amounts, the row
+                        // keeps the rest.
                         if (dataItem.TaxAmount < taxAmountsum)
                         {
-                            dataItem.TaxAmount -= dt2.TaxAmount;
-                            dataItem.Amount -= dt2.Amount;
-                            dataItem.Tax -= dt2.Tax;
-                            dataItem.Num -= dt2.Num;
+                            dataItem.TaxAmount -= taxAmountsum;
+                            dataItem.Amount -= amountsum;
+                            dataItem.Tax -= taxsum;
+                            dataItem.Num -= numsum;
                             dataItem.GX = "Y";
                             var tt22 = new TableOldOrder()
                             {
@@ -365,13 +366,13 @@ namespace ElsaVik
                                 OrderSn = dataItem.OrderSn,
                                 SortId = dataItem.SortId,
                                 GoodsId = dataItem.GoodsId,
-                                Num = dt2.Num,
+                                Num = numsum,
                                 Price = dataItem.Price,
-                                Amount = dt2.Amount,
+                                Amount = amountsum,
                                 Rate = dt2.Rate,
-                                Tax = dt2.Tax,
+                                Tax = taxsum,
                                 TaxPrice = dataItem.TaxPrice,
-                                TaxAmount = dt2.TaxAmount,
+                                TaxAmount = taxAmountsum,
                                 AddTime = dataItem.AddTime,
                                 GX = "Y",
                                 Entid = dataItem.Entid,
@@ -381,6 +382,9 @@ namespace ElsaVik
                             return;
                         }
                         taxAmountsum -= dataItem.TaxAmount;
+                        amountsum -= dataItem.Amount;
+                        taxsum -= dataItem.Tax;
+                        numsum -= dataItem.Num;
                         olddata2.Add(dataItem);
                         olddata.Remove(dataItem);
                     }
