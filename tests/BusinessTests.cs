@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using ElsaVik;
 using TelriNix;
 using Xunit;
@@ -103,6 +104,19 @@ namespace ZalleTor.Tests
             // The same orders can't go into a second pending order while this one is open.
             var again = new BllOrderPretreatment().SaveOrderPretreatmentBll(new List<ModelTask> { new ModelTask { OrderNo = "XSA0000001", BusinessId = "C001", SaleOutMt = new ModelSaleOutMt { TaxNum = "x" } } });
             Assert.Contains("不能重复选择", again.Message);
+        }
+
+        [Fact]
+        public void EarlierMergeJoinsEachLineToItsOrder()
+        {
+            // ProcessOrderPretreatment1, the earlier merge that no screen calls, on one sale-out order's lines.
+            var tasks = Tasks("XSA0000002");
+            var lines = new BllOrderSaleOut().GetModelSaleOutDtListBll(new List<string> { "XSA0000002" }).DataList;
+            var earlier = typeof(BllOrderPretreatment).GetMethod("ProcessOrderPretreatment1", BindingFlags.NonPublic | BindingFlags.Instance);
+            var merged = (ResultData<TableOrderPretreatmentMt>)earlier.Invoke(new BllOrderPretreatment(), new object[] { tasks, lines });
+            Assert.True(merged.Success, merged.Message);
+            Assert.Equal(tasks[0].SaleOutMt.TaxAmount, merged.DataModel.TaxAmount);
+            Assert.Equal(lines.Count, merged.DataModel.OrderDt.Count);
         }
 
         [Fact]

@@ -147,6 +147,7 @@ namespace ElsaVik
                     Pihao = a.Pihao, //批号
                     ZeroRateFlag = a.ZeroRateFlag, //零税率
                     OrderType = a.OrderType, //单据类型，后端用于预处理单据的排序规则
+                    OrderNo = a.OrderNo, //单据编号，下面按它与任务单关联
                     zr = a.zr,
                 };
                 // AwayFromZero rounding, e.g. 3 × 1.235 = 3.705 gives 3.71, where the default
