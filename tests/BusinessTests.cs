@@ -219,6 +219,15 @@ namespace ZalleTor.Tests
         }
 
         [Fact]
+        public void AmountCheckCountsLinesUnderOne()
+        {
+            // A line of 0.50 before the others: the lines already add up to the header, so none changes.
+            TableOrderPretreatmentDt Line(decimal taxAmount) => new TableOrderPretreatmentDt { Num = 1, Rate = 0.13m, TaxAmount = taxAmount, Amount = taxAmount / 1.13m, Tax = taxAmount - taxAmount / 1.13m };
+            var mt = new TableOrderPretreatmentMt { TaxAmount = 170m, OrderDt = new List<TableOrderPretreatmentDt> { Line(0.50m), Line(113m), Line(56.50m) } };
+            Assert.Equal(new[] { 0.50m, 113m, 56.50m }, new BllOrderPretreatment().CheckMt(mt, false).OrderDt.Select(x => x.TaxAmount));
+        }
+
+        [Fact]
         public void EachTypedDiscountLineKeepsItsOldOrderRecord()
         {
             // As 单据编辑 calls it: two line discounts, the first taken off again, then the rest over the order.

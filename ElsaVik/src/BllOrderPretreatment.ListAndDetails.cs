@@ -179,9 +179,8 @@ namespace ElsaVik
                 //明细矫正
                 for (int i = 0; i < Model.OrderDt.Count; i++)
                 {
-                    // Only leading lines with an absolute TaxAmount of at least 1 are corrected
-                    // and counted. The first smaller line ends the loop, and the lines after it
-                    // are neither corrected nor summed.
+                    // Only lines with an absolute TaxAmount of at least 1 are corrected. Smaller
+                    // lines are summed as they are.
                     if (Math.Abs(Model.OrderDt[i].TaxAmount) >= 1)
                     {
                         Model.OrderDt[i] = CheckDt(Model.OrderDt[i]);
@@ -195,7 +194,9 @@ namespace ElsaVik
                     }
                     else
                     {
-                        break;
+                        Tax += Model.OrderDt[i].Tax;
+                        Amount += Model.OrderDt[i].Amount;
+                        TaxAmount += Model.OrderDt[i].TaxAmount;
                     }
                 }
 
@@ -407,7 +408,7 @@ namespace ElsaVik
                 Amount = Amount
             };
 
-            // CheckMt only counts lines whose absolute TaxAmount is at least 1.
+            // CheckMt only corrects lines whose absolute TaxAmount is at least 1.
             if (ModelDataParameter.BaseDataSetup.InvoiceSetup.CheckTax == "Y")
             {
                 var da = CheckMt(ty, false);
