@@ -228,6 +228,16 @@ namespace ZalleTor.Tests
         }
 
         [Fact]
+        public void EachSalesAllowancePairsWithItsOwnSaleLine()
+        {
+            // Two sale lines of 100 and two allowances of 5 that either line covers.
+            TableOrderPretreatmentDt Line(string goods, string type, decimal taxAmount) =>
+                new TableOrderPretreatmentDt { GoodsId = goods, GoodsName = goods, OrderType = type, Num = 1, Amount = taxAmount, TaxAmount = taxAmount };
+            var paired = new BllOrderPretreatment().CheckZr(new List<TableOrderPretreatmentDt> { Line("A", "XSA", 100), Line("B", "XSA", 100), Line("销售折让", "XSB", -5), Line("销售折让", "XSB", -5) });
+            Assert.Equal(new[] { "A", "B" }, paired.Where(x => x.Fphxz == 1).Select(x => x.GoodsId));
+        }
+
+        [Fact]
         public void EachTypedDiscountLineKeepsItsOldOrderRecord()
         {
             // As 单据编辑 calls it: two line discounts, the first taken off again, then the rest over the order.

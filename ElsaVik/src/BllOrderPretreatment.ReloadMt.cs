@@ -220,10 +220,10 @@ namespace ElsaVik
 
 
         /// <summary>
-        /// Pairs each line named as a sales discount (销售折让) with an XSA sale line whose TaxAmount
-        /// covers it. The sale line is marked Fphxz 2, and the discount is replaced by an XSB line
-        /// with Fphxz 1 and negative amounts, copied from the sale line's goods fields. An empty
-        /// list is returned as is.
+        /// Pairs each line named as a sales discount (销售折让) with an unpaired XSA sale line whose
+        /// TaxAmount covers it. The sale line is marked Fphxz 2, and the discount is replaced by an
+        /// XSB line with Fphxz 1 and negative amounts, copied from the sale line's goods fields. An
+        /// empty list is returned as is.
         /// </summary>
         public List<TableOrderPretreatmentDt> CheckZr(List<TableOrderPretreatmentDt> dts) 
         {
@@ -232,8 +232,9 @@ namespace ElsaVik
             if(zrdata!=null) 
             {
                 // The sale line whose GoodsName equals the discount's zr is preferred. The
-                // fallback below takes the first XSA line with enough TaxAmount.
-                var data = dts.Where(x =>x.GoodsName == zrdata.zr && x.TaxAmount >=Math.Abs(zrdata.TaxAmount)&&x.OrderType == "XSA").FirstOrDefault();
+                // fallback below takes the first XSA line with enough TaxAmount. A sale line
+                // already paired (Fphxz 2) takes no second discount.
+                var data = dts.Where(x =>x.GoodsName == zrdata.zr && x.TaxAmount >=Math.Abs(zrdata.TaxAmount)&&x.OrderType == "XSA" && x.Fphxz != 2).FirstOrDefault();
                 if (data != null) 
                 {
                     data.Fphxz = 2;
@@ -275,7 +276,7 @@ namespace ElsaVik
                 }
                 else 
                 {
-                    data = dts.Where(x =>   x.TaxAmount >= Math.Abs(zrdata.TaxAmount)&& x.OrderType == "XSA").FirstOrDefault();
+                    data = dts.Where(x =>   x.TaxAmount >= Math.Abs(zrdata.TaxAmount)&& x.OrderType == "XSA" && x.Fphxz != 2).FirstOrDefault();
 
                     if (data != null) 
                     {
