@@ -251,6 +251,20 @@ namespace ZalleTor.Tests
             Assert.Equal(m.OrderDt.Count(x => x.Fphxz == 1), m.OrderOldData.Count(x => x.OrderNo == "0"));
             Assert.All(m.OrderDt, d => Assert.Equal(d.TaxAmount, m.OrderOldData.Where(x => x.SortId == d.SortId).Sum(x => x.TaxAmount)));
             Assert.Equal(135.60m + 113.00m + 90.40m - 12m, m.OrderOldData.Sum(x => x.TaxAmount));
+
+            // With 校验税额 (CheckTax) on, the order discount stays off the lines' total too.
+            var c = new List<ModelTask> { new ModelTask { OrderNo = MakePending("XSA000000047") } };
+            ModelDataParameter.BaseDataSetup.InvoiceSetup.CheckTax = "Y";
+            try
+            {
+                m = bll.SetOrderPretreatmentToOrderZk(bll.CacheOrderPretreatmentDetail(c[0].OrderNo).DataModel, 7m).DataModel;
+                Assert.Equal(47 * 5.65m - 7m, m.OrderDt.Sum(x => x.TaxAmount));
+            }
+            finally
+            {
+                ModelDataParameter.BaseDataSetup.InvoiceSetup.CheckTax = "N";
+                bll.DltOrderPretreatmentBll(c);
+            }
         }
     }
 }

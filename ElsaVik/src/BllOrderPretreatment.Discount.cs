@@ -396,10 +396,11 @@ namespace ElsaVik
             });
             dataModel.OrderDt = goodsList;
             follow();
-            // The amount check runs only when the CheckTax setting is "Y". Otherwise the rounded
-            // shares are returned as they are.
+            // The amount check runs only when the CheckTax setting is "Y", against the total of the
+            // discounted lines. Otherwise the rounded shares are returned as they are.
             if (ModelDataParameter.BaseDataSetup.InvoiceSetup.CheckTax == "Y")
             {
+                dataModel.TaxAmount = dataModel.OrderDt.Sum(a => a.TaxAmount);
                 dataModel = CheckMt(dataModel, false); //检查金额，避免误差
             }
             return new ResultData<TableOrderPretreatmentMt> { Success = true, DataModel = dataModel };
