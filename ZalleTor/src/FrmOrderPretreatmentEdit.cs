@@ -323,17 +323,28 @@ namespace ZalleTor
         }
 
         /// <summary>
+        /// A split saves the order, so it is refused, with the save's message, while a discount
+        /// target is not fully allocated.
+        /// </summary>
+        private bool ZkUnallocated()
+        {
+            if ((this.IsSetZkOrderAmount || this.IsSetZkAmount) && this.ZkOrderSumAmount != this.ZkOrderAmount)
+            {
+                MessageBox.Show(this.IsSetZkOrderAmount ? "已选单据金额未分配完，无法提交订单" : "已设置折扣金额未分配完，无法提交订单", "提示");
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// 拆分按钮
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void BtnSplittingNum_Click(object sender, EventArgs e)
         {
-            // A split saves the order, so it is refused as the save is while a discount target is
-            // not fully allocated.
-            if ((this.IsSetZkOrderAmount || this.IsSetZkAmount) && this.ZkOrderSumAmount != this.ZkOrderAmount)
+            if (this.ZkUnallocated())
             {
-                MessageBox.Show(this.IsSetZkOrderAmount ? "已选单据金额未分配完，无法提交订单" : "已设置折扣金额未分配完，无法提交订单", "提示");
                 return;
             }
             int i = this.DgvDataList.CurrentCell.RowIndex;
@@ -398,11 +409,8 @@ namespace ZalleTor
         /// <param name="e"></param>
         private void BtnSplittingAmount_Click(object sender, EventArgs e)
         {
-            // A split saves the order, so it is refused as the save is while a discount target is
-            // not fully allocated.
-            if ((this.IsSetZkOrderAmount || this.IsSetZkAmount) && this.ZkOrderSumAmount != this.ZkOrderAmount)
+            if (this.ZkUnallocated())
             {
-                MessageBox.Show(this.IsSetZkOrderAmount ? "已选单据金额未分配完，无法提交订单" : "已设置折扣金额未分配完，无法提交订单", "提示");
                 return;
             }
             int i = this.DgvDataList.CurrentCell.RowIndex;
