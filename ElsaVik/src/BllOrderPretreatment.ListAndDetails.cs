@@ -179,25 +179,19 @@ namespace ElsaVik
                 //明细矫正
                 for (int i = 0; i < Model.OrderDt.Count; i++)
                 {
-                    // Only lines with an absolute TaxAmount of at least 1 are corrected. Smaller
-                    // lines are summed as they are.
+                    // Only lines with an absolute TaxAmount of at least 1 are corrected. Every
+                    // line is summed.
                     if (Math.Abs(Model.OrderDt[i].TaxAmount) >= 1)
                     {
                         Model.OrderDt[i] = CheckDt(Model.OrderDt[i]);
-                        Tax += Model.OrderDt[i].Tax;
-                        Amount += Model.OrderDt[i].Amount;
-                        TaxAmount += Model.OrderDt[i].TaxAmount;
                         if (Math.Abs(Model.OrderDt[i].TaxAmount) > Math.Abs(Model.OrderDt[index].TaxAmount))
                         {
                             index = i;
                         }
                     }
-                    else
-                    {
-                        Tax += Model.OrderDt[i].Tax;
-                        Amount += Model.OrderDt[i].Amount;
-                        TaxAmount += Model.OrderDt[i].TaxAmount;
-                    }
+                    Tax += Model.OrderDt[i].Tax;
+                    Amount += Model.OrderDt[i].Amount;
+                    TaxAmount += Model.OrderDt[i].TaxAmount;
                 }
 
                 var old = Model.TaxAmount - TaxAmount;
