@@ -1031,7 +1031,6 @@ namespace ZalleTor
 
             var detailResult = bllZyInvoice.GetOrderPretreatmentDetailBll(ParmtModel.TaskOrderNo);
 
-
             if (!detailResult.Success)
             {
                 return new ResultData<string>
