@@ -41,6 +41,11 @@ namespace ZalleTor.Tests
             return rt.Select(x => x.Fpqqlsh).Distinct().Select(x => new BllOrderPretreatment().CacheOrderPretreatmentDetail(x).DataModel).ToList();
         }
 
+        /// <summary>Each line of the pending orders, discount lines too, keeps the old-order records that add up to it.</summary>
+        public static void RecordsAddUp(IEnumerable<TableOrderPretreatmentMt> parts) =>
+            Assert.All(parts.SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
+                a => Assert.Equal((a.d.TaxAmount, a.d.Amount), (a.Item2.Sum(x => x.TaxAmount), a.Item2.Sum(x => x.Amount))));
+
         [Fact]
         public void SettingsLoadSaveAndReadBack()
         {
@@ -153,8 +158,7 @@ namespace ZalleTor.Tests
             split = new BllOrderPretreatment().OrderPretreatmentSplittingBll(new List<ModelTask> { new ModelTask { OrderSn = zk.OrderDt[0].SortId, Num = 1 } }, zk);
             Assert.True(split.Success, split.Message);
             FunCache.RemoveAllCache("OrderPretreatmentDetail");
-            Assert.All(new[] { zk.Fpqqlsh, split.DataModel }.Select(x => new BllOrderPretreatment().CacheOrderPretreatmentDetail(x).DataModel).SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
-                a => Assert.Equal((a.d.TaxAmount, a.d.Amount), (a.Item2.Sum(x => x.TaxAmount), a.Item2.Sum(x => x.Amount))));
+            RecordsAddUp(new[] { zk.Fpqqlsh, split.DataModel }.Select(x => new BllOrderPretreatment().CacheOrderPretreatmentDetail(x).DataModel));
         }
 
         [Fact]

@@ -440,9 +440,7 @@ namespace ZalleTor.Tests
             var parts = BusinessTests.PendingOf("XSA0000125");
             Assert.Equal(4, parts.Count);
             Assert.Equal(949.50m, parts.Sum(p => p.TaxAmount));
-            // Each line, discount lines too, keeps the old-order records that add up to it.
-            Assert.All(parts.SelectMany(p => p.OrderDt.Select(d => (d, p.OrderOldData.Where(x => x.SortId == d.SortId).ToList()))),
-                a => Assert.Equal((a.d.TaxAmount, a.d.Amount), (a.Item2.Sum(x => x.TaxAmount), a.Item2.Sum(x => x.Amount))));
+            BusinessTests.RecordsAddUp(parts);
         }
 
         [Fact]
