@@ -101,6 +101,12 @@ namespace ZalleTor.Tests
             elsewhere.Fphm = fphm;
             var api = new ApiInvoiceZy();
             elsewhere.OrderDt[0].HH = api.QueryBlueTicketBll(elsewhere).DataModel.mxzb.Single(x => x.spmc.Contains("维生素C片")).xh;
+            // With the editor's merging on, a line whose category code is not in the list stops the request with the lookup's message.
+            string code = elsewhere.OrderDt[0].Spflbm;
+            ModelDataParameter.BaseDataSetup.InvoiceSetup.MergeDetails = true;
+            elsewhere.OrderDt[0].Spflbm = "9";
+            try { Assert.StartsWith("分类编码查找失败", api.MadeRedConfirmBll(elsewhere, true, "02").Message); }
+            finally { ModelDataParameter.BaseDataSetup.InvoiceSetup.MergeDetails = false; elsewhere.OrderDt[0].Spflbm = code; }
             elsewhere.RedConfirmOrder = api.MadeRedConfirmBll(elsewhere, true, "02").DataModel;
             string redFphm = api.MadeRedTicketBll(elsewhere).DataModel.Fphm;
             Assert.Matches("维生素C片 -4 -20.00$", Line(redFphm));

@@ -1171,6 +1171,10 @@ namespace ElsaVik
                         {
                             orderdt = modMt.DataModel.OrderDt;
                         }
+                        else
+                        {
+                            return new ResultData<string>() { Success = false, Message = modMt.Message };
+                        }
                     }
                     else
                     {
